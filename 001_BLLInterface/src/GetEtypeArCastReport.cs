@@ -1,0 +1,15 @@
+using Newtonsoft.Json;
+using System.Web.UI;
+using BLL.Tools;
+using DBUtility.PhoneInterface;
+using System.Data.SqlClient;
+
+namespace BLL.Interface
+{
+    /// <summary>
+    /// Declares no members, so instances carry no state or behaviour.
+    /// </summary>
+    public class GetEtypeArCastReport
+    {
+    }
+}
