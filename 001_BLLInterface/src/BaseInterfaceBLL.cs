@@ -1,5 +1,4 @@
 using System.Data;
-using DBUtility.PhoneInterface;
 
 namespace BLL.Interface
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Maticsoft.DBUtility;//Please add references
 using System.Data;
 using BLL;
 using DBUtility.PhoneInterface;

@@ -1,5 +1,4 @@
 using System.Data.SqlClient;
-using Maticsoft.DBUtility;//Please add references
 using System.Data;
 using BLL;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using Maticsoft.DBUtility;//Please add references
 using System.Data;
 using BLL;
-using DBUtility.PhoneInterface;
 namespace BLL.Interface
 {    
     public partial class Belrator_CusCard

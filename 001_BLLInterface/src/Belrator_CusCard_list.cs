@@ -1,6 +1,4 @@
 using System.Data;
-using Maticsoft.DBUtility;//Please add references
-using DBUtility.PhoneInterface;
 namespace BLL.Interface
 {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using DBUtility;
 using System.Data.SqlClient;
 using Model;
 using DBUtility.PhoneInterface;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Model;
-using DBUtility;
-using DBUtility.PhoneInterface;
-using DBUtility.DBManager;
 namespace BLL.Interface
 {
     /// <summary>

@@ -2,7 +2,6 @@ using System.Data;
 using System.Collections.Generic;
 using Model;
 using System.Data.SqlClient;
-using DBUtility.PhoneInterface;
 
 namespace BLL.Interface
 {

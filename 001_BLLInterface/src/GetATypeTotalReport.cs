@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data;
-using DBUtility;
 using Newtonsoft.Json;
 using DBUtility.PhoneInterface;
 

@@ -1,5 +1,4 @@
 using System;
-using DBUtility;
 
 using System.Collections.Generic;
 
@@ -11,9 +10,7 @@ using System.Collections.Generic;
 
 
 using System.Data;
-using Model.PhoneInterface;
 
-using BLL.Admin;using DBUtility.PhoneInterface;
 namespace BLL.Interface
 {
     public class GetBtypeSignDataBLL

@@ -7,7 +7,6 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using DBUtility.PhoneInterface;
 using Model;
-using BLL.Business_Management.Report_Management;
 namespace BLL.Interface
 {
     /// <summary>

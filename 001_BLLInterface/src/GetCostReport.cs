@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DBUtility;
 using DBUtility.PhoneInterface;
 using System.Data;
 

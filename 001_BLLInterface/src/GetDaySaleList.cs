@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DBUtility;
 using System.Data;
 using DBUtility.PhoneInterface;
 using System;

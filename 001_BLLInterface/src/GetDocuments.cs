@@ -1,4 +1,3 @@
-using Support;
 using DBUtility.PhoneInterface;
 using System;
 using System.Collections.Generic;

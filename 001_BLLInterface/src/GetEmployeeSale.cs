@@ -3,7 +3,6 @@ using System.Data;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Web.UI;
-using BLL.Tools;
 using DBUtility.PhoneInterface;
 
 namespace BLL.Interface

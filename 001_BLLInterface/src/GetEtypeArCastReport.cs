@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using System.Web.UI;
-using BLL.Tools;
-using DBUtility.PhoneInterface;
 using System.Data.SqlClient;
 
 namespace BLL.Interface

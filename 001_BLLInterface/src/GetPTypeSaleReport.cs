@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Web;
-using DBUtility;
 using DBUtility.PhoneInterface;
 namespace BLL.Interface
 {

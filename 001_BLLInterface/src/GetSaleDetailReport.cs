@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using Newtonsoft.Json.Linq;
-using DBUtility.DBService;
-using DBUtility.ConStr;
 
 namespace BLL.Interface
 {

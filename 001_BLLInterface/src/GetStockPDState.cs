@@ -1,4 +1,3 @@
-using DBUtility;
 using DBUtility.PhoneInterface;
 
 namespace BLL.Interface

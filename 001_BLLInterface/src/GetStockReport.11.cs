@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using Model;
 using System.Data.SqlClient;
-using DBUtility;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json;
 using System.Data.SqlTypes;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using BLL;
-using Common;
 using DBUtility.PhoneInterface;
 using Model;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using DBUtility;
 using DBUtility.PhoneInterface;
 namespace BLL.Interface
 {

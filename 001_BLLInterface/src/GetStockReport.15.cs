@@ -1,9 +1,7 @@
 using System;
 using System.Web;
-using DBUtility;
 using Model;
 using System.Data;
-using BLL.CommonClass;
 using Newtonsoft.Json;
 
 namespace BLL.Interface

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using DBUtility;
 using Newtonsoft.Json.Linq;
 
 namespace BLL.Interface

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using DBUtility;
 using Model;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

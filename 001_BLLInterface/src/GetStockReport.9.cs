@@ -1,4 +1,3 @@
-using DBUtility;
 using System;
 using System.Collections.Generic;
 using System.Data;

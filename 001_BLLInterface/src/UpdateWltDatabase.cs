@@ -5,7 +5,6 @@ using System.Web;
 using System.Data.SqlTypes;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using Common;
 using DBUtility.PhoneInterface;
 
 namespace BLL.Interface

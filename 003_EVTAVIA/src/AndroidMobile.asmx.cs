@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Web.Services;
 using Model.JsonClass;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Web.Configuration;
 
 namespace EVTAVIA

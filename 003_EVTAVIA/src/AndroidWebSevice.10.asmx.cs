@@ -5,23 +5,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Services;
 using System.IO;
-using NPOI.HSSF.Model;
-using NPOI.SS.UserModel;
 using Model;
 using BLL;
-using WlgjCommon;
-using Model.TJ;
-using JZBll;
-using Model.JsonClass;
-using BLL_JZRoot;
-using Model.JsonClass.JSGC;
-using Model.JsonClass.WXD;
-using Model.JsonClass.SMS;
 using System.Security.Cryptography;
 using System.Drawing;
 using System.Drawing.Imaging;
-using ICSharpCode.SharpZipLib.Zip;
-using NPOI.HSSF.UserModel;
 using Newtonsoft.Json;
 
 namespace EVTAVIA

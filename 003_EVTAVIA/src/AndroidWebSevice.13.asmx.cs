@@ -4,7 +4,6 @@ using System.Web.Services;
 using System.Web.Script.Services;
 using System.ComponentModel;
 using System.Data;
-using DBUtility;
 using Model;
 using Model.JsonClass;
 using Newtonsoft.Json;

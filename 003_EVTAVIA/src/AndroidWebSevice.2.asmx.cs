@@ -1,4 +1,3 @@
-using ClassLibraryMD;
 using System;
 using System.Collections.Generic;
 using System.Web;
@@ -8,7 +7,6 @@ using Model.JsonClass;
 using BLL.Interface;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
-using WlgjCommon;
 using System.Web.Script.Serialization;
 namespace EVTAVIA
 {

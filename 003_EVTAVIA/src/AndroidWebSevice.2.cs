@@ -9,11 +9,7 @@ namespace EVTAVIA {
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.Web.Script.Services.ScriptService]
-    [ToolboxItem(false)]
-    public class AndroidWebSevice : System.Web.Services.WebService {
+    public partial class AndroidWebSevice : System.Web.Services.WebService {
 
         /// <summary>
         /// 应收应付合

@@ -1,5 +1,4 @@
 using System;
-using BLL.Andriod;
 using System.Web;
 using BLL;
 using Newtonsoft;

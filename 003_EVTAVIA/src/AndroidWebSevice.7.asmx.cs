@@ -1,10 +1,7 @@
 using System;
 using System.Web;
 using System.Web.Services;
-using BLL.ProductNewBLL;
 using Model;
-using Model.ProductNewModel;
-using Model.JsonClass;
 using System.IO;
 using System.Drawing;
 using System.Web.Script.Services;
@@ -15,12 +12,8 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
     // 若要允许使用 ASP.NET AJAX 从脚本中调用此 Web 服务，请取消对下行的注释。
-    [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         /// <summary>
         /// 提交客户新旧地址

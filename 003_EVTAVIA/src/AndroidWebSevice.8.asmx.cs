@@ -1,6 +1,5 @@
 using BLL;
 using BLL.Interface;
-using ClassLibraryMD;
 using DBUtility;
 using Model;
 using Model.JsonClass;
@@ -10,23 +9,16 @@ using System.Linq;
 using System.Web;
 using System.Web.Services;
 using System.Data;
-using ICSharpCode.SharpZipLib.Zip;
 using System.IO;
 using System.Drawing.Imaging;
 using System.Drawing;
-using NPOI.HSSF.Util;
-using NPOI.SS.UserModel;
 
 namespace EVTAVIA
 {
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 7.1的客户修改
         /// <summary>

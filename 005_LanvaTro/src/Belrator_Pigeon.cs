@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SQLite;
 using System.Text;
 using System.Linq;
 using System.Windows.Forms;

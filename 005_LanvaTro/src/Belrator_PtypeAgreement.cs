@@ -1,9 +1,7 @@
-using Maticsoft.DBUtility;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Text;
-using Wlgj.Model;
 namespace LanvaTro
 {
     public class Belrator_PtypeAgreement

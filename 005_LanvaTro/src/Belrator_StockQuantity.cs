@@ -5,12 +5,9 @@ using System.Data.SqlClient;
 using Maticsoft.DBUtility;//Please add references
 using Model;
 using Newtonsoft.Json;
-using Renrevex.DBUtility;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using ClassLibraryMD;
 using Microsoft.Win32;
-using System.Data.SQLite;
 namespace LanvaTro
 {
     /// <summary>

@@ -10,7 +10,7 @@ namespace LanvaTro
     /// Sets up the default administrator's rights in the company database during installation. It
     /// holds no state. Each call builds its own SQL script and runs it.
     /// </summary>
-    public class Install
+    public partial class Install
     {
         /// <summary>
         /// EditionName selects both the account id and the set of tables. An edition not listed

@@ -10,7 +10,7 @@ namespace LanvaTro
     /// DbHelperSQL.ExecuteSql, so steps run in the order written and each one sees the effects of
     /// the earlier ones.
     /// </summary>
-    public class Install
+    public partial class Install
     {
         /// <summary>
         /// 初始化企业管理员及操作员权限表

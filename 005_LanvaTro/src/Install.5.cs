@@ -4,12 +4,10 @@ using System.Data.SqlClient;
 using Maticsoft.DBUtility;
 using Microsoft.Win32;
 using System.Data;
-using ClassLibraryMD;
 using Renrevex.DBUtility;
 using System.Xml;
 using System.Collections;
 using System.Management;
-using System.Data.SQLite;
 namespace LanvaTro
 {
     public partial class Install
@@ -2560,16 +2558,6 @@ namespace LanvaTro
             // True is also returned when a registry step failed, because those failures were
             // swallowed above.
             return true;
-        }
-
-        /// <summary>
-        /// Makes a value usable inside a single-quoted SQL literal by doubling each quote: a'b
-        /// becomes a''b. Null becomes "", so a missing value is stored as an empty string. The
-        /// result is only valid between quotes, never as an identifier or a number.
-        /// </summary>
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? "" : value.Replace("'", "''");
         }
 
     }

@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using Maticsoft.DBUtility;//Please add references
 using LanvaTro.辉煌;
-using LanvaTro.服装;
 using LanvaTro.财贸;
 using LanvaTro.分销;
-using LanvaTro.食品;
 namespace LanvaTro
 {
 	/// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using Maticsoft.DBUtility;//Please add references
-using System.Data.SQLite;
 namespace LanvaTro
 {
 	/// <summary>

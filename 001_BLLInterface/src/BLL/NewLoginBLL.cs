@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using DBUtility;
 using DBUtility.DBManager;
 
 namespace BLL

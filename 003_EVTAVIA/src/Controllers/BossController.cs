@@ -10,7 +10,6 @@ using DBUtility.DBManager;
 using DBUtility.WEBEditionName;
 using WLTGJ.DBUtility;
 using Model;
-using MDPlatform;
 using BLL;
 
 namespace EVTAVIA.Controllers

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web.Mvc;
 using Model;
 using BLL;
-using DBUtility;
 using DBUtility.DBManager;
 using System.Data;
 using Newtonsoft.Json;
@@ -11,7 +10,6 @@ using EVTAVIA.DBUtility;
 using System.Web.Services;
 using System.Web;
 using System.Data.Common;
-using EVTAVIA.BLL;
 using EVTAVIA.Models;
 using DBUtility.WEBEditionName;
 

@@ -1,12 +1,10 @@
 namespace EVTAVIA.Controllers
 {
     using BLL;
-    using DBUtility;
     using DBUtility.Factory;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Model;
-    using Model.EnumType;
     using Newtonsoft.Json;
     using System;
     using System.Data;

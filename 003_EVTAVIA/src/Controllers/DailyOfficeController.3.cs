@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;
 using System.Web.Mvc;
-using ICSharpCode.SharpZipLib.Zip;
 using DBUtility.DBManager;
 
 namespace EVTAVIA.Controllers
@@ -276,17 +275,6 @@ namespace EVTAVIA.Controllers
 
                 return Json(res);
             }
-        }
-
-        private static string ResolveUploadPath(string basePath, string relativePath)
-        {
-            string root = Path.GetFullPath(basePath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
-            string fullPath = Path.GetFullPath(basePath + "\\" + relativePath);
-            if (!fullPath.StartsWith(root, StringComparison.OrdinalIgnoreCase))
-            {
-                throw new UnauthorizedAccessException("Path is outside the upload folder.");
-            }
-            return fullPath;
         }
 
         private static string EscapeSql(string value)

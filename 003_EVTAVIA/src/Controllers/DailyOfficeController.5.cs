@@ -4,17 +4,12 @@ using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.UI;
-using ControllerExtend;
 using EVTAVIA.ConfigUtil;
 using EVTAVIA.Controllers;
-using WlgjCommon;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Common.ConvertUtil;
-using Common;
 using DBUtility;
 using Singletons;
-using HjBase.DBUtil;
 using Label = HjBase.Util.Label;
 
 namespace EVTAVIA.Controllers
@@ -223,11 +218,6 @@ namespace EVTAVIA.Controllers
             {
                 return RefUtility.Alert(this, ex.ToString());
             }
-        }
-
-        private static string EscapeSql(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string GetPathInFolder(string folder, string fileName)

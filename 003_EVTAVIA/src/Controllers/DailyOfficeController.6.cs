@@ -1,12 +1,10 @@
 using System.Web.Mvc;
-using DBUtility;
 using System.Data;
 using ClassLibraryMD;
 using System.IO;
 using System.Text;
 using System.Security.Cryptography;
 using System.Linq;
-using ICSharpCode.SharpZipLib.Zip;
 using System;
 using System.Net.Mail;
 using BLL;

@@ -4,16 +4,10 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json;
-using WlgjCommon;
 using WlgjCommon.Encoder;
-using WlgjCommon.Words;
 using Model;
 using EVTAVIA;
 using EVTAVIA.Controllers;
-using NPOI.HSSF.UserModel;
-using NPOI.HPSF;
-using ClassLibraryMD;
-using DBUtility;
 
 namespace EVTAVIA.Controllers
 {

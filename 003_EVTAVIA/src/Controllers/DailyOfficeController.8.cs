@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.Text;
 using BLL.Interface;
-using DBUtility;
 using DBUtility.DBManager;
 using DBUtility.PhoneInterface;
 using DBUtility.WEBEditionName;

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Web.Mvc;
-using System.Web.Optimization;
 using System.Data.SqlClient;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
@@ -11,7 +10,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using WlgjCommon;
 
 namespace EVTAVIA.Controllers
 {

@@ -2,17 +2,12 @@ using System;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.BLL;
 using System.Web.SessionState;
 using EVTAVIA.DBUtility;
-using EVTAVIA.Entity;
 using System.Drawing;
-using EVTAVIA.Entity.Tools;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Drawing.Drawing2D;
-using EVTAVIA.ValueObject;
-using DBUtility;
 using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers {

@@ -1,6 +1,5 @@
 using Model;
 using System.Web.Mvc;
-using DBUtility;
 using BLL;
 using System.Data;
 using System.Text;

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         public ActionResult PriorityOrder()
         {

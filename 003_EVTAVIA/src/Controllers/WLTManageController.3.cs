@@ -1,8 +1,6 @@
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using WLTGJ.Model;
-using WLTGJ.DBUtility;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility.DBManager;

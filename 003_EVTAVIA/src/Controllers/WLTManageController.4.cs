@@ -6,7 +6,6 @@ using System.Web.Mvc;
 using System.Data;
 using BLL;
 using Model;
-using DBUtility;
 using DBUtility.DBManager;
 using DBUtility.WEBEditionName;
 using EVTAVIA;

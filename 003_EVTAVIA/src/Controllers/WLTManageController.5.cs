@@ -6,9 +6,7 @@ using DBUtility.WEBEditionName;
 using System.Data;
 using System.Text;
 using Model;
-using DBUtility;
 using Newtonsoft.Json;
-using WlgjCommon;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,22 +1,15 @@
-using ClassLibraryMD;
-using DBUtility.Entities;
 using DBUtility.WEBEditionName;
-using Model_MD;
-using OMS.Common;
-using OMS.Reports;
 using System;
 using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using WebApi_WLTGJ.Controllers;
-using WLTGJ.Helpers;
-using WlgjCommon;
 using BLL;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         #region 权限

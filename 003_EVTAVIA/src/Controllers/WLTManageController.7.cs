@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Web.Mvc;
-using Tools;
 using DBUtility.WEBEditionName;
 using Newtonsoft.Json;
 

@@ -3,23 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BLL;
-using BLL.Rbac;
-using BLL.Util;
-using Engine.Util;
 using Model;
-using Model.Util;
 using Newtonsoft.Json.Linq;
 using System.Web.Mvc;
-using Model.Rbac;
 using Newtonsoft.Json;
 using System.Data;
-using IXVALOR.BusinessRuleEditor.BLL;
-using BLL.DataProcess;
-using Model.DataProcess;
 using System.IO;
 using DBUtility.DBManager;
-using Aspose.Cells;
-using DBUtility.WEBEditionName;
 
 namespace EVTAVIA.Controllers
 {

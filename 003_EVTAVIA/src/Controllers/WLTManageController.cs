@@ -2,14 +2,11 @@
 ///无缆投管理
 ///</summary>
 using DBUtility.WEBEditionName;
-using Model.WEBEditionName;
 using System;
 using System.Data;
 using System.Globalization;
 using System.Web;
 using System.Web.Mvc;
-using BLL.WEBEditionName;
-using ClassLibraryMD;
 using System.Data.SqlClient;
 
 
@@ -18,7 +15,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 无缆投管理
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 设置系统管理员配置

@@ -5,13 +5,8 @@ using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Text;
 using Microsoft.SqlServer.Server;
-using LanvaTro.财贸.毛织;
-using LanvaTro.财贸.设计及改版用;
 using System.Text.RegularExpressions;
-using LanvaTro.安装及其它;
 using System.Management;
-using System.Data.SQLite;
-using LanvaTro.安装及其它.Bll.SqlCommandCollect;
 
 namespace LanvaTro.财贸
 {

@@ -5,7 +5,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using LanvaTro;
-using System.Data.SQLite;
 namespace LanvaTro.分销
 {
     /// <summary>

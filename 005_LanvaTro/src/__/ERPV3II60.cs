@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using Maticsoft.DBUtility;
-using System.Data.SQLite; 
-using LanvaTro.基本信息;
 
 namespace LanvaTro.分销
 {

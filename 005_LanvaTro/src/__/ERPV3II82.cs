@@ -1,10 +1,8 @@
 using System;
 using System.Text;
 using Maticsoft.DBUtility;
-using Wlgj.DBUtility;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 
 namespace LanvaTro.分销
 {

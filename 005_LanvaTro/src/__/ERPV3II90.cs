@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 
-using Maticsoft.DBUtility;using Renrevex.DBUtility;
 using System.Windows.Forms;
 
 namespace LanvaTro.分销

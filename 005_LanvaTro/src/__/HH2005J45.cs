@@ -3,7 +3,6 @@ using System.Text;
 using System.Data.SqlClient;
 using Maticsoft.DBUtility;//Please add references
 using System.Data.OleDb;
-using Renrevex.Model;
 
 namespace LanvaTro.辉煌
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Maticsoft.DBUtility;//Please add references
-using System.Data.SQLite;
 namespace LanvaTro.辉煌
 {
     /// <summary>
