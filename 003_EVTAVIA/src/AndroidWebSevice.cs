@@ -72,6 +72,22 @@ namespace EVTAVIA
 
             return result;
         }
+
+        public object jsonToObject(string json, Type type)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject(json, type);
+        }
+
+        public string toJson(object obj)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(obj);
+        }
+
+        /// <summary>The service's own text table is not shipped with this build.</summary>
+        public string Language(string key)
+        {
+            throw new NotSupportedException("The service's language string table (" + key + ") is not shipped with this build.");
+        }
         [WebMethod(Description = "提交单据配送数据"), ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public string SubmitDispatchBill(string BelratorValue)
         {
