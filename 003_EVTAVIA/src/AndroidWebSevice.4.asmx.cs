@@ -210,7 +210,7 @@ namespace EVTAVIA
             Model.JsonClass.GetComNoticeRootObject GetCNotice = (GetComNoticeRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetComNoticeRootObject));
             BLL.Interface.UploadImageData UploadIm = new BLL.Interface.UploadImageData();
 
-            if (Convert.ToInt64(GetCNotice.CodeWord) != CodeWordCheck.getHardWare(GetCNotice.DbName))
+            if (GetCNotice.CodeWord != CodeWordCheck.getHardWare(GetCNotice.DbName))
             {
                 return JsonConvert.SerializeObject(ReturnUtil._CodeWordError);
             }
@@ -235,7 +235,7 @@ namespace EVTAVIA
             Model.JsonClass.GetComNoticeRootObject GetCNotice = (GetComNoticeRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetComNoticeRootObject));
             BLL.Interface.UploadImageData UploadIm = new BLL.Interface.UploadImageData();
 
-            if (Convert.ToInt64(GetCNotice.CodeWord) != CodeWordCheck.getHardWare(GetCNotice.DbName))
+            if (GetCNotice.CodeWord != CodeWordCheck.getHardWare(GetCNotice.DbName))
             {
                 return JsonConvert.SerializeObject(ReturnUtil._CodeWordError);
             }
@@ -259,7 +259,7 @@ namespace EVTAVIA
             Model.JsonClass.GetComNoticeRootObject GetCNotice = (GetComNoticeRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetComNoticeRootObject));
             BLL.Interface.UploadImageData UploadIm = new BLL.Interface.UploadImageData();
 
-            if (Convert.ToInt64(GetCNotice.CodeWord) != CodeWordCheck.getHardWare(GetCNotice.DbName))
+            if (GetCNotice.CodeWord != CodeWordCheck.getHardWare(GetCNotice.DbName))
             {
                 return JsonConvert.SerializeObject(ReturnUtil._CodeWordError);
             }
@@ -282,7 +282,7 @@ namespace EVTAVIA
             Model.JsonClass.ZtUniqueRootObject ZtUnique = (ZtUniqueRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(ZtUniqueRootObject));
             BLL.Interface.UploadImageData UploadIm = new BLL.Interface.UploadImageData();
 
-            if (Convert.ToInt64(ZtUnique.CodeWord) != CodeWordCheck.getHardWare(ZtUnique.DbName))
+            if (ZtUnique.CodeWord != CodeWordCheck.getHardWare(ZtUnique.DbName))
             {
                 return JsonConvert.SerializeObject(ReturnUtil._CodeWordError);
             }

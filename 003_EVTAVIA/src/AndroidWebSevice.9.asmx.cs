@@ -32,11 +32,11 @@ namespace EVTAVIA
             string[] sqlExecutepra = new string[5];
             sqlExecutepra[0] = "Date>='"; sqlExecutepra[1] = Data.BeginDate == null ? null : Data.BeginDate.Replace("'", "''"); sqlExecutepra[2] = "' AND Date<='"; sqlExecutepra[3] = Data.EndDate == null ? null : Data.EndDate.Replace("'", "''"); sqlExecutepra[4] = "'";
             Where = string.Concat(sqlExecutepra);
-            if (Data.LoginID > 0)
+            if (Convert.ToInt32(Data.LoginID) > 0)
             {
                 Where = Where + " AND OperID= " + Data.LoginID + "";
             }
-            if (Data.CustomerID > 0)
+            if (Convert.ToInt32(Data.CustomerID) > 0)
             {
                 Where = Where + " AND PID= " + Data.CustomerID + "  ";
             }
