@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Web.Mvc;
 using DBUtility;
+using DBManager = DBUtility.DBManager;
 using WLZTBLL.工作台;
 
 namespace EVTAVIA.Controllers

@@ -9,6 +9,7 @@ using EVTAVIA.Controllers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DBUtility;
+using DBManager = DBUtility.DBManager;
 using Singletons;
 using Label = HjBase.Util.Label;
 
@@ -66,7 +67,7 @@ namespace EVTAVIA.Controllers
                             string fileName = time.ToString(StringTable.GetString(24621) + ewritti) + extension;
                             string filePath = GetPathInFolder(newRelativeFilePath, fileName);
                             files[i].SaveAs(filePath);
-                            FileStream fileStream = File.Open(filePath, FileMode.Open);
+                            FileStream fileStream = System.IO.File.Open(filePath, FileMode.Open);
                             byte[] buf = new byte[fileStream.Length];
                             BinaryReader binaryReader = new BinaryReader(fileStream);
                             buf = binaryReader.ReadBytes(Convert.ToInt32(fileStream.Length));
@@ -165,7 +166,7 @@ namespace EVTAVIA.Controllers
                         DateTime time = DateTime.Now;
                         string fileName = time.ToString(StringTable.GetString(25265)) + extension;
                         files[i].SaveAs(newRelativeFilePath + fileName);
-                        FileStream fileStream = File.Open(newRelativeFilePath + fileName, FileMode.Open);
+                        FileStream fileStream = System.IO.File.Open(newRelativeFilePath + fileName, FileMode.Open);
                         byte[] buf = new byte[fileStream.Length];
                         BinaryReader binaryReader = new BinaryReader(fileStream);
                         buf = binaryReader.ReadBytes(Convert.ToInt32(fileStream.Length));

@@ -25,7 +25,7 @@ namespace EVTAVIA.Controllers
         {
             try
             {
-                int cnt = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(string.Concat(TSQL.Mail_DelMailList, (Request["EmployeeID"] ?? "").Replace("'", "''"), "'"));
+                int cnt = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(string.Concat(TSQL.Mail_DelMailList, (Request["EmployeeID"] ?? "").Replace("'", "''"), "'"));
                 if (cnt > 0)
                 {
                     return ContentResult("OK", "删除成功");
@@ -62,7 +62,7 @@ namespace EVTAVIA.Controllers
                         str += obj["items"][i]["value"] + "|";
                     }
                 }
-                if (DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).ImportEmployee(str, DBName) >= 1)
+                if (global::DBUtility.WEBEditionName.WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).ImportEmployee(str, DBName) >= 1)
                 {
                     return ContentResult("OK", "导入成功!");
                 }
@@ -165,13 +165,13 @@ namespace EVTAVIA.Controllers
                     string[] msgss = new string[]{" and MessageStatus<>'3' and MessageStatus<>'5'and OperatorId='", employeeId, "' union all select * from PORTAL_MESSAGE_RISKWARNINGMESSAGE where MessageStatus<>'3' and MessageStatus<>'5' and OperatorId='", employeeId, "'" };
                     sqlwhere = string.Concat(msgss);
                 }
-                DBUtility.DbHelperSQL dbHelperSQl = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName);
+                global::DBUtility.DbHelperSQL dbHelperSQl = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName);
                 string sql = TSQL.Mail_GetMessageNotice;
                 DataTable dt = DBUtility.ClassLibrary.TableConvent.getTableByPage(dbHelperSQl.Query(SQLParam.SetCParam(pagesize, sqlwhere, page, LoginId, sql)), pagesize);
                 AjaxTableResult<object> result = new AjaxTableResult<object>();
                 result.dTable = dt;
                 result.Result = true;
-                result.Total = int.Parse(DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(SQLParam.SetParam(TSQL.Mail_GetMessageNoticeCount, LoginId,sqlwhere)).ToString());
+                result.Total = int.Parse(global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell(SQLParam.SetParam(TSQL.Mail_GetMessageNoticeCount, LoginId,sqlwhere)).ToString());
                 return ContentResult("OK", ClassLibrary.BuilderResultString(result));
             }
             catch (Exception ex)
@@ -205,7 +205,7 @@ namespace EVTAVIA.Controllers
                     }
                 }
                 str = "," + str;
-                if (DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(string.Format(TSQL.Mail_DelMessage, str)) > 0)
+                if (global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(string.Format(TSQL.Mail_DelMessage, str)) > 0)
                 {
                     return ContentResult("OK", "删除成功");
                 }

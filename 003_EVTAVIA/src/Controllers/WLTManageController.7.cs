@@ -29,7 +29,7 @@ namespace EVTAVIA.Controllers
                     {
                         err += "拆零管理-燃气表+" + (Request["wl-org"] ?? string.Empty).Replace("'", "''");
                         //避免重复绑定
-                        int res = DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(err);
+                        int res = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(err);
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateWLTCommoditiesRights(EditionName, dt.Rows[i]["CommoditiesID"].ToString(), ((int)CustomRights.FastCommoditiesGroupSetting).ToString(), Request["wl-org"], DBName) > 0)

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using DBUtility;
 
 namespace EVTAVIA.Controllers
 {
@@ -9,5 +10,17 @@ namespace EVTAVIA.Controllers
         public static DataTable DistinctTable(this DataTable dt) { return dt.DefaultView.ToTable(true); }
         public static DataTable dataTable(this DataSet ds, int index = 0) { return ds.Tables[index]; }
         public static int ToInt(this object value) { return Convert.ToInt32(value); }
+
+        /// <summary>Page page (from 1) of pagesize rows of sql, which ends in its order by; fields of each row.</summary>
+        public static DataSet Query(this DbHelperSQL helper, string sql, int pagesize, int page, string fields, string key)
+        {
+            return helper.Query("select " + fields + " from (" + sql + " offset " + (page - 1) * pagesize + " rows fetch next " + pagesize + " rows only) t");
+        }
+
+        /// <summary>A query kept under a name (E000190_2, ...): its text is not shipped.</summary>
+        public static DataSet Query(this DbHelperSQL helper, string name, params string[] values)
+        {
+            throw new NotSupportedException("named query " + name + " not shipped");
+        }
     }
 }
