@@ -28,7 +28,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetProcurementDetailObject)JsonConvert.DeserializeObject<GetProcurementDetailObject>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -51,7 +51,7 @@ namespace EVTAVIA
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetPhotoListObject)JsonConvert.DeserializeObject<GetPhotoListObject>(BelratorValue);
             UploadImage dal = new UploadImage();
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
                 return JsonConvert.SerializeObject("2267");
             return JsonConvert.SerializeObject(dal.GetPhotoList(model.EditionName, model.DbName,model.BeginDate,model.EndDate, model.ImageTypeID, model.UserID,model.BTypeID_,model.SortID,model.CountNub));
         }
@@ -68,7 +68,7 @@ namespace EVTAVIA
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetSignTotalDataObject)JsonConvert.DeserializeObject<GetSignTotalDataObject>(BelratorValue);
             Belrator_Signing dal = new Belrator_Signing();
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
                 return JsonConvert.SerializeObject("2267");
             return JsonConvert.SerializeObject(dal.GetSignTotalDatadal(model.btypeID_, model.DbName, model.EditionName, model.BeginDate, model.EndDate, model.LoginID, model.UserID));
         }
@@ -86,7 +86,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetDealersNoticeObject)JsonConvert.DeserializeObject<GetDealersNoticeObject>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -112,7 +112,7 @@ namespace EVTAVIA
 
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetProductionBillListObject)JsonConvert.DeserializeObject<GetProductionBillListObject>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -136,7 +136,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetProductionBillDetailObject)JsonConvert.DeserializeObject<GetProductionBillDetailObject>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -159,7 +159,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (Model.JsonClass.GetDocuments)JsonConvert.DeserializeObject<Model.JsonClass.GetDocuments>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -180,7 +180,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (Model.JsonClass.GetDocumentClass)JsonConvert.DeserializeObject<Model.JsonClass.GetDocumentClass>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -205,7 +205,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GraspBillFileList)JsonConvert.DeserializeObject<GraspBillFileList>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -230,7 +230,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GraspBillFile)JsonConvert.DeserializeObject<GraspBillFile>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -258,7 +258,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (PhotoReply)JsonConvert.DeserializeObject<PhotoReply>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -282,7 +282,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (PhotoReplyList)JsonConvert.DeserializeObject<PhotoReplyList>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -309,7 +309,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (Model.JsonClass.GetDaySalePTypeList)JsonConvert.DeserializeObject<Model.JsonClass.GetDaySalePTypeList>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -334,7 +334,7 @@ namespace EVTAVIA
             }
             else
             {
-                if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+                if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
                 {
                     return "";
                 }
@@ -353,7 +353,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (Model.JsonClass.GetDaySaleBTypeList)JsonConvert.DeserializeObject<Model.JsonClass.GetDaySaleBTypeList>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
@@ -376,7 +376,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (Model.JsonClass.GetDateTime)JsonConvert.DeserializeObject<Model.JsonClass.GetDateTime>(BelratorValue);
-            if (model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
+            if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
             {
                 return "";
             }
