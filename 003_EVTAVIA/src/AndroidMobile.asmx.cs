@@ -19,7 +19,7 @@ namespace EVTAVIA
         {
               //反序列化对象
             FZSearchFZGetBillCourseRootObject fZGetBillManageRoot = Newtonsoft.Json.JsonConvert.DeserializeObject<FZSearchFZGetBillCourseRootObject>(BelratorValue);
-            if (fZGetBillManageRoot.CodeWord == CodeWordCheck.getHardWare(fZGetBillManageRoot.DbName))
+            if (fZGetBillManageRoot.CodeWord != CodeWordCheck.getHardWare(fZGetBillManageRoot.DbName))
             {
                 return "";
             }
@@ -46,7 +46,7 @@ namespace EVTAVIA
         {
             //反序列化对象
             GetFZFZGetBillCourseDetailRootObject fZGetBillManageRoot = Newtonsoft.Json.JsonConvert.DeserializeObject<GetFZFZGetBillCourseDetailRootObject>(BelratorValue);
-            if (fZGetBillManageRoot.CodeWord == CodeWordCheck.getHardWare(fZGetBillManageRoot.DbName))
+            if (fZGetBillManageRoot.CodeWord != CodeWordCheck.getHardWare(fZGetBillManageRoot.DbName))
             {
                 return "";
             }

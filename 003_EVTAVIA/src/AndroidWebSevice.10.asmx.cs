@@ -27,7 +27,7 @@ namespace EVTAVIA
         public string SubmitUserKaoQin(string BelratorValue)
         {
             Model.JsonClass.SubmitUserKaoQin Model = (Model.JsonClass.SubmitUserKaoQin)JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.SubmitUserKaoQin));
-            if (Model.CodeWord != CodeWordCheck.getHardWare(Model.DbName))
+            if (Model.CodeWord == CodeWordCheck.getHardWare(Model.DbName))
             {
                 List<Model.JsonClass.ReturnList> Lis = new List<Model.JsonClass.ReturnList>();
                 try
@@ -202,7 +202,7 @@ namespace EVTAVIA
         public string Login(string BelratorValue)
         {
             Model.JsonClass.LoginRootObject Model = (Model.JsonClass.LoginRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.LoginRootObject));
-            if (Model.CodeWord.ToLower() != CodeWordCheck.getHardWare(Model.DbName))
+            if (Model.CodeWord != CodeWordCheck.getHardWare(Model.DbName))
             {
                 return JsonConvert.SerializeObject(Language("341"));
             }
@@ -227,7 +227,7 @@ namespace EVTAVIA
         public string GetCostReport(string BelratorValue)
         {
             Model.JsonClass.GetCostReportRootObject Model = (Model.JsonClass.GetCostReportRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.GetCostReportRootObject));
-            if (Model.CodeWord.ToLower() != CodeWordCheck.getHardWare(Model.DbName))
+            if (Model.CodeWord != CodeWordCheck.getHardWare(Model.DbName))
             {
                 return JsonConvert.SerializeObject(Language("341"));
             }
