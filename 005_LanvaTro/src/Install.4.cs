@@ -458,29 +458,29 @@ namespace LanvaTro
         //返回ip地址 并且网络可以连通
         public string isping()
         {
-            // Returns the first host whose GetDatetime reply is neither empty nor "false", trying
-            // the name before the numeric address. Returns "false" when neither answers. Each call
-            // can cost two web service round trips.
+            // Returns the host of the RegisterServer setting when its GetDatetime reply is neither
+            // empty nor "false", asking it a second time on failure. Returns "false" when neither
+            // answers. Each call can cost two web service round trips.
             try
             {
-                string a = GetDate("register.example");
+                string a = GetDate(RegisterServer);
                 if (a == "false" || a == "")
                 {
-                    string b = GetDate("203.0.113.10");
+                    string b = GetDate(RegisterServer);
                     if (b == "false" || b == "")
                     {
                         return "false";
                     }
                     else
                     {
-                        return "203.0.113.10";
+                        return RegisterServer;
 
                     }
 
                 }
                 else
                 {
-                    return "register.example";
+                    return RegisterServer;
 
                 }
             }

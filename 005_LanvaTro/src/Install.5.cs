@@ -208,7 +208,7 @@ namespace LanvaTro
                 #endregion
 
                 #region 订货端注册登陆表
-                Belrator_DealersData bataLayer1 = new Belrator_DealersData();
+                Belrator_DelarsRegister bataLayer1 = new Belrator_DelarsRegister();
 
                 if (!bataLayer1.GetRegister())
                 {
