@@ -1,0 +1,32 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace DBUtility.String
+{
+    /// <summary>
+    /// DES 加密：密钥与向量是 appSettings "DESKey" 的前 8 个字符
+    /// </summary>
+    public class DESEncrypt
+    {
+        /// <summary>
+        /// 加密后转为 Base64
+        /// </summary>
+        public static string EncryptString(string Text)
+        {
+            byte[] key = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["DESKey"].Substring(0, 8));
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider { Key = key, IV = key })
+            using (MemoryStream ms = new MemoryStream())
+            {
+                using (CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write))
+                {
+                    byte[] input = Encoding.UTF8.GetBytes(Text);
+                    cs.Write(input, 0, input.Length);
+                }
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
+    }
+}
