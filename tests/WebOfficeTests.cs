@@ -8,6 +8,9 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 using System.Data.SqlClient;
+using System.Configuration;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using EVTAVIA.Controllers;
 using Xunit;
 
@@ -97,17 +100,23 @@ namespace EVTAVIA.Tests
         HttpSessionStateBase session = new Session();
 
         /// <summary>
-        /// The application folder with the site's settings: its Web.config points the databases at
-        /// this machine. While a request runs, settings come from it as on the site.
+        /// The application folder, whose Web.config is the tests' own configuration (databases on
+        /// this machine). System.Web, once started, reads settings from there; it is then set back
+        /// to the tests' configuration, so the other tests read their settings as before.
         /// </summary>
         static readonly string app = Path.Combine(Path.GetTempPath(), "weboffice-app") + Path.DirectorySeparatorChar;
 
         static WebOfficeTests()
         {
             Directory.CreateDirectory(app);
-            File.WriteAllText(app + "Web.config", "<configuration><appSettings><add key=\"ConnectionString\" value=\"server=127.0.0.1;database=master;uid=sa;pwd=;Connect Timeout=3\" /></appSettings></configuration>");
+            File.Copy(typeof(WebOfficeTests).Assembly.Location + ".config", app + "Web.config", true);
             AppDomain.CurrentDomain.SetData(".appPath", app);
             AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            FieldInfo config = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object settings = ConfigurationManager.AppSettings;
+            object own = config.GetValue(null);
+            RuntimeHelpers.RunClassConstructor(typeof(HttpRuntime).TypeHandle);
+            config.SetValue(null, own);
         }
 
         /// <summary>Runs controller/action on the request and returns what was written.</summary>
