@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.Mvc;
 using DBUtility.DBManager;
 using DBUtility.WEBEditionName;
-using WLTGJ.DBUtility;
+using DBUtility;
 using Model;
 using BLL;
 

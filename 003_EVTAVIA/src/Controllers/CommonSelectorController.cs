@@ -6,7 +6,7 @@ using BLL;
 using DBUtility.DBManager;
 using System.Data;
 using Newtonsoft.Json;
-using EVTAVIA.DBUtility;
+using DBUtility;
 using System.Web.Services;
 using System.Web;
 using System.Data.Common;

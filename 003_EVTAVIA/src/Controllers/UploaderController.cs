@@ -3,7 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.SessionState;
-using EVTAVIA.DBUtility;
+using DBUtility;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
