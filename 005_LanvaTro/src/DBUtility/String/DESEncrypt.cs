@@ -16,7 +16,7 @@ namespace DBUtility.String
         /// </summary>
         public static string EncryptString(string Text)
         {
-            byte[] key = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["DESKey"].Substring(0, 8));
+            byte[] key = Encoding.ASCII.GetBytes((ConfigurationManager.AppSettings["DESKey"] ?? throw new ConfigurationErrorsException("appSettings DESKey (the key the phone decrypts report fields with) is not set")).Substring(0, 8));
             using (DESCryptoServiceProvider des = new DESCryptoServiceProvider { Key = key, IV = key })
             using (MemoryStream ms = new MemoryStream())
             {
