@@ -14,6 +14,7 @@ using System.Web.Services.Protocols;
 using System.Web.Script.Services;
 using BLL.Interface;
 using Model.JsonClass;
+using DBUtility;
 /****
  功能：安卓Web服务文件
  *****/

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Security.Cryptography;
 using Model.JsonClass;
+using DBUtility;
 
 namespace EVTAVIA
 {

@@ -1,32 +1,6 @@
 using System;
 using Newtonsoft.Json;
 
-namespace Model.JsonClass
-{
-    public static class JsonHelper
-    {
-        public static string ObjectToJson(object value)
-        {
-            return JsonConvert.SerializeObject(value);
-        }
-
-        public static string ReturnToone(object value)
-        {
-            return JsonConvert.SerializeObject(value);
-        }
-
-        public static string serializer(object value)
-        {
-            return JsonConvert.SerializeObject(value);
-        }
-
-        public static T deserialize<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
-        }
-    }
-}
-
 namespace EVTAVIA
 {
     public static class JSONhelper

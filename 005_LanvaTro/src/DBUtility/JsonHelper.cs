@@ -4,7 +4,7 @@ using Newtonsoft.Json;
 namespace DBUtility
 {
     /// <summary>
-    /// 表与对象转 JSON（后台页面的表格）
+    /// 表与对象转 JSON（后台页面的表格、手机接口的回复）
     /// </summary>
     public class JsonHelper
     {
@@ -27,6 +27,26 @@ namespace DBUtility
         public static string ObjectToJSON(object obj)
         {
             return JsonConvert.SerializeObject(obj);
+        }
+
+        public static string ObjectToJson(object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        public static string ReturnToone(object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        public static string serializer(object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        public static T deserialize<T>(string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
         }
     }
 }
