@@ -1,0 +1,16 @@
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 按版本取手机接口的数据访问
+    /// </summary>
+    public class PhoneInterfaceManger
+    {
+        /// <summary>
+        /// 取版本对应的手机接口; every edition is served by BasePhoneInterface, which branches on the edition where its SQL differs.
+        /// </summary>
+        public static BasePhoneInterface getPhoneInterfaceVersion(string EditionName)
+        {
+            return new BasePhoneInterface();
+        }
+    }
+}
