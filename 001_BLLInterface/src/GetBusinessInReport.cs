@@ -319,7 +319,7 @@ namespace BLL.Interface
             {
                 strComEditionName = BillType;
             }
-            dt = GetBillTypeName(EditionName, ph.GetDealersBusinessInReport(DbName, SortID, STypeID_, IsBusiness, BTypeID_, ETypeID_, ETypeID2_, KTypeID_, DTypeID_, BillCode, strComEditionName, Comment, BeginDate, EndDate, JHBeginDate, JHEndDate, ZT, DJTQ, UserID, PTypeID_));
+            dt = Billtype.GetBillTypeName(EditionName, ph.GetDealersBusinessInReport(DbName, SortID, STypeID_, IsBusiness, BTypeID_, ETypeID_, ETypeID2_, KTypeID_, DTypeID_, BillCode, strComEditionName, Comment, BeginDate, EndDate, JHBeginDate, JHEndDate, ZT, DJTQ, UserID, PTypeID_));
 
             // Only the columns this method reads are guaranteed here. 结束日期, 配送方类型, 结算金额 and the
             // address and contact columns are not added, so they must never be read below unless

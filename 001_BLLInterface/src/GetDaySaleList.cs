@@ -10,6 +10,21 @@ namespace BLL.Interface
     /// </summary>
     public class GetDaySaleList
     {
+        /// <summary>当日商品销售: the day's sales per product, largest amount (DataType 1: quantity) first, 20 a page</summary>
+        public List<DaySalePtypeList> GetPtypeList(string DbName, string EditionName, string STypeID_, string KTypeID_, string BillDate, string DataType, string CountNub, string LoginID)
+        {
+            DataTable dt = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetDaySalePtypeList(DbName, STypeID_, KTypeID_, BillDate, DataType, LoginID);
+            List<DaySalePtypeList> list = new List<DaySalePtypeList>();
+            double SumQty = 0, SumTotal = 0;
+            foreach (DataRow r in dt.Rows) { SumQty += Convert.ToDouble(r["BaseQty"]); SumTotal += Convert.ToDouble(r["Total"]); }
+            int page = Math.Max(Convert.ToInt32(CountNub), 1);
+            for (int i = 20 * (page - 1); i < dt.Rows.Count && i < 20 * page; i++)
+            {
+                DataRow r = dt.Rows[i];
+                list.Add(new DaySalePtypeList { PTypeID = r["PTypeID"].ToString(), PTypeCode = r["PTypeCode"].ToString(), PTypeName = r["PTypeName"].ToString(), Standard = r["Standard"].ToString(), Type = r["Type"].ToString(), Area = r["Area"].ToString(), BaseQty = r["BaseQty"].ToString(), sUnitQty = r["sUnitQty"].ToString(), BasePrice = r["BasePrice"].ToString(), Total = r["Total"].ToString(), SumQty = SumQty.ToString(), SumTotal = SumTotal.ToString() });
+            }
+            return list;
+        }
 
         public GetDaySaleList()
         {

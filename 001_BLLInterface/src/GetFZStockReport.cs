@@ -7,6 +7,23 @@ namespace BLL.Interface
 {
     public class GetFZStockReport
     {
+        /// <summary>服装库存分布明细: the products under PTypeID_ with their stock per store, 20 a page</summary>
+        public List<GetFZStockAreaDetailReport> GetFZStockAreaDetailReportList(string EditionName, string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, string ColorID, string SizeID, string CountNub, int j)
+        {
+            DataTable Kdt = new DataTable(), Pdt = new DataTable();
+            DataTable table = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetFZStockAreaReportList(DbName, LoginID, STypeID_, KTypeID_, PTypeID_, j, ref Kdt, ref Pdt);
+            List<GetFZStockAreaDetailReport> list = new List<GetFZStockAreaDetailReport>();
+            int page = Math.Max(Convert.ToInt32(CountNub), 1);
+            for (int i = 20 * (page - 1); i < table.Rows.Count && i < 20 * page; i++)
+            {
+                DataRow r = table.Rows[i];
+                List<Detail> cd = new List<Detail>();
+                foreach (DataRow k in Kdt.Select("PTypeID_='" + r["PTypeID_"].ToString().Replace("'", "''") + "'"))
+                    cd.Add(new Detail { KTypeID_ = k["KTypeID_"].ToString(), KTypeName = k["KTypeName"].ToString(), Qty = k["Qty"].ToString(), Total = k["251"].ToString() });
+                list.Add(new GetFZStockAreaDetailReport { PTypeID_ = r["PTypeID_"].ToString(), PTypeCode = r["PTypeCode"].ToString(), PTypeName = r["PTypeName"].ToString(), Unit = r["Unit"].ToString(), ColorID = ColorID, SizeID = SizeID, Qty = Convert.ToDouble(r["Qty"]), Total = Convert.ToDouble(r["Total"]), Detail = cd });
+            }
+            return list;
+        }
         public GetFZStockReport()
         { }
         /// <summary>

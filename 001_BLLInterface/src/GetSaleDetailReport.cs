@@ -9,6 +9,8 @@ namespace BLL.Interface
 {
     public partial class GetSaleDetailReport
     {
+        /// <summary>销售明细报表: the sale lines of the period, a page at a time</summary>
+        public List<SaleDetailReport> GetList(string EditionName, string sortid, string stypeid_, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_, string CountNub, string UserId, string PNum, string BNum, string ENum, string DbName, int NotZero, string DTypeID_) { return GetlxList(EditionName, sortid, stypeid_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, CountNub, UserId, PNum, BNum, DbName); }
         /// <summary>
         /// 取得不同数据量的报表
         /// </summary>

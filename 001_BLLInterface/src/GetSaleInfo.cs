@@ -11,6 +11,8 @@ namespace BLL.Interface
     /// </summary>
     public class GetSaleInfo
     {
+        /// <summary>销售排行榜: this month's ranking (DateType 1) or today's</summary>
+        public object GetSaleTopDataLists(string DbName, string EditionName, string LoginID, string STypeID_, string Cmode, string ETypeID_, string SortID, string DateType) { return DateType == "1" ? (object)GetMonthSaleInfo(DbName, EditionName, STypeID_, Cmode, ETypeID_) : GetTodaySaleInfo(DbName, EditionName, STypeID_, Cmode, ETypeID_); }
         public GetSaleInfo()
         { }
         //获取今天的销售详情

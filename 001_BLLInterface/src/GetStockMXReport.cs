@@ -11,6 +11,19 @@ namespace BLL.Interface
     /// </summary>
     public class GetStockMXReport : BaseInterfaceBLL
     {
+        /// <summary>Whether the table has the column</summary>
+        public bool ColumnExist(DataTable dt, string name) { return dt.Columns.Contains(name); }
+        /// <summary>Gives the column the type, converting its values (DBNull stays DBNull)</summary>
+        public void FormatColumn(DataTable dt, string name, Type type)
+        {
+            DataColumn old = dt.Columns[name], col = new DataColumn(name + "\u0001", type);
+            dt.Columns.Add(col);
+            foreach (DataRow r in dt.Rows) r[col] = r[old] == DBNull.Value ? DBNull.Value : Convert.ChangeType(r[old], type);
+            dt.Columns.Remove(old);
+            col.ColumnName = name;
+        }
+        /// <summary>The whole number in the text, 0 when it holds none</summary>
+        public int StringToInt(string value) { int i; return int.TryParse(value, out i) ? i : 0; }
         public GetStockMXReport()
         { }
         public List<StockMXReport> GetList(string EditionName, string DbName, string KTypeID_,

@@ -8,6 +8,8 @@ namespace BLL.Interface
 {
     public partial class GetStockReport : BaseInterfaceBLL
     {
+        /// <summary>The table in a JSON text</summary>
+        public DataTable JsonString_DataSet(string json) { return Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(json); }
         /// <summary>
         /// Returns one page of up to ten partner rows from the report of the chosen interface
         /// version, each row carrying grand totals taken over every row.

@@ -124,12 +124,12 @@ namespace BLL.Interface
                         BillDate = Common.CommonTime.StringTryParse(dt.Rows[i]["Date"], ""),
                         BillCode = Common.CommonTime.StringTryParse(dt.Rows[i]["BillNo"], ""),
                         Comment = Common.CommonTime.StringTryParse(dt.Rows[i]["Comment"], ""),
-                        Naddtotal = Naddtotal,
+                        Naddtotal = Naddtotal + "",
                         BillName = Common.CommonTime.StringTryParse(dt.Rows[i]["Summary"], ""),
                         BillType = BillType,
-                        Rectotal = Rectotal,
-                        Nystotal = BeforeData,
-                        BeforeData = BeforeNumber
+                        Rectotal = Rectotal + "",
+                        Nystotal = BeforeData + "",
+                        BeforeData = BeforeNumber + ""
                     });
                 }
                 return listTypeDetaill;

@@ -7,6 +7,8 @@ namespace BLL.Interface
 {
     public partial class GetStockReport:BaseInterfaceBLL
     {
+        /// <summary>应付明细分页: rows a page, first row offset, row step</summary>
+        int limintnum = 20, pagenum = 0, displaynum = 1;
         /// <summary>
         /// Returns one page of the partner's payable rows; CountNub picks the page, and a page of 0
         /// gives an empty list.

@@ -23,7 +23,7 @@ namespace BLL.Interface
             dt = BasePhoneInterface.GetStockARTotalReport(DbName, stypeid, KTypeID_, Loginid);
             for (int i = 0; i < dt.Rows.Count; i = i + 4)
             {
-                listStockARTotalReports.Add(new GetStockARTotalReports() { Qty = Convert.ToDouble(dt.Rows[i][2]), Total = Convert.ToDouble(dt.Rows[i][2]), AccountTotal = Convert.ToDouble(dt.Rows[i][2]), ARTotal = Convert.ToDouble(dt.Rows[i][2]), APTotal = Convert.ToDouble(dt.Rows[i][2]) });
+                listStockARTotalReports.Add(new GetStockARTotalReports() { Qty = Convert.ToDouble(dt.Rows[i][2]) + "", Total = Convert.ToDouble(dt.Rows[i][2]) + "", AccountTotal = Convert.ToDouble(dt.Rows[i][2]) + "", ARTotal = Convert.ToDouble(dt.Rows[i][2]) + "", APTotal = Convert.ToDouble(dt.Rows[i][2]) + "" });
             }
             // A table with no rows gives an empty list, never null.
             return listStockARTotalReports;
@@ -42,7 +42,7 @@ namespace BLL.Interface
             dt = BasePhoneInterface.GetSaleTotalReport(DbName, stypeid, BeginDate, EndDate);
             for (int i = 0; i < dt.Rows.Count; i = i + 5)
             {
-                listGetSaleTotalReports.Add(new GetSaleTotalReports() { SaleProfit = Convert.ToDouble(dt.Rows[i][2]), PayTotal = Convert.ToDouble(dt.Rows[i][2]), CollectionTotal = Convert.ToDouble(dt.Rows[i][2]), SaleTotal = Convert.ToDouble(dt.Rows[i][2]), SaleQty = Convert.ToDouble(dt.Rows[i][2]), SaleCount = Convert.ToDouble(dt.Rows[i][2]), });
+                listGetSaleTotalReports.Add(new GetSaleTotalReports() { SaleProfit = Convert.ToDouble(dt.Rows[i][2]) + "", PayTotal = Convert.ToDouble(dt.Rows[i][2]) + "", CollectionTotal = Convert.ToDouble(dt.Rows[i][2]) + "", SaleTotal = Convert.ToDouble(dt.Rows[i][2]) + "", SaleQty = Convert.ToDouble(dt.Rows[i][2]) + "", SaleCount = Convert.ToDouble(dt.Rows[i][2]) + "", });
             }
             // A table with no rows gives an empty list, never null.
             return listGetSaleTotalReports;

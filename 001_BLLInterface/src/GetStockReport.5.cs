@@ -11,6 +11,12 @@ namespace BLL.Interface
 {
     public partial class GetStockReport : BaseInterfaceBLL
     {
+        /// <summary>The first table of a result set</summary>
+        public DataTable GetDataTable(DataSet ds) { return ds.Tables[0]; }
+        /// <summary>1 when the row belongs to a bin (its CargoID is set), else 0</summary>
+        public int IsExistColumnName(string CargoID, string ColumnName) { return string.IsNullOrEmpty(CargoID) ? 0 : 1; }
+        /// <summary>The number in the text, 0 when it holds none</summary>
+        public double ChangeDecimal(string value) { return GetDecimalStr(value); }
         public List<GetStockCargo> GetStockCargoReport(string EditionName, string DbName, string KTypeID_, string CountNub, string LoginID, string CargoID)
         {
             List<GetStockCargo> list_ = new List<GetStockCargo>();

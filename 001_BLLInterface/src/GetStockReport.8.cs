@@ -11,6 +11,8 @@ namespace BLL.Interface
     /// </summary>
     public partial class GetStockReport : BaseInterfaceBLL
     {
+        /// <summary>虚拟库存状况: stock less open sale orders, per product under PTypeID_ ("0" = all)</summary>
+        public List<GetXNStockAreaReportt> GetXNStockReport(string EditionName, string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, int j, string CountNub, string LoginID, int NotZero) { return GetXNStockAreaReport(EditionName, SortID, STypeID_, KTypeID_, PTypeID_ == "0" ? "" : PTypeID_, CountNub, LoginID, DbName, NotZero); }
         /// <summary>
         /// 获取手机库存分析数据
         /// </summary>

@@ -8,6 +8,10 @@ namespace BLL.Interface
 {
     public partial class GetStockReport  : BaseInterfaceBLL
     {
+        /// <summary>Whether the text is a number</summary>
+        public bool GetTypeStr(string value) { double d; return double.TryParse(value, out d); }
+        /// <summary>The number in the text, 0 when it holds none</summary>
+        public double GetDecimalStr(string value) { double d; return double.TryParse(value, out d) ? d : 0; }
 
         /// <summary>
         /// 结欠账

@@ -13,6 +13,8 @@ namespace BLL.Interface
     /// </summary>
     public partial class GetStockReport:BaseInterfaceBLL
     {
+        /// <summary>The number written with Chinese digits, e.g. 5 gives 五</summary>
+        public string NumberToChinese(int number) { string s = ""; foreach (char c in number.ToString()) s += "零一二三四五六七八九"[c - '0']; return s; }
         public GetStockReport() { }
         #region  商品收发明细表
 

@@ -10,6 +10,12 @@ namespace BLL.Interface
 {
     public partial class TodayData
     {
+        /// <summary>服装今日在线报表: today's report as JSON</summary>
+        public string GetListFZ(string DbName, string EditionName, string STypeID_, string BeginDate, string EndDate, string Type, string LoginID) { return Newtonsoft.Json.JsonConvert.SerializeObject(TodayyData(DbName, EditionName, STypeID_, BeginDate, EndDate)); }
+        /// <summary>The amount with two decimals, 0.00 when the text holds none</summary>
+        public string ToDecimal(string value) { decimal d; return (decimal.TryParse(value, out d) ? d : 0).ToString("0.00"); }
+        /// <summary>The report table as the edition returned it</summary>
+        public DataTable TrialnationalVersion(DataTable dt) { return dt; }
         /// <summary>
         /// 描述：今日数据
         /// </summary>

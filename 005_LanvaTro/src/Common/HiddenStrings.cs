@@ -36,6 +36,8 @@ namespace DBUtility.PhoneInterface
     {
         public static string getWord(int id) { throw new NotSupportedException("The hidden column-name table (ColumnNameLookup) is not shipped with this build"); }
         public static string c8011d9e4618abc1f0a0157b0048a1ca1(int id) { throw new NotSupportedException("The hidden column-name table (ColumnNameLookup) is not shipped with this build"); }
+        public static string GetName(int id) { throw new NotSupportedException("The hidden column-name table (ColumnNameLookup) is not shipped with this build"); }
+        public static string GetString(int id) { throw new NotSupportedException("The hidden column-name table (ColumnNameLookup) is not shipped with this build"); }
     }
 
     public static class HashConstantsCrest
