@@ -118,6 +118,7 @@ namespace BLL.Interface
 		{
             return dal.GetListByPage(DbName, strWhere, orderby, startIndex, endIndex);
 		}
+        public static System.Collections.Generic.List<T> DataTableToList<T>(DataTable dt) where T : new() { return Belrator_BillIndex.DataTableToList<T>(dt); }
 
         /// <summary>
         /// Unlike every other method here, the bill id comes before DbName. Both are strings, so

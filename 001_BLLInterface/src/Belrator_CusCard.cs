@@ -10,7 +10,7 @@ namespace BLL.Interface
         /// A separate data-layer object from the bill class. Its gETsTATE and Delete are not shared
         /// with Belrator_BillIndex.
         /// </summary>
-        private readonly DBUtility.PhoneInterface.Belrator_CusCard dal = new DBUtility.PhoneInterface.Belrator_CusCard();
+        private readonly LanvaTro.Belrator_CusCard dal = new LanvaTro.Belrator_CusCard();
         public Belrator_CusCard()
         { }
         #region  ExtensionMethod
@@ -133,6 +133,7 @@ namespace BLL.Interface
             // there.
             return dal.GetListByPage(DbName, strWhere, orderby, startIndex, endIndex);
 		}
+        public static List<T> DataTableToList<T>(DataTable dt) where T : new() { return Belrator_BillIndex.DataTableToList<T>(dt); }
 
 		#endregion  BasicMethod
     }

@@ -121,6 +121,7 @@ namespace BLL.Interface
             // there.
             return dal.GetListByPage(DbName, strWhere, orderby, startIndex, endIndex);
 		}
+        public static System.Collections.Generic.List<T> DataTableToList<T>(DataTable dt) where T : new() { return Belrator_BillIndex.DataTableToList<T>(dt); }
 
 		#endregion  BasicMethod
     }

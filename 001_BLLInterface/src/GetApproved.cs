@@ -522,6 +522,7 @@ namespace BLL.Interface
                     return li;
            
         }
+        public List<NoApproved> IsApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string BillTypeID, string Comment, string AudState) { return IsNoApproved(DbName, STypeID_, editionname, OperatorId, StartDate, EndDate, BillCode, BillTypeID, Comment, AudState); }
         /// <summary>
         /// This is one bill in the pending-approval list. Which fields are filled depends on the
         /// edition branch that built it.

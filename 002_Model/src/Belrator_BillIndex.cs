@@ -79,6 +79,11 @@ namespace Model
     /// </summary>
     public class Belrator_CusCard
     {
+        public string BillNumberID { get; set; }
+        public string BTypeID { get; set; }
+        public string Comment { get; set; }
+        public string Date { get; set; }
+        public string ETypeID { get; set; }
     }
 
     /// <summary>
@@ -86,5 +91,12 @@ namespace Model
     /// </summary>
     public class Belrator_CusCard_list
     {
+        public string Comment { get; set; }
+        public int Num { get; set; }
+        public string PTypeID { get; set; }
+        public string PTypeName { get; set; }
+        public string Qty { get; set; }
+        public string UnitID_ { get; set; }
+        public string UnitName { get; set; }
     }
 }

@@ -440,6 +440,14 @@ namespace Model.JsonClass
     /// </summary>
     public class InsertVip
     {
+        public string Birthday { get; set; }
+        public string BeginMoney { get; set; }
+        public string CardType { get; set; }
+        public string Comment { get; set; }
+        public string STypeID_ { get; set; }
+        public string VipCardCode { get; set; }
+        public string VipCardName { get; set; }
+        public string VipCardPhone { get; set; }
     }
 
     /// <summary>

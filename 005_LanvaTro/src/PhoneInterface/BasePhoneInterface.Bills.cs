@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using static DBUtility.PhoneInterface.BillsDb;
+
+namespace DBUtility.PhoneInterface
+{
+    /// <summary>
+    /// 手机接口的数据访问: 单据过账与配送、审核、附件、数据包、生产任务单、文档、商品、会员卡、通知促销推荐
+    /// </summary>
+    public partial class BasePhoneInterface
+    {
+        #region 单据过账
+        /// <summary>该单据是否已保存在进销存中</summary>
+        public bool IfEXistsBillcode(string DbName, string billnumberid, string billtypeid)
+        {
+            return Any(DbName, "select count(1) from BillIndex where BillNumberId=@id and BillType=@type", P("@id", billnumberid), P("@type", billtypeid));
+        }
+
+        /// <summary>单据仍是草稿(未过账、未作废)时才可操作</summary>
+        public bool ifDataTrue(string DbName, string billnumberid, string BillTypeID)
+        {
+            return Any(DbName, "select count(1) from BillIndex where BillNumberId=@id and BillType=@type and Draft=1 and isnull(RedWord,0)=0", P("@id", billnumberid), P("@type", BillTypeID));
+        }
+
+        /// <summary>过账: 进销存的过账过程返回一行, 末三列为 消息类型、成功标志("1")、说明</summary>
+        public DataTable Posting(string DbName, string vchcode)
+        {
+            return Table(DbName, "exec GP_BillDlyAccount @vchcode", P("@vchcode", vchcode));
+        }
+
+        /// <summary>配送提交: 记入 Belrator_DispatchVisit</summary>
+        public int SubmitDispatchBill(string DbName, string LoginID, string LoginName, string BillType, string BillID, string BTypeID, string BillDate, string BillCode, string Address, string Longitude, string Latitude, string Comment)
+        {
+            return Exec(DbName, "insert into Belrator_DispatchVisit(VisitType,VisitDateTime,CusTypeID,CusName,EmpTypeID,EmpName,GPS,Explain,Comment,obligate,obligate1)"
+                + " select @BillType,@BillDate,@BTypeID,isnull((select fullname from btype where typeid=@BTypeID),''),@LoginID,@LoginName,@Longitude+','+@Latitude,@Address,@Comment,@BillID,@BillCode",
+                P("@BillType", BillType), P("@BillDate", BillDate), P("@BTypeID", BTypeID), P("@LoginID", LoginID), P("@LoginName", LoginName), P("@Longitude", Longitude),
+                P("@Latitude", Latitude), P("@Address", Address), P("@Comment", Comment), P("@BillID", BillID), P("@BillCode", BillCode));
+        }
+        #endregion
+
+        #region 单据审核
+        /// <summary>该职员是否有审核权(审核流程中有他)</summary>
+        public bool GetIfAudit(string DbName, string ETypeID_)
+        {
+            return Any(DbName, "select count(1) from AuditingFlowdetail where ETypeID=@e", P("@e", ETypeID_));
+        }
+
+        /// <summary>待审核/已审核单据列表</summary>
+        public DataTable IsNoApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string billtypeid, string Comment, string AudState)
+        {
+            return Table(DbName, "select b.BillNumberId BillNumberID,b.BillDate,b.BillCode,b.BillType BillTypeID,b.BillType BillIndexType,b.Totalmoney,e.fullname BUserName,c.fullname BCheckedName,"
+                + " bt.fullname BType,b.btypeid DealBTypeId,b.Comment,b.AuditReson,case b.IfAudit when 1 then '完成' when 0 then '未审核' else '部分审核' end AudType"
+                + " from BillIndex b left join employee e on e.typeid=b.etypeid left join employee c on c.typeid=b.checke left join btype bt on bt.typeid=b.btypeid"
+                + " where b.BillDate between @StartDate and @EndDate and (@BillCode='' or b.BillCode like '%'+@BillCode+'%') and (@BillType='' or b.BillType=@BillType)"
+                + " and (@Comment='' or b.Comment like '%'+@Comment+'%') and (@AudState='' or b.IfAudit=@AudState)"
+                + " and b.BillType in (select BillType from AuditingFlowdetail where ETypeID=@OperatorId) order by b.BillDate desc",
+                P("@StartDate", StartDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@BillType", billtypeid), P("@Comment", Comment), P("@AudState", AudState), P("@OperatorId", OperatorId));
+        }
+
+        /// <summary>审核时间、审核人及审核状态</summary>
+        public DataSet GetBillDateorPerson(string DbName, string STypeID_, string BillIndexType, string Etypeid, string Billid)
+        {
+            return Set(DbName, "select b.AuditDate BillDate,c.fullname BCheckedName,b.AuditReson,case b.IfAudit when 1 then '完成' else '未完成' end auditstate"
+                + " from BillIndex b left join employee c on c.typeid=b.checke where b.BillNumberId=@id and b.BillType=@type", P("@id", Billid), P("@type", BillIndexType));
+        }
+
+        /// <summary>该单据是否已审核: 已审核时给出审核时间、审核人</summary>
+        public DataSet GetSplit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid, string jj)
+        {
+            return Set(DbName, "select b.AuditDate BillDate,c.fullname BCheckedName,e.fullname AuditeeFullName from BillIndex b left join employee c on c.typeid=b.checke"
+                + " left join employee e on e.typeid=b.etypeid where b.BillNumberId=@id and b.BillType=@type and b.IfAudit<>0", P("@id", BillNumberId), P("@type", billtypeid));
+        }
+
+        /// <summary>审核原因</summary>
+        public DataSet IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid)
+        {
+            return Set(DbName, "select AuditReson,Comment from BillIndex where BillNumberId=@id and BillType=@type", P("@id", BillNumberId), P("@type", billtypeid));
+        }
+
+        /// <summary>审核单据: 写审核状态、说明、审核人</summary>
+        public bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string billtypeid, string strReturnBillCode)
+        {
+            return Exec(DbName, "update BillIndex set IfAudit=@stat,AuditReson=@explain,checke=@op,AuditDate=convert(varchar(19),getdate(),120) where BillNumberId=@id and BillType=@type",
+                P("@stat", AudStat), P("@explain", AudExplain), P("@op", OperatorId), P("@id", nBillID), P("@type", billtypeid)) > 0;
+        }
+
+        /// <summary>反审核: 仅审核人本人可撤回尚未过账的单据</summary>
+        public bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid)
+        {
+            return Exec(DbName, "update BillIndex set IfAudit=0,AuditReson='',AuditDate='' where BillNumberId=@id and BillType=@type and checke=@op and Draft=1",
+                P("@id", BillNumberId), P("@type", billtypeid), P("@op", OperatorId)) > 0;
+        }
+        #endregion
+
+        #region 单据附件
+        /// <summary>单据附件列表(不含内容)</summary>
+        public DataTable GetBillFileList(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID)
+        {
+            return Table(DbName, "select SiteID,FileName,UploadTime,Memo from BillFile where BillNumberId=@id and BillType=@type order by UploadTime", P("@id", BillID), P("@type", BillTypeID));
+        }
+
+        /// <summary>单据的一个附件(含内容 FileContent)</summary>
+        public DataTable GetGraspBillFile(string DbName, string IsBusiness, string LoginID, string BillID, string BillType, string BillTypeID, string FileID)
+        {
+            return Table(DbName, "select SiteID,FileName,FileContent from BillFile where BillNumberId=@id and BillType=@type and SiteID=@file", P("@id", BillID), P("@type", BillTypeID), P("@file", FileID));
+        }
+        #endregion
+
+        #region 商品图片
+        /// <summary>多个商品的图片; ptypeid 形如 'A'*'B', 返回 [{PtypeID_,NubCount,Image(base64)}] 的 JSON</summary>
+        public string images(string DbName, string ptypeid)
+        {
+            List<SqlParameter> ps = new List<SqlParameter>();
+            string ids = InList((ptypeid ?? "").Replace('*', ','), ps);
+            DataTable dt = Table(DbName, "select PtypeID_,NubCount,Image from Belrator_PtypeImage where PtypeID_ in (" + ids + ") order by PtypeID_,NubCount", ps.ToArray());
+            List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
+            foreach (DataRow dr in dt.Rows)
+            {
+                list.Add(new Dictionary<string, string> { { "PtypeID_", dr["PtypeID_"].ToString() }, { "NubCount", dr["NubCount"].ToString() },
+                    { "Image", dr["Image"] is byte[] ? Convert.ToBase64String((byte[])dr["Image"]) : "" } });
+            }
+            return Newtonsoft.Json.JsonConvert.SerializeObject(list);
+        }
+
+        /// <summary>一个商品的全部图片</summary>
+        public DataTable GetPtypeImages(string DbName, string Ptypeid)
+        {
+            return Table(DbName, "select Nub ID,PtypeID_ PTypeID,Image Images from Belrator_PtypeImage where PtypeID_=@id order by NubCount", P("@id", Ptypeid));
+        }
+        #endregion
+
+        #region 生产任务单
+        public DataTable GetProductionBillList(string DbName, string LoginID, string BeginDate, string EndDate, string BillCode, string WTypeID_, string PTypeID_, string ScanBar, string Comment)
+        {
+            return Table(DbName, "select b.BillID Bill_ID,b.BillCode,b.BillDate,b.DateBegin,b.DateEnd,b.WTypeID,w.UserCode WShopCode,w.FullName WShopName,b.BTypeID,bt.FullName BTypeName,"
+                + " b.InputNo,e.FullName InputName,b.Comment,d.PTypeID,p.UserCode PTypeCode,p.FullName PTypeName,p.Standard,p.Type,p.Area,d.UnitID_,d.UnitNum,d.UnitName,d.UnitRate,"
+                + " d.Qty,d.ToQty,d.DlyOrder,d.UsedType,d.Comment PTypeComment"
+                + " from ProductionBill b join ProductionBillDetail d on d.BillID=b.BillID left join ptype p on p.typeid=d.PTypeID left join WorkShop w on w.typeid=b.WTypeID"
+                + " left join btype bt on bt.typeid=b.BTypeID left join employee e on e.typeid=b.InputNo"
+                + " where b.BillDate between @BeginDate and @EndDate and (@BillCode='' or b.BillCode like '%'+@BillCode+'%') and (@WTypeID='' or b.WTypeID=@WTypeID)"
+                + " and (@PTypeID='' or d.PTypeID=@PTypeID) and (@ScanBar='' or p.BarCode=@ScanBar) and (@Comment='' or b.Comment like '%'+@Comment+'%') order by b.BillDate desc,b.BillID",
+                P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@WTypeID", WTypeID_), P("@PTypeID", PTypeID_), P("@ScanBar", ScanBar), P("@Comment", Comment));
+        }
+
+        public DataTable GetProductionBillDetail(string DbName, string LoginID, string BillID)
+        {
+            return Table(DbName, "select d.BillID Bill_ID,d.UsedType,d.DlyOrder,d.PTypeID,p.UserCode PTypeCode,p.FullName PTypeName,p.Standard,p.Type,p.Area,d.UnitID_,d.UnitNum,d.UnitName,d.UnitRate,"
+                + " d.Qty,d.ToQty,d.Comment from ProductionBillDetail d left join ptype p on p.typeid=d.PTypeID where d.BillID=@id order by d.DlyOrder", P("@id", BillID));
+        }
+        #endregion
+
+        #region 文档
+        public DataTable GetDocumentsClass(string DbName, string ParID, string LoginID)
+        {
+            return Table(DbName, "select TypeID,ParID,Sonnum,UserCode,FullName,Comment from Belrator_DocumentClass where Deleted=0 and ParID=@ParID order by UserCode", P("@ParID", ParID));
+        }
+
+        /// <summary>文档列表, 每页 20 条(CountNub 为页码)</summary>
+        public DataTable GetDocuments(string DbName, string ClassID, string Condition, string CountNub)
+        {
+            int page;
+            int.TryParse(CountNub, out page);
+            return Table(DbName, "select * from (select ROW_NUMBER() over (order by d.UploadDate desc) Row,d.FileID,d.FileName,d.ClassID,c.FullName ClassName,d.LoginID,d.FileType,d.FileSize,"
+                + " u.LoginName,d.UploadDate,d.ModifyDate,d.Comment from Belrator_Document d left join Belrator_DocumentClass c on c.TypeID=d.ClassID left join Belrator_User u on u.LoginID=d.LoginID"
+                + " where d.Deleted=0 and (@ClassID='' or d.ClassID=@ClassID) and (@Condition='' or d.FileName like '%'+@Condition+'%')) t where Row between @start and @end",
+                P("@ClassID", ClassID), P("@Condition", Condition), P("@start", (Math.Max(page, 1) - 1) * 20 + 1), P("@end", Math.Max(page, 1) * 20));
+        }
+        #endregion
+
+        #region 商品档案
+        public DataTable GetPTypeInfoList(string DbName, string LoginID, string Condition, string ParID, string KTypeID)
+        {
+            return Table(DbName, "select p.typeid ID,p.ParID,p.Sonnum,p.UserCode Code,p.FullName,p.Standard,p.Type,p.Area Place,p.namepy,p.BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
+                + " where p.deleted=0 and p.typeid<>'00000' and (@ParID='' or p.ParID=@ParID) and (@Condition='' or p.FullName like '%'+@Condition+'%' or p.UserCode like '%'+@Condition+'%'"
+                + " or p.namepy like '%'+@Condition+'%' or p.BarCode=@Condition) order by p.UserCode", P("@ParID", ParID), P("@Condition", Condition));
+        }
+
+        public DataTable GetPTypeUnitList(string DbName, string LoginID, string PTypeID)
+        {
+            return Table(DbName, "select PTypeID_ ptypeid,UnitID_ unitid,UnitName unitname,UnitNum,UnitRate,IsDefault from Belrator_PTypeUnits where PTypeID_=@id order by UnitNum", P("@id", PTypeID));
+        }
+
+        public DataTable GetPTypePriceList(string DbName, string LoginID, string PTypeID, string UnitID)
+        {
+            return Table(DbName, "select p.PTypeID_,p.UnitID_,t.PriceType,t.SaleOrBuy,t.FullName,p.Price from Belrator_PTypePrice p join Belrator_PriceType t on t.PriceType=p.PriceType"
+                + " where p.PTypeID_=@id and (@unit='' or p.UnitID_=@unit)", P("@id", PTypeID), P("@unit", UnitID));
+        }
+
+        /// <summary>新增商品, 返回新商品的 TypeID</summary>
+        public DataTable AddPtype(string DbName, string ParID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string Unit, string BarCode, string Comment)
+        {
+            return Table(DbName, "declare @id varchar(50); select @id=@ParID+right('00000'+cast(isnull(max(cast(right(typeid,5) as int)),0)+1 as varchar(10)),5) from ptype where ParID=@ParID;"
+                + " insert into ptype(typeid,ParID,leveal,sonnum,soncount,UserCode,FullName,Standard,Type,Area,namepy,Unit1,BarCode,Comment,deleted)"
+                + " select @id,@ParID,isnull((select leveal+1 from ptype where typeid=@ParID),1),0,0,@UserCode,@FullName,@Standard,@Type,@Area,@NamePy,@Unit,@BarCode,@Comment,0;"
+                + " update ptype set sonnum=sonnum+1,soncount=soncount+1 where typeid=@ParID; select @id TypeID",
+                P("@ParID", ParID), P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy),
+                P("@Unit", Unit), P("@BarCode", BarCode), P("@Comment", Comment));
+        }
+
+        /// <summary>修改商品</summary>
+        public bool UpdatePtype(string DbName, string PTypeID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string BarCode, string Comment)
+        {
+            return Exec(DbName, "update ptype set UserCode=@UserCode,FullName=@FullName,Standard=@Standard,Type=@Type,Area=@Area,namepy=@NamePy,BarCode=@BarCode,Comment=@Comment where typeid=@id",
+                P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy), P("@BarCode", BarCode),
+                P("@Comment", Comment), P("@id", PTypeID)) > 0;
+        }
+        #endregion
+
+        #region 商品收藏
+        public bool AddBelrator_PtypeCollection(string DbName, Model.JsonClass.Belrator_PtypeCollectionEntity model)
+        {
+            return Exec(DbName, "insert into Belrator_PtypeCollection(ptypeid_,loginid,createdate) values(@ptypeid,@loginid,@createdate)",
+                P("@ptypeid", model.Ptypeid_), P("@loginid", model.LoginId), P("@createdate", model.Createdate)) > 0;
+        }
+
+        public bool DeleteBelrator_PtypeCollection(string DbName, string LoginId)
+        {
+            return Exec(DbName, "delete from Belrator_PtypeCollection where loginid=@loginid", P("@loginid", LoginId)) > 0;
+        }
+
+        /// <summary>该用户收藏的商品; strWhere 为调用方给的附加条件</summary>
+        public DataTable GetPtypeCollection(string DbName, string LoginId, string strWhere)
+        {
+            return Table(DbName, "select a.nub,a.ptypeid_,a.loginid,a.createdate,b.fullname,b.usercode from Belrator_PtypeCollection a join ptype b on a.ptypeid_=b.typeid where a.loginid=@loginid"
+                + (string.IsNullOrWhiteSpace(strWhere) ? "" : " and " + strWhere), P("@loginid", LoginId));
+        }
+        #endregion
+
+        #region 会员卡
+        public DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT)
+        {
+            return Table(DbName, "select v.CardID,v.CardNo VipCardCode,t.FullName TypeName,t.FullName BName,v.Deleted,v.FullName,v.LjTotal,v.LjJf,v.Comment,v.BeginMoney,v.CardState,v.BeginCent,"
+                + " v.Jf,v.Total,v.Graph,v.Zhuzhi,v.ActivateDate CardActivateDate,v.Tel VipCardPhone,v.Birthday,t.Discount,v.STypeID STypeID_,s.FullName STypeName"
+                + " from VipCard v left join VipCardType t on t.TypeID=v.TypeID left join SType s on s.TypeID=v.STypeID"
+                + " where (@code='' or v.CardNo like '%'+@code+'%') and (@name='' or v.FullName like '%'+@name+'%') and (@phone='' or v.Tel like '%'+@phone+'%')"
+                + " and (@begin='' or v.ActivateDate>=@begin) and (@end='' or v.ActivateDate<=@end) and (@stype='' or v.STypeID=@stype) and (@type='' or v.TypeID=@type)"
+                + " and (@state='' or v.CardState=@state) order by v.CardNo",
+                P("@code", VipCardCode), P("@name", VipCardName), P("@phone", VipCardPhone), P("@begin", BeginDate), P("@end", EndDate), P("@stype", STypeID_), P("@type", CardType), P("@state", CardZT));
+        }
+
+        /// <summary>会员充值: 记充值单并加卡上余额, 返回充值单号</summary>
+        public string VipCardRecharge(string DbName, string CardNO, string ETypeID_, string STypeID_, string PayAtypeID_, string PayMoney, string Preferential, string Comment, string LoginID, string BillCode)
+        {
+            return Table(DbName, "insert into VipCardRecharge(CardNo,ETypeID,STypeID,ATypeID,Total,CZTotal,Comment,LoginID,BillCode,BillDate)"
+                + " values(@card,@e,@s,@a,@money,cast(@money as numeric(18,4))+cast(@pref as numeric(18,4)),@comment,@login,@code,convert(varchar(19),getdate(),120));"
+                + " update VipCard set Total=Total+cast(@money as numeric(18,4))+cast(@pref as numeric(18,4)) where CardNo=@card; select @code",
+                P("@card", CardNO), P("@e", ETypeID_), P("@s", STypeID_), P("@a", PayAtypeID_), P("@money", PayMoney), P("@pref", string.IsNullOrEmpty(Preferential) ? "0" : Preferential),
+                P("@comment", Comment), P("@login", LoginID), P("@code", BillCode)).Rows[0][0].ToString();
+        }
+
+        public DataTable GetVipCardRecharge(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate)
+        {
+            return Table(DbName, "select r.CardNo cardno,t.FullName CardType,r.BillDate billdate,r.CZTotal cztotal,r.Total total,r.Comment comment from VipCardRecharge r"
+                + " left join VipCard v on v.CardNo=r.CardNo left join VipCardType t on t.TypeID=v.TypeID where r.CardNo=@card and r.BillDate between @begin and @end order by r.BillDate desc",
+                P("@card", VipCardCode), P("@begin", StratDate), P("@end", EndDate));
+        }
+
+        public DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)
+        {
+            return Table(DbName, "select b.BillNumberId BillID,b.BillType,v.CardNo cardno,v.TypeID CardType,b.BillDate billdate,n.BillName billname,b.BillCode billcode,b.Qty qty,b.Totalmoney total,"
+                + " v.FullName VipCardName,v.Total CZTotal,v.LjTotal SumTotal,t.FullName CardTypeName,b.Comment comment from BillIndex b join VipCard v on v.CardID=b.VipCardID"
+                + " left join VipCardType t on t.TypeID=v.TypeID left join BillName n on n.BillType=b.BillType where b.Draft=0 and b.BillDate between @begin and @end"
+                + " and (@card='' or v.CardNo=@card) and (@type='' or v.TypeID=@type) and (@name='' or v.FullName like '%'+@name+'%') and (@phone='' or v.Tel like '%'+@phone+'%') order by b.BillDate desc",
+                P("@begin", StratDate), P("@end", EndDate), P("@card", VipCardCode), P("@type", CardType), P("@name", VipCardName), P("@phone", VipCardPhone));
+        }
+
+        /// <summary>生日在 BeginDate 与 EndDate 之间(只比月日)的会员</summary>
+        public DataTable GetVipCardBirthday(string DbName, string STypeID_, string BeginDate, string EndDate)
+        {
+            return Table(DbName, "select CardNo VipCardCode,ActivateDate CardActivateDate,FullName VipCardName,Tel VipCardPhone,TypeID CardType,CardState,Address CardholderAddress,"
+                + " IDCard CardholderID,Birthday,Organization CardholderOrganization from VipCard where Deleted=0 and (@stype='' or STypeID=@stype)"
+                + " and right(convert(varchar(10),Birthday,120),5) between right(@begin,5) and right(@end,5) order by right(convert(varchar(10),Birthday,120),5)",
+                P("@stype", STypeID_), P("@begin", BeginDate ?? ""), P("@end", EndDate ?? ""));
+        }
+
+        public DataTable GetFZVipCardConsumptionDetail(string DbName, string LoginID, string BillIDType, string BillID)
+        {
+            return Table(DbName, "select b.BillNumberId BillID,b.BillType,b.BillDate,v.CardNo VipCardCode,v.FullName CardHolder,d.PtypeId PTypeID_,p.UserCode PTypeCode,p.FullName PTypeName,"
+                + " p.Unit1 Unit,d.ColorID,c.ColorName,d.SizeID,z.SizeName,d.Qty,d.Price,d.Total from BillIndex b join salebill d on d.BillNumberId=b.BillNumberId"
+                + " left join VipCard v on v.CardID=b.VipCardID left join ptype p on p.typeid=d.PtypeId left join Color c on c.ColorID=d.ColorID left join Size z on z.SizeID=d.SizeID"
+                + " where b.BillNumberId=@id and b.BillType=@type order by d.DlyOrder", P("@id", BillID), P("@type", BillIDType));
+        }
+
+        /// <summary>取下一个单据编号: 按单据类型、日期、操作员累加 Belrator_BillCode_Seed, 返回 (ReturnType, ReturnValue)</summary>
+        public DataTable GetGetBillCodeFromGrasp(string DbName, string LoginID, string nWork, string BillType, string oldBillCode, string BillDate)
+        {
+            return Table(DbName, "if not exists(select 1 from Belrator_BillCode_Seed where BillTypeID=@type and ETypeID_=@login and BillDate=@date)"
+                + " insert into Belrator_BillCode_Seed(BillTypeID,ETypeID_,BillDate,Seed) values(@type,@login,@date,0);"
+                + " update Belrator_BillCode_Seed set Seed=Seed+1 where BillTypeID=@type and ETypeID_=@login and BillDate=@date;"
+                + " select case when @old<>'' and exists(select 1 from BillIndex where BillCode=@old) then '2' else '1' end ReturnType,"
+                + " @work+replace(@date,'-','')+right('0000'+cast(Seed as varchar(18)),4) ReturnValue from Belrator_BillCode_Seed where BillTypeID=@type and ETypeID_=@login and BillDate=@date",
+                P("@type", BillType), P("@login", LoginID), P("@date", BillDate), P("@old", oldBillCode), P("@work", nWork));
+        }
+
+        /// <summary>新增会员卡</summary>
+        public int InsertVipCard(string DbName, Model.JsonClass.InsertVip model)
+        {
+            return Exec(DbName, "insert into VipCard(CardNo,TypeID,FullName,Tel,Birthday,STypeID,BeginMoney,Total,CardState,ActivateDate,Deleted,Comment)"
+                + " values(@code,@type,@name,@phone,@birthday,@stype,@money,@money,0,convert(varchar(10),getdate(),120),0,@comment)",
+                P("@code", model.VipCardCode), P("@type", model.CardType), P("@name", model.VipCardName), P("@phone", model.VipCardPhone), P("@birthday", model.Birthday),
+                P("@stype", model.STypeID_), P("@money", string.IsNullOrEmpty(model.BeginMoney) ? "0" : model.BeginMoney), P("@comment", model.Comment));
+        }
+        #endregion
+
+        #region 通知、促销、推荐、账套
+        /// <summary>通知公告: 类型(0 通知 1 公告)记在预留列 obligate; 无接收人或接收人有本人的, 每页 20 条</summary>
+        public DataTable ManageNoticeGetList(string DbName, string strWhere, string LoginID, string CountNub, string MsgType)
+        {
+            int page;
+            int.TryParse(CountNub, out page);
+            return Table(DbName, "select * from (select ROW_NUMBER() over (order by n.Num desc) Row,n.* from Belrator_ManageNotice n where (@type='' or n.obligate=@type)"
+                + " and (not exists(select 1 from Belrator_NoticeReciveUser r where r.NoticeID=n.NoticeID_) or exists(select 1 from Belrator_NoticeReciveUser r where r.NoticeID=n.NoticeID_ and r.ReciveID=@login))"
+                + (string.IsNullOrWhiteSpace(strWhere) ? "" : " and " + strWhere) + ") t where Row between @start and @end",
+                P("@type", MsgType), P("@login", LoginID), P("@start", (Math.Max(page, 1) - 1) * 20 + 1), P("@end", Math.Max(page, 1) * 20));
+        }
+
+        public DataTable ManagePromotionGetList(string DbName, string strWhere)
+        {
+            return Table(DbName, "select * from Belrator_ManagePromotion" + Where(strWhere) + " order by Priority,Num desc");
+        }
+
+        public DataTable ManageRecommendedGetList(string DbName, string strWhere)
+        {
+            return Table(DbName, "select * from Belrator_ManageRecommended" + Where(strWhere) + " order by Priority,Num desc");
+        }
+
+        /// <summary>账套唯一码: 库的 GUID 标识</summary>
+        public string ZtUnique(string DbName)
+        {
+            return Table(DbName, "select cast(service_broker_guid as varchar(50)) from sys.databases where name=db_name()").Rows[0][0].ToString();
+        }
+        #endregion
+    }
+}
