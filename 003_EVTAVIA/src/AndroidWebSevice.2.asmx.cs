@@ -25,7 +25,7 @@ namespace EVTAVIA
             try
             {
                 UpLoadBtyBcardRootObject UploadRootObject = (UpLoadBtyBcardRootObject)JsonConvert.DeserializeObject(BelratorValue, typeof(UpLoadBtyBcardRootObject));
-                Belrator_BillIndex belratorOSD = new Belrator_BillIndex();
+                var belratorOSD = new BLL.Interface.Belrator_BillIndex();
 
 
                 return JsonConvert.SerializeObject(belratorOSD.GetBtypecard(UploadRootObject.DbName, UploadRootObject.BTypeID_));
