@@ -53,7 +53,7 @@ namespace LanvaTro
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
             des.Key = Encoding.ASCII.GetBytes(sKey);
             des.IV = Encoding.ASCII.GetBytes(sKey);
-            byte[] inputByteArray = Encoding.Default.GetBytes(pToEncrypt);
+            byte[] inputByteArray = Encoding.UTF8.GetBytes(pToEncrypt);
             MemoryStream ms = new MemoryStream();
             CryptoStream cs = new CryptoStream(ms, des.CreateEncryptor(), CryptoStreamMode.Write);
             cs.Write(inputByteArray, 0, inputByteArray.Length);
@@ -83,7 +83,7 @@ namespace LanvaTro
             CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Write);
             cs.Write(inputByteArray, 0, inputByteArray.Length);
             cs.FlushFinalBlock();
-            return Encoding.Default.GetString(ms.ToArray());
+            return Encoding.UTF8.GetString(ms.ToArray());
         }
     }
 }
