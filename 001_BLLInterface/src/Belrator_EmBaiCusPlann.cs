@@ -222,7 +222,7 @@ namespace BLL.Interface
                             Address = dt.Rows[i]["Address"].ToString(),
                             QiandaoAddress = dt.Rows[i]["QiandaoAddress"].ToString(),
                             QiandaoDate = dt.Rows[i]["QiandaoDate"].ToString(),
-                            Status = "已面谈",
+                            Status = "已成交",
                             LodeId = dt.Rows[i]["LodeId"].ToString(),
                             LodeName = dt.Rows[i]["LodeName"].ToString(),
                             LodelLoginId = dt.Rows[i]["LodelLoginId"].ToString(),
@@ -242,6 +242,27 @@ namespace BLL.Interface
         public string VisitPlan(string DbName,string EditionName,string LoginID, string LoginName, string BillDate, string BillNumberID, string Name, string Comment, List<Model.JsonClass.VisitPlan> VisitPlan)
         {
             return PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).VisitPlan(DbName, LoginID, LoginName, BillDate, BillNumberID, Name, Comment, VisitPlan);
+        }
+
+        /// <summary>
+        /// 期间内的拜访: 计划数、完成数、计划外拜访数、未完成数, 及第 CountNub 页 (每页 10 条) 的计划客户
+        /// </summary>
+        public GetAllBaifang GetAllBaifangData(string DbName, string EditionName, string LoginID, string BeginDate, string EndDate, string BTypeID_, string CountNub)
+        {
+            BasePhoneInterface PI = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
+            DataTable dt = PI.GetAllBaifangData(DbName, LoginID, BeginDate, EndDate, BTypeID_);
+            int page = System.Math.Max(1, GeneralUtils.GetInt(CountNub)), done = dt.Select("State='1'").Length;
+            GetAllBaifang all = new GetAllBaifang { PlanQty = dt.Rows.Count.ToString(), CompleteQty = done.ToString(), UndoneQty = (dt.Rows.Count - done).ToString(), Datas = new List<DatasList>() };
+            all.UnPlanQty = PI.GetUnPlanVisitCount(DbName, LoginID, BeginDate, EndDate).ToString();
+            for (int i = (page - 1) * 10; i < dt.Rows.Count && i < page * 10; i++)
+            {
+                DataRow r = dt.Rows[i];
+                all.Datas.Add(new DatasList { BillID = r["BillID"].ToString(), BTypeID = r["BTypeID"].ToString(), BTypeName = r["BTypeName"].ToString(), Address = r["Address"].ToString(), Longitude = r["Longitude"].ToString(), Latitude = r["Latitude"].ToString(),
+                    SignDate = r["SignDate"].ToString(), SignAddress = r["SignAddress"].ToString(), LodeID = r["LodeID"].ToString(), LodeName = r["LodeName"].ToString(), LoginID = r["LoginID"].ToString(), LoginName = r["LoginName"].ToString(),
+                    CompanyAddress = r["CompanyAddress"].ToString(), State = r["State"].ToString(), PlanDate = r["PlanDate"].ToString(), ClassID = r["ClassID"].ToString(), ClassName = r["ClassName"].ToString(), Person = r["Person"].ToString(),
+                    Mobile = r["Mobile"].ToString(), ETypeID = r["ETypeID"].ToString(), ETypeName = r["ETypeName"].ToString(), Continue = r["Continue"].ToString() });
+            }
+            return all;
         }
 
         /// <summary>

@@ -191,6 +191,11 @@ namespace BLL.Interface
             dal.SelectBtypeAddress(DbName, BtypeID, Longitude, Latitude, Address);
         }
 
+        public List<Model.Belrator_Signing> DataTableToList(DataTable dt)
+        {
+            return CommonManager.DataTableToList<Model.Belrator_Signing>(dt);
+        }
+
         /// <summary>
         /// Plain holder for one sign row, with every value kept as a string exactly as read from
         /// the table.

@@ -120,6 +120,10 @@ namespace BLL.Interface
 			// the data layer.
 			return dal.GetListByPage(DbName,strWhere,orderby,startIndex,endIndex);
 		}
+        public List<Model.Daily> DataTableToList(DataTable dt)
+        {
+            return DBUtility.PhoneInterface.CommonManager.DataTableToList<Model.Daily>(dt);
+        }
 		#endregion  BasicMethod
 	}
 }

@@ -94,7 +94,7 @@ namespace BLL.Interface
             return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).UploadImagelistAdd(DbName, model);
         }
 
-        public System.Data.DataTable GetImageTypeById(string EditionName, string DbName, string id)
+        public System.Data.DataTable GetImageTypeById(string EditionName, string DbName, int id)
         {
 
             return DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetImageTypeById(DbName, id);

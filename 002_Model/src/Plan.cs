@@ -25,6 +25,7 @@ namespace Model
     /// </summary>
     public class Daily
     {
+        public int Nub { get; set; }
         public string Content { get; set; }
         public string CustomerID { get; set; }
         public string CustomerName { get; set; }

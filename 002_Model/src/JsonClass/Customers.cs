@@ -286,6 +286,9 @@ namespace Model.JsonClass
     /// </summary>
     public class VisitPlan
     {
+        public string BTypeID { get; set; }
+        public string BTypeName { get; set; }
+        public string Comment { get; set; }
     }
 
     /// <summary>

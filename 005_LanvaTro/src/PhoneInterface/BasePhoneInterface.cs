@@ -26,7 +26,20 @@ namespace DBUtility.PhoneInterface
 
         static DataTable Query(string DbName, string sql, params SqlParameter[] ps)
         {
-            return SQLDBManger.getDbHelper(DbName).Query(sql, ps).Tables[0];
+            return QuerySet(DbName, sql, ps).Tables[0];
+        }
+
+        /// <summary>Runs a query on database DbName with its parameters</summary>
+        static DataSet QuerySet(string DbName, string sql, params SqlParameter[] ps)
+        {
+            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, connection))
+            {
+                adapter.SelectCommand.Parameters.AddRange(ps);
+                DataSet ds = new DataSet();
+                adapter.Fill(ds, "ds");
+                return ds;
+            }
         }
 
         static SqlParameter P(string name, object value)
@@ -117,7 +130,7 @@ namespace DBUtility.PhoneInterface
             string sql = "select g.GoodsOrder as CargoID,g.GoodsNumber as CargoName,p.TypeID as PTypeID_,p.UserCode as PTypeCode,p.FullName as PTypeName,p.Standard,p.Type,p.Area,"
                 + "'' as PerMitNo,'' as Vendor,p.Unit1 as Unit,g.Qty,g.Qty as UQty,g.Total from GoodsStocks g join PType p on p.TypeID=g.PTypeID"
                 + " where g.KTypeID=@KTypeID and (@CargoID='' or g.GoodsOrder=@CargoID) order by g.GoodsOrder,p.TypeID";
-            return SQLDBManger.getDbHelper(DbName).Query(sql, P("@KTypeID", KTypeID_), P("@CargoID", CargoID));
+            return QuerySet(DbName, sql, P("@KTypeID", KTypeID_), P("@CargoID", CargoID));
         }
 
         /// <summary>
@@ -406,31 +419,32 @@ namespace DBUtility.PhoneInterface
         #endregion
             #region 应收应付 现金银行 费用
         /// <summary>
-        /// Customers with their receivable and payable balances and the receipts (YRTotal) and payments (YPTotal) of this month;
-        /// j 1 lists every customer, otherwise the children of BTypeID_ with their subtree's sums
+        /// Customers with their receivable and payable balances and the receipts (YRTotal) and payments (YPTotal) of this month:
+        /// every customer under BTypeID_ (linear), or the children of BTypeID_ with their subtree's sums; BTypeID_ "0" or "" is the root
         /// </summary>
-        static DataTable BTypeAPTotal(string DbName, string BTypeID_, int j)
+        static DataTable BTypeAPTotal(string DbName, string BTypeID_, bool linear)
         {
             string month = " and r.draft='0' and year(r.BillDate)=year(getdate()) and month(r.BillDate)=month(getdate())";
             string sql = "select b.TypeID as BTypeID_,b.FullName as BTypeName,b.FullName,b.ParID as ParID_,b.ParID,b.Sonnum,isnull(sum(a.ARTotal),0) as ARTotal,isnull(sum(a.APTotal),0) as APTotal,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='66' and r.BTypeID like b.TypeID+'%'" + month + "),0) as YPTotal,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='4' and r.BTypeID like b.TypeID+'%'" + month + "),0) as YRTotal"
                 + " from BType b left join BType_ArApTotal a on a.BTypeID like b.TypeID+'%' where b.deleted!='1' and b.TypeID<>'00000' and "
-                + (j == 1 ? "b.Sonnum=0 and (@BTypeID='' or b.TypeID like @BTypeID+'%')" : "b.ParID=@BTypeID")
+                + (linear ? "b.Sonnum=0 and b.TypeID like @BTypeID+'%'" : "b.ParID=@BTypeID")
                 + " group by b.TypeID,b.FullName,b.ParID,b.Sonnum order by b.TypeID";
-            return Query(DbName, sql, P("@BTypeID", j != 1 && string.IsNullOrEmpty(BTypeID_) ? "00000" : BTypeID_));
+            bool root = string.IsNullOrEmpty(BTypeID_) || BTypeID_ == "0";
+            return Query(DbName, sql, P("@BTypeID", root ? (linear ? "" : "00000") : BTypeID_));
         }
 
         /// <summary>应收应付</summary>
         public DataTable GetBTypeAPTotalReport(string DbName, string STypeID_, string BTypeID_, int j, string CountNub, string UserId, string BNum)
         {
-            return BTypeAPTotal(DbName, BTypeID_, j);
+            return BTypeAPTotal(DbName, BTypeID_, false);
         }
 
         /// <summary>应收应付线性表, as JSON</summary>
         public string GetBTypeAPTotalLinerReport(string DbName, string STypeID_, string BTypeID_, int j, string UserId, string Linear)
         {
-            return JsonConvert.SerializeObject(BTypeAPTotal(DbName, BTypeID_, 1));
+            return JsonConvert.SerializeObject(BTypeAPTotal(DbName, BTypeID_, true));
         }
 
         /// <summary>The bills of a customer or supplier in a period: the amount added to what is owed (Addtotal) and what was paid (Rectotal)</summary>
@@ -551,7 +565,7 @@ namespace DBUtility.PhoneInterface
                 + " from AType a left join BillIndex bi on bi.ATypeID like a.TypeID+'%' and bi.BillType='36' and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate"
                 + (HasDraft == 1 ? "" : " and bi.draft='0'") + " and (@ETypeID='' or bi.ETypeID like @ETypeID+'%')"
                 + " where a.deleted!='1' and a.ParID=@ATypeID group by a.TypeID,a.UserCode,a.FullName,a.ParID,a.Sonnum" + (NotZero == 1 ? " having sum(bi.TotalMoney)<>0" : "") + " order by a.TypeID";
-            return SQLDBManger.getDbHelper(DbName).Query(sql, P("@BeginDate", StartTime), P("@EndDate", EndTime), P("@ETypeID", Etypeid_), P("@ATypeID", string.IsNullOrEmpty(ATypeID_) ? "00000" : ATypeID_));
+            return QuerySet(DbName, sql, P("@BeginDate", StartTime), P("@EndDate", EndTime), P("@ETypeID", Etypeid_), P("@ATypeID", string.IsNullOrEmpty(ATypeID_) ? "00000" : ATypeID_));
         }
         #endregion
 
@@ -564,7 +578,7 @@ namespace DBUtility.PhoneInterface
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId join PType p on p.TypeID=sb.PTypeID join BType b on b.TypeID=bi.BTypeID"
                 + " where bi.BillType in " + SaleBills + " and bi.draft='0' and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and (@ETypeID='' or bi.ETypeID=@ETypeID)"
                 + " group by " + key + " order by sum(sb.Total) desc";
-            return SQLDBManger.getDbHelper(DbName).Query(sql, P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", Operatorid));
+            return QuerySet(DbName, sql, P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", Operatorid));
         }
 
         /// <summary>销售排行榜今日</summary>
@@ -610,6 +624,16 @@ namespace DBUtility.PhoneInterface
             + "sum(sb.Total*bi.PayMoney/nullif(bi.TotalMoney,0)) as ARTotal,sum(sb.Qty*sb.CostPrice) as CostTotal,sum(sb.Total*bi.PayMoney/nullif(bi.TotalMoney,0)) as CashTotal"
             + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId";
         const string DayWhere = "bi.BillType in ('11','45','12') and bi.draft='0' and convert(varchar(10),bi.BillDate,120)=@BillDate and (@KTypeID='' or bi.KTypeID=@KTypeID)";
+
+        /// <summary>当日商品销售: the day's sales per product, largest amount (DataType 1: quantity) first</summary>
+        public DataTable GetDaySalePtypeList(string DbName, string STypeID_, string KTypeID_, string BillDate, string DataType, string LoginID)
+        {
+            return Query(DbName, "select p.TypeID as PTypeID,p.UserCode as PTypeCode,p.FullName as PTypeName,p.Standard,p.Type,p.Area,isnull(sum(sb.Qty),0) as BaseQty,p.UnitRate1 as sUnitQty,"
+                + "case when sum(sb.Qty)=0 then 0 else sum(sb.Total)/sum(sb.Qty) end as BasePrice,isnull(sum(sb.Total),0) as Total"
+                + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId join PType p on p.TypeID=sb.PTypeID where " + DayWhere
+                + " group by p.TypeID,p.UserCode,p.FullName,p.Standard,p.Type,p.Area,p.UnitRate1 order by " + (DataType == "1" ? "sum(sb.Qty)" : "sum(sb.Total)") + " desc",
+                P("@BillDate", BillDate), P("@KTypeID", KTypeID_));
+        }
 
         /// <summary>当日业务员销售</summary>
         public DataTable GetDaySaleUserData(string DbName, string STypeID_, string KTypeID_, string BillDate, string LoginID)
@@ -687,7 +711,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>经营历程单据附件 (BillImage)</summary>
         public DataSet GetBillLookFujin(string DbName, string BillNumberID)
         {
-            return SQLDBManger.getDbHelper(DbName).Query("select * from BillImage where BillNumberId=@BillNumberId", P("@BillNumberId", BillNumberID));
+            return QuerySet(DbName, "select * from BillImage where BillNumberId=@BillNumberId", P("@BillNumberId", BillNumberID));
         }
 
         /// <summary>Purchase lines of a period grouped by the given columns</summary>
@@ -696,7 +720,7 @@ namespace DBUtility.PhoneInterface
             string sql = "select " + select + ",sum(sb.Qty) as Qty,case when sum(sb.Qty)=0 then 0 else sum(sb.Total)/sum(sb.Qty) end as Price,sum(sb.Total) as Total,count(distinct bi.BillNumberId) as Counts"
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId " + join + " where bi.BillType in " + BuyBills + BillFilter
                 + " group by " + group + (NotZero == 1 ? " having sum(sb.Qty)<>0" : "") + " order by " + group;
-            return SQLDBManger.getDbHelper(DbName).Query(sql, BillParams(BeginDate, EndDate, KTypeID, PTypeID, ETypeID, BTypeID));
+            return QuerySet(DbName, sql, BillParams(BeginDate, EndDate, KTypeID, PTypeID, ETypeID, BTypeID));
         }
 
         /// <summary>商品采购统计</summary>
@@ -749,7 +773,7 @@ namespace DBUtility.PhoneInterface
             string sql = "select l.DlyOrder,l.Vchcode,l.PtypeId as PtypeID_,p.UserCode as PUserCode,p.FullName as Pfullname,l.ColorId,'' as colorname,l.SizeID,'' as sizename,"
                 + "l.Qty,l.Price,p.Preprice4 as RetailPrice,l.Qty*p.Preprice4 as RetailTotal,l.Total,l.Comment,p.UserCode as ProductCode,p.FullName as ProductName"
                 + " from BakDly l join PType p on p.TypeID=l.PtypeId where l.Vchcode=@Vchcode order by l.DlyOrder";
-            return SQLDBManger.getDbHelper(DbName).Query(sql, P("@Vchcode", Vchcode));
+            return QuerySet(DbName, sql, P("@Vchcode", Vchcode));
         }
         #endregion
 

@@ -3,7 +3,7 @@ namespace DBUtility.PhoneInterface
     /// <summary>
     /// 按版本取手机接口的数据访问
     /// </summary>
-    public class PhoneInterfaceManger
+    public abstract class PhoneInterfaceManger
     {
         /// <summary>
         /// 取版本对应的手机接口; every edition is served by BasePhoneInterface, which branches on the edition where its SQL differs.
@@ -12,5 +12,10 @@ namespace DBUtility.PhoneInterface
         {
             return new BasePhoneInterface();
         }
+
+        /// <summary>
+        /// 盘点是不是有进行中的盘点
+        /// </summary>
+        public abstract bool StockPDState(string DbName, string KTypeID_, string Time);
     }
 }
