@@ -43,10 +43,10 @@ namespace BLL
 
     public static class ConvertUtil
     {
-        /// <summary>A table is returned as it is; a string is read as a JSON array of rows.</summary>
-        public static DataTable ToDataTable(object value)
+        /// <summary>A JSON array of rows, read into a table.</summary>
+        public static DataTable ToDataTable(string json)
         {
-            return value as DataTable ?? JsonConvert.DeserializeObject<DataTable>((string)value);
+            return JsonConvert.DeserializeObject<DataTable>(json);
         }
 
         public static string ToString(object value)
