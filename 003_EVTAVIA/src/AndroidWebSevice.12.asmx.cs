@@ -275,8 +275,8 @@ namespace EVTAVIA
         public string GetDealersBTypeAPTotalReport(string BelratorValue)
         {
             Model.JsonClass.GetBTypeAPTotalReportRootObject result = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.GetBTypeAPTotalReportRootObject>(BelratorValue);
-            DBUtility.DbHelperSQL sqlserver = new DBUtility.DbHelperSQL();
-            sqlserver.connectionString = DBUtility.PubConstant.ConnectionString + ";DataBase=" + result.DbName;//赋值动态的连接字符串 DataBase
+            global::DBUtility.DbHelperSQL sqlserver = new global::DBUtility.DbHelperSQL();
+            sqlserver.connectionString = global::DBUtility.PubConstant.ConnectionString + ";DataBase=" + result.DbName;//赋值动态的连接字符串 DataBase
             if (CodeWordCheck.getHardWare(result.DbName) != result.CodeWord)
             {
                 return "";
