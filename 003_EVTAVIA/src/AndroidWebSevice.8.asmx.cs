@@ -116,7 +116,7 @@ namespace EVTAVIA
         {
             AddBtypeBLL bll = new AddBtypeBLL();
             FZUploadBtypeDataRootObject b = JsonConvert.DeserializeObject<FZUploadBtypeDataRootObject>(BelratorValue);
-            DBUtility.DbHelperSQL dbs = new DbHelperSQL();
+            global::DBUtility.DbHelperSQL dbs = new DbHelperSQL();
             dbs.connectionString = PubConstant.ConnectionString.Replace(PubConstant.GetConnectionString("ConnStr1"), b.DbName);
             string result = "";
             result = bll.fzUploadData(b.DbName, b.EditionName, b.BTypeID_, b.LoginID, b.Address, b.Person, b.Mobile, b.BTypeName, b.Phone, b.Comment,b.PriceTypeid,b.UserCode);
@@ -182,7 +182,7 @@ namespace EVTAVIA
         public string AddDaily(string BelratorValue)
         {
                 AddDailyRootObject F = JsonConvert.DeserializeObject<AddDailyRootObject>(BelratorValue);
-                DBUtility.DbHelperSQL dbs = new DbHelperSQL();
+                global::DBUtility.DbHelperSQL dbs = new DbHelperSQL();
                 dbs.connectionString = PubConstant.ConnectionString.Replace(PubConstant.GetConnectionString("ConnStr1"), F.DbName);
                 BLL.Interface.Daily bll = new BLL.Interface.Daily();
                 Model.Daily model = new Model.Daily();
@@ -216,7 +216,7 @@ namespace EVTAVIA
 
             GetPlanRootObject GP = JsonConvert.DeserializeObject<GetPlanRootObject>(BelratorValue);
 
-            DBUtility.DbHelperSQL dbs = new DbHelperSQL();
+            global::DBUtility.DbHelperSQL dbs = new DbHelperSQL();
             dbs.connectionString = PubConstant.ConnectionString.Replace(PubConstant.GetConnectionString("ConnStr1"), GP.DbName);
 
             BLL.Interface.Plan bll = new BLL.Interface.Plan();
