@@ -27,7 +27,7 @@ namespace EVTAVIA
             try
             {
                 BLL.Interface.Belrator_EmBaiCusPlann dal = new BLL.Interface.Belrator_EmBaiCusPlann();
-                string str = dal.GetBaiFangCusinfo(result.DbName, result.EditionName, result.BTypeID_);
+                var str = dal.GetBaiFangCusinfo(result.DbName, result.EditionName, result.BTypeID_);
                 return Newtonsoft.Json.JsonConvert.SerializeObject(str);
             }
             catch (System.Exception)
@@ -48,7 +48,7 @@ namespace EVTAVIA
               try
               {
                   BLL.Interface.Belrator_EmBaiCusPlann dal = new BLL.Interface.Belrator_EmBaiCusPlann();
-                  string str = dal.GetBaiFangSaleReport(result.DbName, result.EditionName, result.BTypeID_, result.BeginDate, result.EndDate);
+                  var str = dal.GetBaiFangSaleReport(result.DbName, result.EditionName, result.BTypeID_, result.BeginDate, result.EndDate);
                   return Newtonsoft.Json.JsonConvert.SerializeObject(str);
               }
               catch (System.Exception)
@@ -69,7 +69,7 @@ namespace EVTAVIA
             try
             {
                 BLL.Interface.Belrator_EmBaiCusPlann dal = new BLL.Interface.Belrator_EmBaiCusPlann();
-                string str = dal.GetBaiFangData(result.DbName, result.EditionName, result.BTypeID_);
+                var str = dal.GetBaiFangData(result.DbName, result.EditionName, result.BTypeID_);
                 return Newtonsoft.Json.JsonConvert.SerializeObject(str);
             }
             catch (System.Exception)
@@ -275,8 +275,8 @@ namespace EVTAVIA
         public string GetDealersBTypeAPTotalReport(string BelratorValue)
         {
             Model.JsonClass.GetBTypeAPTotalReportRootObject result = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.GetBTypeAPTotalReportRootObject>(BelratorValue);
-            DBUtility.DbHelperSQL sqlserver = new DBUtility.DbHelperSQL();
-            sqlserver.connectionString = DBUtility.PubConstant.ConnectionString + ";DataBase=" + result.DbName;//赋值动态的连接字符串 DataBase
+            global::DBUtility.DbHelperSQL sqlserver = new global::DBUtility.DbHelperSQL();
+            sqlserver.connectionString = global::DBUtility.PubConstant.ConnectionString + ";DataBase=" + result.DbName;//赋值动态的连接字符串 DataBase
             if (CodeWordCheck.getHardWare(result.DbName) != result.CodeWord)
             {
                 return "";

@@ -50,7 +50,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetPhotoListObject)JsonConvert.DeserializeObject<GetPhotoListObject>(BelratorValue);
-            UploadImage dal = new UploadImage();
+            BLL.Interface.UploadImage dal = new BLL.Interface.UploadImage();
             if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
                 return JsonConvert.SerializeObject("2267");
             return JsonConvert.SerializeObject(dal.GetPhotoList(model.EditionName, model.DbName,model.BeginDate,model.EndDate, model.ImageTypeID, model.UserID,model.BTypeID_,model.SortID,model.CountNub));
@@ -67,7 +67,7 @@ namespace EVTAVIA
         {
             //将传递过来的字符串转为Json格式，然后解析赋值给Json参数类的model对象
             var model = (GetSignTotalDataObject)JsonConvert.DeserializeObject<GetSignTotalDataObject>(BelratorValue);
-            Belrator_Signing dal = new Belrator_Signing();
+            BLL.Interface.Belrator_Signing dal = new BLL.Interface.Belrator_Signing();
             if (!model.CodeWord.Equals(CodeWordCheck.getHardWare(model.DbName)))
                 return JsonConvert.SerializeObject("2267");
             return JsonConvert.SerializeObject(dal.GetSignTotalDatadal(model.btypeID_, model.DbName, model.EditionName, model.BeginDate, model.EndDate, model.LoginID, model.UserID));

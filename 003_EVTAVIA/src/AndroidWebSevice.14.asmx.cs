@@ -16,7 +16,7 @@ namespace EVTAVIA
             if (EditionName == "")
                 EditionName = Singletons.StringTable.GetString(3600);
 
-            DBUtility.PhoneInterface.BasePhoneInterface baseOp = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
+            global::DBUtility.PhoneInterface.BasePhoneInterface baseOp = global::DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             return Common.JsonHelper.GetJsonString(baseOp.GetListWeChat(model.DbName, model.UserLimitType, model.YZM));
         }
 
@@ -184,7 +184,7 @@ namespace EVTAVIA
 
             BLL.Interface.GetVipCard intG = new BLL.Interface.GetVipCard();
             int totalCount = model.CountNub;
-            return Common.JsonHelper.GetJsonString(intG.GetFZVipCardConsumptionDetail(model.DbName, model.EditionName, model.LoginID, model.BillType, model.BillID, out totalCount));
+            return Common.JsonHelper.GetJsonString(intG.GetFZVipCardConsumptionDetail(model.DbName, model.EditionName, model.LoginID, model.BillType, model.BillID, totalCount.ToString()));
         }
 
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]

@@ -20,8 +20,8 @@ namespace EVTAVIA {
         public string GetDealersBTypeAPTotalLinearReport(string BelratorValue) {
             GetBTypeAPTotalLinearReportRootObject GetBTypeAPTotalLinearReport = (GetBTypeAPTotalLinearReportRootObject)JSONhelper.JSONToObject(BelratorValue, typeof(GetBTypeAPTotalLinearReportRootObject));
 
-            DBUtility.DbHelperSQL dbsql = new DBUtility.DbHelperSQL();
-            dbsql.connectionString = DBUtility.PubConstant.GetConnectionString("conn",GetBTypeAPTotalLinearReport.DbName);
+            global::DBUtility.DbHelperSQL dbsql = new global::DBUtility.DbHelperSQL();
+            dbsql.connectionString = global::DBUtility.PubConstant.GetConnectionString("conn",GetBTypeAPTotalLinearReport.DbName);
 
             if (GetBTypeAPTotalLinearReport.CodeWord != CodeWordCheck.getHardWare(GetBTypeAPTotalLinearReport.DbName)) {
                 return "";
