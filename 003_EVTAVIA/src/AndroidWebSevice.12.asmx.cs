@@ -27,7 +27,7 @@ namespace EVTAVIA
             try
             {
                 BLL.Interface.Belrator_EmBaiCusPlann dal = new BLL.Interface.Belrator_EmBaiCusPlann();
-                string str = dal.GetBaiFangCusinfo(result.DbName, result.EditionName, result.BTypeID_);
+                var str = dal.GetBaiFangCusinfo(result.DbName, result.EditionName, result.BTypeID_);
                 return Newtonsoft.Json.JsonConvert.SerializeObject(str);
             }
             catch (System.Exception)
@@ -48,7 +48,7 @@ namespace EVTAVIA
               try
               {
                   BLL.Interface.Belrator_EmBaiCusPlann dal = new BLL.Interface.Belrator_EmBaiCusPlann();
-                  string str = dal.GetBaiFangSaleReport(result.DbName, result.EditionName, result.BTypeID_, result.BeginDate, result.EndDate);
+                  var str = dal.GetBaiFangSaleReport(result.DbName, result.EditionName, result.BTypeID_, result.BeginDate, result.EndDate);
                   return Newtonsoft.Json.JsonConvert.SerializeObject(str);
               }
               catch (System.Exception)
@@ -69,7 +69,7 @@ namespace EVTAVIA
             try
             {
                 BLL.Interface.Belrator_EmBaiCusPlann dal = new BLL.Interface.Belrator_EmBaiCusPlann();
-                string str = dal.GetBaiFangData(result.DbName, result.EditionName, result.BTypeID_);
+                var str = dal.GetBaiFangData(result.DbName, result.EditionName, result.BTypeID_);
                 return Newtonsoft.Json.JsonConvert.SerializeObject(str);
             }
             catch (System.Exception)
