@@ -18,16 +18,16 @@ namespace DBUtility.PhoneInterface
             return Any(DbName, "select count(1) from BillIndex where BillNumberId=@id and BillType=@type", P("@id", billnumberid), P("@type", billtypeid));
         }
 
-        /// <summary>单据仍是草稿(未过账、未作废)时才可操作</summary>
+        /// <summary>单据仍是草稿(未过账)时才可操作</summary>
         public bool ifDataTrue(string DbName, string billnumberid, string BillTypeID)
         {
-            return Any(DbName, "select count(1) from BillIndex where BillNumberId=@id and BillType=@type and Draft=1 and isnull(RedWord,0)=0", P("@id", billnumberid), P("@type", BillTypeID));
+            return Any(DbName, "select count(1) from BillIndex where BillNumberId=@id and BillType=@type and Draft=1", P("@id", billnumberid), P("@type", BillTypeID));
         }
 
-        /// <summary>过账: 进销存的过账过程返回一行, 末三列为 消息类型、成功标志("1")、说明</summary>
+        /// <summary>过账: 过账过程 WTL_DlyAccount 返回一行, 末三列为 消息类型、成功标志("1")、说明</summary>
         public DataTable Posting(string DbName, string vchcode)
         {
-            return Table(DbName, "exec GP_BillDlyAccount @vchcode", P("@vchcode", vchcode));
+            return Table(DbName, "exec WTL_DlyAccount @vchcode", P("@vchcode", vchcode));
         }
 
         /// <summary>配送提交: 记入 Belrator_DispatchVisit</summary>
@@ -47,50 +47,48 @@ namespace DBUtility.PhoneInterface
             return Any(DbName, "select count(1) from AuditingFlowdetail where ETypeID=@e", P("@e", ETypeID_));
         }
 
-        /// <summary>待审核/已审核单据列表</summary>
+        /// <summary>待我审核的单据 (PR_BelratorQueryMeAuditingBill; 财贸版用 PR_CMQuery, 多返回 BillIndexType)</summary>
         public DataTable IsNoApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string billtypeid, string Comment, string AudState)
         {
-            return Table(DbName, "select b.BillNumberId BillNumberID,b.BillDate,b.BillCode,b.BillType BillTypeID,b.BillType BillIndexType,b.Totalmoney,e.fullname BUserName,c.fullname BCheckedName,"
-                + " bt.fullname BType,b.btypeid DealBTypeId,b.Comment,b.AuditReson,case b.IfAudit when 1 then '完成' when 0 then '未审核' else '部分审核' end AudType"
-                + " from BillIndex b left join employee e on e.typeid=b.etypeid left join employee c on c.typeid=b.checke left join btype bt on bt.typeid=b.btypeid"
-                + " where b.BillDate between @StartDate and @EndDate and (@BillCode='' or b.BillCode like '%'+@BillCode+'%') and (@BillType='' or b.BillType=@BillType)"
-                + " and (@Comment='' or b.Comment like '%'+@Comment+'%') and (@AudState='' or b.IfAudit=@AudState)"
-                + " and b.BillType in (select BillType from AuditingFlowdetail where ETypeID=@OperatorId) order by b.BillDate desc",
-                P("@StartDate", StartDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@BillType", billtypeid), P("@Comment", Comment), P("@AudState", AudState), P("@OperatorId", OperatorId));
+            string proc = editionname != null && (editionname.StartsWith("CMB") || editionname.StartsWith("GMB") || editionname.StartsWith("CMNET")) ? "PR_CMQuery" : "PR_BelratorQueryMeAuditingBill";
+            return Table(DbName, "exec " + proc + " @STypeID_,@OperatorId,@StartDate,@EndDate,@BillCode,@BillType,@Comment,@AudState",
+                P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@StartDate", StartDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@BillType", billtypeid),
+                P("@Comment", Comment), P("@AudState", AudState));
         }
 
-        /// <summary>审核时间、审核人及审核状态</summary>
+        /// <summary>审核时间、审核人及审核状态 (PR_BelratorAuditingBillDetail)</summary>
         public DataSet GetBillDateorPerson(string DbName, string STypeID_, string BillIndexType, string Etypeid, string Billid)
         {
-            return Set(DbName, "select b.AuditDate BillDate,c.fullname BCheckedName,b.AuditReson,case b.IfAudit when 1 then '完成' else '未完成' end auditstate"
-                + " from BillIndex b left join employee c on c.typeid=b.checke where b.BillNumberId=@id and b.BillType=@type", P("@id", Billid), P("@type", BillIndexType));
+            return Set(DbName, "exec PR_BelratorAuditingBillDetail @STypeID_,@BillType,@Etypeid,@BillID", P("@STypeID_", STypeID_), P("@BillType", BillIndexType), P("@Etypeid", Etypeid), P("@BillID", Billid));
         }
 
-        /// <summary>该单据是否已审核: 已审核时给出审核时间、审核人</summary>
+        /// <summary>该单据各级的审核记录 (PR_BelratorAuditingBillDetails): BillDate、BCheckedName、AuditeeFullName</summary>
         public DataSet GetSplit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid, string jj)
         {
-            return Set(DbName, "select b.AuditDate BillDate,c.fullname BCheckedName,e.fullname AuditeeFullName from BillIndex b left join employee c on c.typeid=b.checke"
-                + " left join employee e on e.typeid=b.etypeid where b.BillNumberId=@id and b.BillType=@type and b.IfAudit<>0", P("@id", BillNumberId), P("@type", billtypeid));
+            return Set(DbName, "exec PR_BelratorAuditingBillDetails @STypeID_,@OperatorId,@BillID,@BillType,@Level",
+                P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@BillID", BillNumberId), P("@BillType", billtypeid), P("@Level", jj));
         }
 
-        /// <summary>审核原因</summary>
+        /// <summary>审核原因 (PR_BelratorBillAudtingCheckReason): AuditReson、Comment</summary>
         public DataSet IsAndits(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid)
         {
-            return Set(DbName, "select AuditReson,Comment from BillIndex where BillNumberId=@id and BillType=@type", P("@id", BillNumberId), P("@type", billtypeid));
+            return Set(DbName, "exec PR_BelratorBillAudtingCheckReason @STypeID_,@OperatorId,@BillID,@BillType",
+                P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@BillID", BillNumberId), P("@BillType", billtypeid));
         }
 
-        /// <summary>审核单据: 写审核状态、说明、审核人</summary>
+        /// <summary>审核单据 (PR_BelratorBillAuditingDeal)</summary>
         public bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string billtypeid, string strReturnBillCode)
         {
-            return Exec(DbName, "update BillIndex set IfAudit=@stat,AuditReson=@explain,checke=@op,AuditDate=convert(varchar(19),getdate(),120) where BillNumberId=@id and BillType=@type",
-                P("@stat", AudStat), P("@explain", AudExplain), P("@op", OperatorId), P("@id", nBillID), P("@type", billtypeid)) > 0;
+            return Exec(DbName, "exec PR_BelratorBillAuditingDeal @STypeID_,@OperatorId,@BillID,@AudStat,@AudExplain,@BillType,@ReturnBillCode",
+                P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@BillID", nBillID), P("@AudStat", AudStat), P("@AudExplain", AudExplain), P("@BillType", billtypeid),
+                P("@ReturnBillCode", strReturnBillCode)) != 0;
         }
 
-        /// <summary>反审核: 仅审核人本人可撤回尚未过账的单据</summary>
+        /// <summary>反审核 (PR_BelratorUnCheckBill)</summary>
         public bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid)
         {
-            return Exec(DbName, "update BillIndex set IfAudit=0,AuditReson='',AuditDate='' where BillNumberId=@id and BillType=@type and checke=@op and Draft=1",
-                P("@id", BillNumberId), P("@type", billtypeid), P("@op", OperatorId)) > 0;
+            return Exec(DbName, "exec PR_BelratorUnCheckBill @STypeID_,@OperatorId,@BillID,@BillType",
+                P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@BillID", BillNumberId), P("@BillType", billtypeid)) != 0;
         }
         #endregion
 
