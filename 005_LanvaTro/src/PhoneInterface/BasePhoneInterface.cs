@@ -42,6 +42,18 @@ namespace DBUtility.PhoneInterface
             }
         }
 
+        /// <summary>The id, or "" (every row) for the callers' "all" values: "", "0", "ALL", "ITEM-00000002"</summary>
+        static string All(string id)
+        {
+            return id == null || id == "0" || id == "ALL" || id == "ITEM-00000002" ? "" : id;
+        }
+
+        /// <summary>The id of a class, or the root class "00000" for the callers' "all" values</summary>
+        static string Root(string id)
+        {
+            return All(id) == "" ? "00000" : id;
+        }
+
         static SqlParameter P(string name, object value)
         {
             return new SqlParameter(name, value ?? "");
@@ -49,7 +61,7 @@ namespace DBUtility.PhoneInterface
 
         static SqlParameter[] BillParams(string BeginDate, string EndDate, string KTypeID, string PTypeID, string ETypeID, string BTypeID)
         {
-            return new[] { P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@KTypeID", KTypeID), P("@PTypeID", PTypeID), P("@ETypeID", ETypeID), P("@BTypeID", BTypeID) };
+            return new[] { P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@KTypeID", All(KTypeID)), P("@PTypeID", All(PTypeID)), P("@ETypeID", All(ETypeID)), P("@BTypeID", All(BTypeID)) };
         }
 
         /// <summary>The first table of a result set</summary>
@@ -64,13 +76,13 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZero, int classLinear)
         {
-            string sql = "select @UserId as UserCode,p.TypeID as PTypeID,p.ParID,p.Sonnum,p.Standard as PStandard,p.Type as PType,p.FullName as PTypeName,p.Unit1 as Unit,"
+            string sql = "select p.UserCode,p.TypeID as PTypeID,p.ParID,p.Sonnum,p.Standard as PStandard,p.Type as PType,p.FullName as PTypeName,p.Unit1 as Unit,"
                 + "isnull(sum(g.Qty),0) as Qty,p.Unit2 as Unit1,p.UnitRate1 as sUnitQty,case when isnull(sum(g.Qty),0)=0 then 0 else isnull(sum(g.Total),0)/sum(g.Qty) end as Price,"
                 + "p.Preprice4 as RetailPrice,isnull(sum(g.Total),0) as Total from PType p left join GoodsStocks g on g.PTypeID like p.TypeID+'%' and (@KTypeID='' or g.KTypeID like @KTypeID+'%')"
                 + " where p.deleted!='1' and p.TypeID<>'00000' and " + (classLinear == 0 ? "p.ParID=@PTypeID" : "p.Sonnum=0 and p.TypeID like @PTypeID+'%'")
-                + " group by p.TypeID,p.ParID,p.Sonnum,p.Standard,p.Type,p.FullName,p.Unit1,p.Unit2,p.UnitRate1,p.Preprice4"
+                + " group by p.UserCode,p.TypeID,p.ParID,p.Sonnum,p.Standard,p.Type,p.FullName,p.Unit1,p.Unit2,p.UnitRate1,p.Preprice4"
                 + (NotZero == 1 ? " having isnull(sum(g.Qty),0)<>0" : "") + " order by p.TypeID";
-            return Query(DbName, sql, P("@UserId", UserId), P("@KTypeID", KTypeID_), P("@PTypeID", string.IsNullOrEmpty(PTypeID_) ? "00000" : PTypeID_));
+            return Query(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@PTypeID", classLinear == 0 ? Root(PTypeID_) : All(PTypeID_)));
         }
 
         /// <summary>
@@ -104,7 +116,7 @@ namespace DBUtility.PhoneInterface
                 + " union all select 'AccountTotal','',isnull(sum(Total),0) from AType_Total"
                 + " union all select 'ARTotal','',isnull(sum(ARTotal),0) from BType_ArApTotal"
                 + " union all select 'APTotal','',isnull(sum(APTotal),0) from BType_ArApTotal";
-            return Query(DbName, sql, P("@KTypeID", KTypeID_));
+            return Query(DbName, sql, P("@KTypeID", All(KTypeID_)));
         }
 
         /// <summary>
@@ -130,7 +142,7 @@ namespace DBUtility.PhoneInterface
             string sql = "select g.GoodsOrder as CargoID,g.GoodsNumber as CargoName,p.TypeID as PTypeID_,p.UserCode as PTypeCode,p.FullName as PTypeName,p.Standard,p.Type,p.Area,"
                 + "'' as PerMitNo,'' as Vendor,p.Unit1 as Unit,g.Qty,g.Qty as UQty,g.Total from GoodsStocks g join PType p on p.TypeID=g.PTypeID"
                 + " where g.KTypeID=@KTypeID and (@CargoID='' or g.GoodsOrder=@CargoID) order by g.GoodsOrder,p.TypeID";
-            return QuerySet(DbName, sql, P("@KTypeID", KTypeID_), P("@CargoID", CargoID));
+            return QuerySet(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@CargoID", CargoID));
         }
 
         /// <summary>
@@ -145,7 +157,7 @@ namespace DBUtility.PhoneInterface
                 + " where (@KTypeID='' or g.KTypeID like @KTypeID+'%') and (@PTypeID='' or g.PTypeID like @PTypeID+'%')" + KRight.Replace("@LoginID", "@UserId")
                 + " group by k.TypeID,k.FullName,p.TypeID,p.ParID,p.Sonnum,p.UserCode,p.FullName,p.Standard,p.Type,p.Unit1,p.Preprice4"
                 + (NotZero == 1 ? " having sum(g.Qty)<>0" : "") + " order by p.TypeID,k.TypeID";
-            return JsonConvert.SerializeObject(Query(DbName, sql, P("@KTypeID", KTypeID_), P("@PTypeID", PTypeID_), P("@UserId", UserId)));
+            return JsonConvert.SerializeObject(Query(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)), P("@UserId", UserId)));
         }
 
         /// <summary>
@@ -168,7 +180,7 @@ namespace DBUtility.PhoneInterface
                 + " from GoodsStocks g join PType p on p.TypeID=g.PTypeID join Stock k on k.TypeID=g.KTypeID"
                 + " where (@KTypeID='' or g.KTypeID like @KTypeID+'%') and (@PTypeID='' or g.PTypeID like @PTypeID+'%')" + KRight
                 + " group by p.TypeID,p.FullName,k.TypeID,k.FullName,p.Unit1" + (NotZero == 1 ? " having sum(g.Qty)<>0" : "") + " order by p.TypeID,k.TypeID";
-            return Query(DbName, sql, P("@KTypeID", KTypeID_), P("@PTypeID", PTypeID_), P("@Year", Year), P("@Month", Month), P("@LoginID", LoginID));
+            return Query(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)), P("@Year", Year), P("@Month", Month), P("@LoginID", LoginID));
         }
 
         /// <summary>
@@ -181,7 +193,7 @@ namespace DBUtility.PhoneInterface
                 + "p.Preprice4 as 零售价,sum(g.Total) as 商品金额合计 from GoodsStocks g join PType p on p.TypeID=g.PTypeID join Stock k on k.TypeID=g.KTypeID"
                 + " where (@KTypeID='' or g.KTypeID like @KTypeID+'%') and (@PTypeID='' or g.PTypeID like @PTypeID+'%')" + KRight
                 + " group by p.Sonnum,p.ParID,p.TypeID,p.FullName,p.Unit1,p.recprice,p.Preprice4" + (NotZero == 1 ? " having sum(g.Qty)<>0" : "") + " order by p.TypeID";
-            return Query(DbName, sql, P("@KTypeID", KTypeID_), P("@PTypeID", PTypeID_), P("@LoginID", LoginID));
+            return Query(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)), P("@LoginID", LoginID));
         }
 
         /// <summary>
@@ -190,7 +202,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetFZStockAreaReportList(string DbName, string LoginID, string STypeID_, string KTypeID_, string PTypeID_, int j, ref DataTable Kdt, ref DataTable Pdt)
         {
             string where = " where (@KTypeID='' or g.KTypeID like @KTypeID+'%') and (@PTypeID='' or g.PTypeID like @PTypeID+'%')" + KRight;
-            SqlParameter[] ps = { P("@KTypeID", KTypeID_), P("@PTypeID", PTypeID_), P("@LoginID", LoginID) };
+            SqlParameter[] ps = { P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)), P("@LoginID", LoginID) };
             Kdt = Query(DbName, "select g.PTypeID as PTypeID_,k.TypeID as KTypeID_,k.FullName as KTypeName,sum(g.Qty) as Qty,sum(g.Total) as [251]"
                 + " from GoodsStocks g join Stock k on k.TypeID=g.KTypeID" + where + " group by g.PTypeID,k.TypeID,k.FullName", ps);
             Pdt = Query(DbName, "select distinct k.TypeID as KTypeID_,k.FullName as KTypeName from GoodsStocks g join Stock k on k.TypeID=g.KTypeID" + where, Clone(ps));
@@ -212,7 +224,7 @@ namespace DBUtility.PhoneInterface
         public override bool StockPDState(string DbName, string KTypeID_, string Time)
         {
             return Query(DbName, "select top 1 BillNumberId from BillIndex where BillType='19' and draft='1' and KTypeID=@KTypeID and BillDate<=@Time",
-                P("@KTypeID", KTypeID_), P("@Time", Time)).Rows.Count > 0;
+                P("@KTypeID", All(KTypeID_)), P("@Time", Time)).Rows.Count > 0;
         }
 
         /// <summary>
@@ -232,7 +244,7 @@ namespace DBUtility.PhoneInterface
                 + "g.Qty,g.Price as CostPrice,g.GoodsNumber,convert(varchar(100),g.ProduceDate,120) as ProduceDate,convert(varchar(100),g.ValidDate,120) as ValidDate,"
                 + "g.GoodsOrder as StockUniqueID,g.GoodsOrder from GoodsStocks g join PType p on p.TypeID=g.PTypeID join Stock k on k.TypeID=g.KTypeID"
                 + " where (@KTypeID='' or g.KTypeID=@KTypeID) and (@PTypeID='' or g.PTypeID=@PTypeID) order by g.ValidDate";
-            return Query(DbName, sql, P("@KTypeID", KTypeID_), P("@PTypeID", PTypeID_));
+            return Query(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)));
         }
 
         /// <summary>
@@ -247,7 +259,7 @@ namespace DBUtility.PhoneInterface
                 + " left join BType b on b.TypeID=bi.BTypeID left join BillName n on n.Billtype=bi.BillType"
                 + " where (@KTypeID='' or bi.KTypeID=@KTypeID) and sb.PTypeID=@PTypeID and (@JobNumber='' or sb.GoodsNumber=@JobNumber)"
                 + " and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and bi.draft='0' order by bi.BillDate";
-            return Query(DbName, sql, P("@KTypeID", KTypeID_), P("@PTypeID", PTypeID_), P("@JobNumber", JobNumber), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
+            return Query(DbName, sql, P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)), P("@JobNumber", JobNumber), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
         }
         #endregion
 
@@ -256,14 +268,14 @@ namespace DBUtility.PhoneInterface
         public string GetSerial(string DbName, string STypeID_, string KtypeId, string Serial)
         {
             return JsonConvert.SerializeObject(Query(DbName, "select KTypeID as KTypeID_,PTypeID as PTypeID_,Serial from SerialNumber where InStock='1' and (@KTypeID='' or KTypeID=@KTypeID) and Serial like '%'+@Serial+'%'",
-                P("@KTypeID", KtypeId), P("@Serial", Serial)));
+                P("@KTypeID", All(KtypeId)), P("@Serial", Serial)));
         }
 
         /// <summary>单据序列号, as JSON</summary>
         public string GetSerialBill(string DbName, string STypeID_, string BillNumberId, string BillTypeID, string IsBusiness, string PtypeId)
         {
             return JsonConvert.SerializeObject(Query(DbName, "select Serial from SerialNumber where BillNumberId=@BillNumberId and BillType=@BillType and (@PTypeID='' or PTypeID=@PTypeID)",
-                P("@BillNumberId", BillNumberId), P("@BillType", BillTypeID), P("@PTypeID", PtypeId)));
+                P("@BillNumberId", BillNumberId), P("@BillType", BillTypeID), P("@PTypeID", All(PtypeId))));
         }
 
         /// <summary>序列号跟踪: the bills a serial went through, as JSON</summary>
@@ -282,7 +294,7 @@ namespace DBUtility.PhoneInterface
                 + "b.FullName as BFullName,convert(varchar(100),bi.BillDate,120) as InKtypeTime,s.Comment,st.FullName as SSFullName from SerialNumber s join PType p on p.TypeID=s.PTypeID"
                 + " left join Stock k on k.TypeID=s.KTypeID left join BillIndex bi on bi.BillNumberId=s.BillNumberId left join BType b on b.TypeID=bi.BTypeID left join SType st on st.TypeID=@STypeID"
                 + " where s.InStock='1' and (@KTypeID='' or s.KTypeID=@KTypeID) and (@PTypeID='' or s.PTypeID=@PTypeID)";
-            return JsonConvert.SerializeObject(Query(DbName, sql, P("@STypeID", STypeID_), P("@KTypeID", KtypeId), P("@PTypeID", PtypeId)));
+            return JsonConvert.SerializeObject(Query(DbName, sql, P("@STypeID", STypeID_), P("@KTypeID", All(KtypeId)), P("@PTypeID", All(PtypeId))));
         }
         #endregion
             #region 销售统计
@@ -308,7 +320,7 @@ namespace DBUtility.PhoneInterface
             return SaleBy(DbName, "p.TypeID as PTypeID_,p.ParID as ParID_,p.Sonnum,p.UserCode,p.FullName as PTypeName,p.Unit1 as Unit,p.UnitRate1 as sUnitQty,p.Standard as 商品规格,p.Type as 商品类型",
                 ClassLinear == 1 ? "join PType p on p.TypeID=sb.PTypeID" : "join PType p on sb.PTypeID like p.TypeID+'%' and p.ParID=@ParID",
                 "p.TypeID,p.ParID,p.Sonnum,p.UserCode,p.FullName,p.Unit1,p.UnitRate1,p.Standard,p.Type", NotZero, BeginDate, EndDate, KTypeID_,
-                ClassLinear == 1 ? PTypeID_ : "", ETypeID, BTypeID_, P("@ParID", string.IsNullOrEmpty(PTypeID_) ? "00000" : PTypeID_));
+                ClassLinear == 1 ? All(PTypeID_) : "", ETypeID, BTypeID_, P("@ParID", Root(PTypeID_)));
         }
 
         /// <summary>仓库销售统计</summary>
@@ -331,7 +343,7 @@ namespace DBUtility.PhoneInterface
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='4' and r.draft='0' and r.BTypeID like b.TypeID+'%' and r.BillDate>=@BeginDate and r.BillDate<=@EndDate),0) as HK",
                 ClassLinear == 1 ? "join BType b on b.TypeID=bi.BTypeID" : "join BType b on bi.BTypeID like b.TypeID+'%' and b.ParID=@ParID",
                 "b.TypeID,b.ParID,b.Sonnum,b.UserCode,b.FullName", NotZero, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID,
-                ClassLinear == 1 ? BTypeID_ : "", P("@ParID", string.IsNullOrEmpty(BTypeID_) ? "00000" : BTypeID_));
+                ClassLinear == 1 ? All(BTypeID_) : "", P("@ParID", Root(BTypeID_)));
         }
 
         /// <summary>部门销售统计 (CStandard = gross margin %)</summary>
@@ -340,7 +352,7 @@ namespace DBUtility.PhoneInterface
             DataTable dt = SaleBy(DbName, "d.TypeID as DTypeID,d.ParID,d.Sonnum,d.UserCode as DTypeCode,d.FullName as DTypeName,'' as Unit,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='4' and r.draft='0' and r.DTypeID=d.TypeID and r.BillDate>=@BeginDate and r.BillDate<=@EndDate),0) as HK",
                 "join Department d on d.TypeID=bi.DTypeID and (@DTypeID='' or d.TypeID like @DTypeID+'%')", "d.TypeID,d.ParID,d.Sonnum,d.UserCode,d.FullName", NotZero,
-                BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, P("@DTypeID", DTypeID_));
+                BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, P("@DTypeID", All(DTypeID_)));
             dt.Columns["MlRate"].ColumnName = "CStandard";
             return dt;
         }
@@ -350,7 +362,7 @@ namespace DBUtility.PhoneInterface
         {
             return SaleBy(DbName, "e.TypeID as ETypeID,e.ParID,e.Sonnum,e.UserCode as ETypeCode,e.FullName as ETypeName",
                 "join Employee e on e.TypeID=bi.ETypeID and (@DTypeID='' or bi.DTypeID like @DTypeID+'%')", "e.TypeID,e.ParID,e.Sonnum,e.UserCode,e.FullName", NotZero,
-                BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, P("@DTypeID", DepartmentID_));
+                BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, P("@DTypeID", All(DepartmentID_)));
         }
 
         /// <summary>The sale lines of a period with their bill, customer, employee and store</summary>
@@ -414,7 +426,7 @@ namespace DBUtility.PhoneInterface
                 + " and (@KTypeID='' or o.KTypeID like @KTypeID+'%') and (@BTypeID='' or o.BTypeID like @BTypeID+'%') and (@ETypeID='' or o.ETypeID like @ETypeID+'%') and (@PTypeID='' or sb.PTypeID like @PTypeID+'%')"
                 + " group by " + bill + "p.TypeID,p.UserCode,p.FullName,p.Sonnum,p.Unit1" + (NotZero == 1 ? " having sum(sb.Qty)<>0" : "") + " order by " + bill + "p.TypeID";
             return Query(DbName, sql, P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@JHBeginDate", JHBeginDate), P("@JHEndDate", JHEndDate),
-                P("@KTypeID", KTypeID_), P("@BTypeID", BTypeID_), P("@ETypeID", ETypeID_), P("@PTypeID", PTypeID_));
+                P("@KTypeID", All(KTypeID_)), P("@BTypeID", All(BTypeID_)), P("@ETypeID", All(ETypeID_)), P("@PTypeID", All(PTypeID_)));
         }
         #endregion
             #region 应收应付 现金银行 费用
@@ -431,8 +443,7 @@ namespace DBUtility.PhoneInterface
                 + " from BType b left join BType_ArApTotal a on a.BTypeID like b.TypeID+'%' where b.deleted!='1' and b.TypeID<>'00000' and "
                 + (linear ? "b.Sonnum=0 and b.TypeID like @BTypeID+'%'" : "b.ParID=@BTypeID")
                 + " group by b.TypeID,b.FullName,b.ParID,b.Sonnum order by b.TypeID";
-            bool root = string.IsNullOrEmpty(BTypeID_) || BTypeID_ == "0";
-            return Query(DbName, sql, P("@BTypeID", root ? (linear ? "" : "00000") : BTypeID_));
+            return Query(DbName, sql, P("@BTypeID", linear ? All(BTypeID_) : Root(BTypeID_)));
         }
 
         /// <summary>应收应付</summary>
@@ -455,7 +466,7 @@ namespace DBUtility.PhoneInterface
                 + " from BillIndex bi join BType b on b.TypeID=bi.BTypeID left join BillName n on n.Billtype=bi.BillType"
                 + " where bi.draft='0' and bi.BTypeID=@BTypeID and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and bi.BillType in (" + add.Trim('(', ')') + "," + paid.Trim('(', ')') + ")"
                 + " order by bi.BillDate,bi.BillNumberId";
-            return Query(DbName, sql, P("@BTypeID", BTypeID_), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
+            return Query(DbName, sql, P("@BTypeID", All(BTypeID_)), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
         }
 
         /// <summary>The customer's balance before BeginDate: what sale bills added less what receipts paid</summary>
@@ -463,7 +474,7 @@ namespace DBUtility.PhoneInterface
         {
             return Query(DbName, "select isnull(sum(case when BillType in " + add + " then TotalMoney else -TotalMoney end),0) as Balance from BillIndex"
                 + " where draft='0' and BTypeID=@BTypeID and BillDate<@BeginDate and BillType in (" + add.Trim('(', ')') + "," + paid.Trim('(', ')') + ")",
-                P("@BTypeID", BTypeID_), P("@BeginDate", BeginDate));
+                P("@BTypeID", All(BTypeID_)), P("@BeginDate", BeginDate));
         }
 
         /// <summary>应收明细: sale bills add to the receivable, receipts take from it</summary>
@@ -516,13 +527,13 @@ namespace DBUtility.PhoneInterface
         public DataTable GetReceivableListfz(string DbName, string STypeID_, string BeginDate, string EndDate, string BTypeID_, ref DataTable dt2)
         {
             dt2 = Query(DbName, "select count(*) as CNT,0 as TOPNUMBER from BillIndex where draft='0' and BTypeID=@BTypeID and BillDate>=@BeginDate and BillDate<=@EndDate and BillType in " + SaleBills,
-                P("@BTypeID", BTypeID_), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
+                P("@BTypeID", All(BTypeID_)), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
             string sql = "select bi.BillNumberId as ID,bi.BillDate as Date,bi.BillCode as BillNo,bi.Comment,n.BillName as Summary,bi.BillType as OTypeID,bi.BillType,"
                 + "case when datediff(day,bi.BillDate,getdate())<=30 then bi.TotalMoney else 0 end as [0-30天],"
                 + "case when datediff(day,bi.BillDate,getdate()) between 31 and 60 then bi.TotalMoney else 0 end as [31-60天]"
                 + " from BillIndex bi left join BillName n on n.Billtype=bi.BillType where bi.draft='0' and bi.BTypeID=@BTypeID and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate"
                 + " and bi.BillType in " + SaleBills + " order by bi.BillDate";
-            return Query(DbName, sql, P("@BTypeID", BTypeID_), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
+            return Query(DbName, sql, P("@BTypeID", All(BTypeID_)), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
         }
 
         /// <summary>服装应付明细: purchase bills (Payable) and payments (Reality); tableResult1 gets the opening balance</summary>
@@ -541,7 +552,7 @@ namespace DBUtility.PhoneInterface
             string sql = "select a.TypeID as ATypeID_,a.FullName as ATypeName,a.ParID as ParID_,a.Sonnum as sonnum,isnull(sum(t.Total),0) as Total"
                 + " from AType a left join AType_Total t on t.ATypeID like a.TypeID+'%' where a.deleted!='1' and a.ParID=@ATypeID"
                 + " group by a.TypeID,a.FullName,a.ParID,a.Sonnum order by a.TypeID";
-            return Query(DbName, sql, P("@ATypeID", string.IsNullOrEmpty(ATypeID_) ? "00000" : ATypeID_));
+            return Query(DbName, sql, P("@ATypeID", Root(ATypeID_)));
         }
 
         /// <summary>银行帐户明细帐: receipts (InBalance) and payments (OutBalance) through the account; Bal gets the balance before BeginDate</summary>
@@ -549,13 +560,13 @@ namespace DBUtility.PhoneInterface
         {
             string draft = HasDraft == 1 ? "" : " and bi.draft='0'";
             Bal = Query(DbName, "select isnull(sum(case when bi.BillType='66' then -bi.TotalMoney else bi.TotalMoney end),0) as Total from BillIndex bi where bi.ATypeID=@ATypeID and bi.BillType in ('4','66') and bi.BillDate<@BeginDate" + draft,
-                P("@ATypeID", ATypeID_), P("@BeginDate", BeginDate));
+                P("@ATypeID", All(ATypeID_)), P("@BeginDate", BeginDate));
             string sql = "select bi.BillNumberId as BillNumberID,bi.BillType as BillTypeID,bi.BillType,bi.BillDate,bi.ATypeID,a.FullName as AfullName,bi.ETypeID,e.FullName as ETypeName,"
                 + "bi.TotalMoney as Total,bi.BillCode as BillID,bi.Comment,bi.BTypeID as Btypeid,b.FullName as Btypename,"
                 + "case when bi.BillType='66' then bi.TotalMoney else 0 end as OutBalance,case when bi.BillType='4' then bi.TotalMoney else 0 end as InBalance"
                 + " from BillIndex bi left join AType a on a.TypeID=bi.ATypeID left join Employee e on e.TypeID=bi.ETypeID left join BType b on b.TypeID=bi.BTypeID"
                 + " where bi.ATypeID=@ATypeID and bi.BillType in ('4','66') and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate" + draft + " order by bi.BillDate,bi.BillNumberId";
-            return Query(DbName, sql, P("@ATypeID", ATypeID_), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
+            return Query(DbName, sql, P("@ATypeID", All(ATypeID_)), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
         }
 
         /// <summary>费用: the expense bills of a period summed per expense account</summary>
@@ -565,7 +576,7 @@ namespace DBUtility.PhoneInterface
                 + " from AType a left join BillIndex bi on bi.ATypeID like a.TypeID+'%' and bi.BillType='36' and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate"
                 + (HasDraft == 1 ? "" : " and bi.draft='0'") + " and (@ETypeID='' or bi.ETypeID like @ETypeID+'%')"
                 + " where a.deleted!='1' and a.ParID=@ATypeID group by a.TypeID,a.UserCode,a.FullName,a.ParID,a.Sonnum" + (NotZero == 1 ? " having sum(bi.TotalMoney)<>0" : "") + " order by a.TypeID";
-            return QuerySet(DbName, sql, P("@BeginDate", StartTime), P("@EndDate", EndTime), P("@ETypeID", Etypeid_), P("@ATypeID", string.IsNullOrEmpty(ATypeID_) ? "00000" : ATypeID_));
+            return QuerySet(DbName, sql, P("@BeginDate", StartTime), P("@EndDate", EndTime), P("@ETypeID", All(Etypeid_)), P("@ATypeID", Root(ATypeID_)));
         }
         #endregion
 
@@ -578,7 +589,7 @@ namespace DBUtility.PhoneInterface
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId join PType p on p.TypeID=sb.PTypeID join BType b on b.TypeID=bi.BTypeID"
                 + " where bi.BillType in " + SaleBills + " and bi.draft='0' and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and (@ETypeID='' or bi.ETypeID=@ETypeID)"
                 + " group by " + key + " order by sum(sb.Total) desc";
-            return QuerySet(DbName, sql, P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", Operatorid));
+            return QuerySet(DbName, sql, P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", All(Operatorid)));
         }
 
         /// <summary>销售排行榜今日</summary>
@@ -611,10 +622,10 @@ namespace DBUtility.PhoneInterface
         {
             string sql = "select b.TypeID as BTypeID,b.UserCode as BTypeCode,b.FullName as BTypeName" + DaySale + " join BType b on b.TypeID=bi.BTypeID where " + DayWhere
                 + " group by b.TypeID,b.UserCode,b.FullName order by sum(case when bi.BillType='11' then sb.Total else 0 end) desc";
-            dt_all = Query(DbName, sql, P("@BillDate", BillDate), P("@KTypeID", KTypeID_));
+            dt_all = Query(DbName, sql, P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
             return Query(DbName, "select sum(SaleTotal) as SumSaleTotal,sum(BackTotal) as SumBackTotal,sum(ChangeTotal) as SumChangeTotal,sum(PreferenceTotal) as SumPreferenceTotal,"
                 + "sum(CollectionTotal) as SumCollectionTotal,sum(PayTotal) as SumPayTotal,sum(YATotal) as SumYATotal,sum(YRTotal) as SumYRTotal,sum(ARTotal) as SumARTotal,"
-                + "sum(CostTotal) as SumCostTotal from (select bi.BTypeID" + DaySale + " where " + DayWhere + " group by bi.BTypeID) x", P("@BillDate", BillDate), P("@KTypeID", KTypeID_));
+                + "sum(CostTotal) as SumCostTotal from (select bi.BTypeID" + DaySale + " where " + DayWhere + " group by bi.BTypeID) x", P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
         }
 
         /// <summary>The day's sale figures of a group of sale lines (sales, returns, exchanges, discounts, amount due, received, cost, cash)</summary>
@@ -632,14 +643,14 @@ namespace DBUtility.PhoneInterface
                 + "case when sum(sb.Qty)=0 then 0 else sum(sb.Total)/sum(sb.Qty) end as BasePrice,isnull(sum(sb.Total),0) as Total"
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId join PType p on p.TypeID=sb.PTypeID where " + DayWhere
                 + " group by p.TypeID,p.UserCode,p.FullName,p.Standard,p.Type,p.Area,p.UnitRate1 order by " + (DataType == "1" ? "sum(sb.Qty)" : "sum(sb.Total)") + " desc",
-                P("@BillDate", BillDate), P("@KTypeID", KTypeID_));
+                P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
         }
 
         /// <summary>当日业务员销售</summary>
         public DataTable GetDaySaleUserData(string DbName, string STypeID_, string KTypeID_, string BillDate, string LoginID)
         {
             return Query(DbName, "select e.TypeID as ETypeID,e.FullName as ETypeName" + DaySale + " join Employee e on e.TypeID=bi.ETypeID where " + DayWhere + " group by e.TypeID,e.FullName",
-                P("@BillDate", BillDate), P("@KTypeID", KTypeID_));
+                P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
         }
 
         /// <summary>老板一张表: the accounts (AType) with their balances</summary>
@@ -653,7 +664,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetPriceTrackOnLine(string DbName, string PTypeID, string BTypeID, string STypeID)
         {
             return Query(DbName, "select BTypeID as BTypeID_,PTypeID as PTypeID_,'1' as UnitID_,'0' as BuyPrice,SalePrice,'1' as BuyDiscount,Discount as SaleDiscount,'' as BuyDate,'' as SaleDate"
-                + " from Price where PTypeID=@PTypeID and (@BTypeID='' or BTypeID=@BTypeID)", P("@PTypeID", PTypeID), P("@BTypeID", BTypeID));
+                + " from Price where PTypeID=@PTypeID and (@BTypeID='' or BTypeID=@BTypeID)", P("@PTypeID", All(PTypeID)), P("@BTypeID", All(BTypeID)));
         }
         #endregion
             #region 经营历程 草稿 采购
@@ -674,9 +685,9 @@ namespace DBUtility.PhoneInterface
                 + " and (@BillType='' or bi.BillType=@BillType) and (@Comment='' or bi.Comment like '%'+@Comment+'%') and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate"
                 + " and (@JHBeginDate='' or bi.ToDate>=@JHBeginDate) and (@JHEndDate='' or bi.ToDate<=@JHEndDate) and (@ZT='' or bi.IfAudit=@ZT)"
                 + " and (@PTypeID='' or exists(select 1 from salebill sb where sb.BillNumberId=bi.BillNumberId and sb.PTypeID like @PTypeID+'%')) order by bi.BillDate desc,bi.BillNumberId desc";
-            return Query(DbName, sql, P("@Draft", IsBusiness == "1" ? "0" : "1"), P("@BTypeID", BTypeID_), P("@ETypeID", ETypeID_), P("@ETypeID2", ETypeID2_), P("@KTypeID", KTypeID_),
-                P("@DTypeID", DTypeID_), P("@BillCode", BillCode), P("@BillType", BillType), P("@Comment", Comment), P("@BeginDate", BeginDate), P("@EndDate", EndDate),
-                P("@JHBeginDate", JHBeginDate), P("@JHEndDate", JHEndDate), P("@ZT", ZT), P("@PTypeID", PTypeID_));
+            return Query(DbName, sql, P("@Draft", IsBusiness == "1" ? "0" : "1"), P("@BTypeID", All(BTypeID_)), P("@ETypeID", All(ETypeID_)), P("@ETypeID2", ETypeID2_), P("@KTypeID", All(KTypeID_)),
+                P("@DTypeID", All(DTypeID_)), P("@BillCode", BillCode), P("@BillType", BillType), P("@Comment", Comment), P("@BeginDate", BeginDate), P("@EndDate", EndDate),
+                P("@JHBeginDate", JHBeginDate), P("@JHEndDate", JHEndDate), P("@ZT", ZT), P("@PTypeID", All(PTypeID_)));
         }
 
         /// <summary>经营历程 经销商版</summary>
@@ -763,8 +774,8 @@ namespace DBUtility.PhoneInterface
                 + " where d.VchType='151' and d.draft=@Draft and d.Date>=@BeginDate and d.Date<=@EndDate and (@ETypeID='' or d.InputNo=@ETypeID) and (@BillCode='' or d.Number like '%'+@BillCode+'%')"
                 + " and (@KTypeID='' or d.KtypeID=@KTypeID) and (@KTypeID2='' or d.KtypeID2=@KTypeID2) and (@PTypeID='' or exists(select 1 from BakDly l where l.Vchcode=d.Vchcode and l.PtypeId=@PTypeID))"
                 + " and (@SaveBeginDate='' or d.SaveDate>=@SaveBeginDate) and (@SaveEndDate='' or d.SaveDate<=@SaveEndDate) order by d.Date desc,d.Vchcode desc";
-            return Query(DbName, sql, P("@Draft", State == "1" ? "0" : "1"), P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", EtypeID_), P("@BillCode", BillCode),
-                P("@KTypeID", KtypeID_), P("@KTypeID2", KtypeID2_), P("@PTypeID", PtypeID_), P("@SaveBeginDate", SaveBeginDate), P("@SaveEndDate", SaveEnddate));
+            return Query(DbName, sql, P("@Draft", State == "1" ? "0" : "1"), P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", All(EtypeID_)), P("@BillCode", BillCode),
+                P("@KTypeID", All(KtypeID_)), P("@KTypeID2", All(KtypeID2_)), P("@PTypeID", All(PtypeID_)), P("@SaveBeginDate", SaveBeginDate), P("@SaveEndDate", SaveEnddate));
         }
 
         /// <summary>服装要货单/配货单明细</summary>
@@ -782,7 +793,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetXuyifang(string ename, string edate, string DbName)
         {
             return Query(DbName, "select l.Customerid as BTypeID_,l.CustomerName as BTypeName,p.BillDate,p.ETypeName from Belrator_EmBaiCusPlan p join Belrator_EmBaiCusPlan_List l on l.BillId=p.BillId"
-                + " where p.ETypeid=@ETypeID and p.BillDate=@BillDate and p.deleted!='1' and l.deleted!='1'", P("@ETypeID", ename), P("@BillDate", edate));
+                + " where p.ETypeid=@ETypeID and p.BillDate=@BillDate and p.deleted!='1' and l.deleted!='1'", P("@ETypeID", All(ename)), P("@BillDate", edate));
         }
 
         /// <summary>未拜访: the planned customers of the date the employee has not signed in at (Belrator_Signing)</summary>
@@ -790,7 +801,7 @@ namespace DBUtility.PhoneInterface
         {
             return Query(DbName, "select l.Customerid as BTypeID_,l.CustomerName as BTypeName,p.BillDate,p.ETypeName from Belrator_EmBaiCusPlan p join Belrator_EmBaiCusPlan_List l on l.BillId=p.BillId"
                 + " where p.ETypeid=@ETypeID and p.BillDate=@BillDate and p.deleted!='1' and l.deleted!='1' and not exists(select 1 from Belrator_Signing s"
-                + " where s.BtypeID=l.Customerid and s.EmployeeID=@ETypeID and SUBSTRING(s.Time,1,10)=@BillDate)", P("@ETypeID", ename), P("@BillDate", edate));
+                + " where s.BtypeID=l.Customerid and s.EmployeeID=@ETypeID and SUBSTRING(s.Time,1,10)=@BillDate)", P("@ETypeID", All(ename)), P("@BillDate", edate));
         }
         #endregion
     }
