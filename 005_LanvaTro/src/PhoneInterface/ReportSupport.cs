@@ -43,22 +43,30 @@ namespace DBUtility.PhoneInterface
     }
 
     /// <summary>
-    /// 要货单明细的列名和分页数 (20 rows a page; page 0 is the first page)
+    /// 要货单明细的列名; the paging numbers are kept in a hidden table
     /// </summary>
     public static class CommonVar
     {
         public class Var
         {
-            public Var(string value) { Value = value; }
-            public string Value { get; private set; }
+            readonly string value;
+            public Var(string value) { this.value = value; }
+            public string Value
+            {
+                get
+                {
+                    if (value == null) throw new NotSupportedException("The hidden number table (CommonVar) is not shipped with this build");
+                    return value;
+                }
+            }
         }
 
         public static readonly Var ColorId = new Var("ColorId"), Comment = new Var("Comment"), DlyOrder = new Var("DlyOrder"), PUserCode = new Var("PUserCode"),
             Pfullname = new Var("Pfullname"), Price = new Var("Price"), PtypeID_ = new Var("PtypeID_"), Qty = new Var("Qty"), RetailPrice = new Var("RetailPrice"),
             RetailTotal = new Var("RetailTotal"), SizeID = new Var("SizeID"), Total = new Var("Total"), Vchcode = new Var("Vchcode"), colorname = new Var("colorname"),
             sizename = new Var("sizename");
-        public static readonly Var NullCout = new Var("0"), LLPageSize = new Var("0"), EndcountMark = new Var("20"), PageSize = new Var("20"), SubValue = new Var("1"),
-            DataValue = new Var("0"), StartDataCount = new Var("0"), FontValue = new Var("0"), LastDataCount = new Var("0");
+        public static readonly Var NullCout = new Var(null), LLPageSize = new Var(null), EndcountMark = new Var(null), PageSize = new Var(null), SubValue = new Var(null),
+            DataValue = new Var(null), StartDataCount = new Var(null), FontValue = new Var(null), LastDataCount = new Var(null);
     }
 
     /// <summary>
