@@ -13,6 +13,9 @@ namespace DBUtility.PhoneInterface
     {
         private const string Cols = "EmployeeID,EmployeeName,DepartmentID,DepartmentName,Theme,[Time],PlanTime,Content,CustomerID,CustomerName,obligate,obligate1";
 
+        /// <summary>查询条件可按 Date (日期)、OperID (职员)、PID (客户) 写</summary>
+        private const string Source = "(select Nub," + Cols + ",[Time] Date,EmployeeID OperID,CustomerID PID from Belrator_Daily) D";
+
         public int GetMaxId(string DbName)
         {
             return Convert.ToInt32(Table(DbName, "select isnull(max(Nub),0)+1 from Belrator_Daily").Rows[0][0]);
@@ -63,17 +66,17 @@ namespace DBUtility.PhoneInterface
         /// <summary>strWhere 为调用方拼好的条件</summary>
         public DataSet GetList(string DbName, string strWhere)
         {
-            return Set(DbName, "select Nub," + Cols + " from Belrator_Daily" + Where(strWhere));
+            return Set(DbName, "select * from " + Source + Where(strWhere));
         }
 
         public int GetRecordCount(string DbName, string strWhere)
         {
-            return Convert.ToInt32(Table(DbName, "select count(1) from Belrator_Daily" + Where(strWhere)).Rows[0][0]);
+            return Convert.ToInt32(Table(DbName, "select count(1) from " + Source + Where(strWhere)).Rows[0][0]);
         }
 
         public DataSet GetListByPage(string DbName, string strWhere, string orderby, int startIndex, int endIndex)
         {
-            return Page(DbName, "Belrator_Daily", strWhere, string.IsNullOrWhiteSpace(orderby) ? "Nub desc" : orderby, startIndex, endIndex);
+            return Page(DbName, Source.Substring(0, Source.Length - 2), strWhere, string.IsNullOrWhiteSpace(orderby) ? "Nub desc" : orderby, startIndex, endIndex);
         }
     }
 }
