@@ -5,6 +5,7 @@ using System.Web;
 using System.Web.Mvc;
 using Newtonsoft.Json;
 using WlgjCommon.Encoder;
+using DBManager = DBUtility.DBManager;
 using Model;
 using EVTAVIA;
 using EVTAVIA.Controllers;
