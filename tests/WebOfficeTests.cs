@@ -14,6 +14,10 @@ using System.Runtime.CompilerServices;
 using EVTAVIA.Controllers;
 using Xunit;
 
+// System.Web, once started by these tests, would for a moment answer the other tests' setting
+// reads; the test classes therefore run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace EVTAVIA.Tests
 {
     /// <summary>
@@ -186,6 +190,20 @@ namespace EVTAVIA.Tests
                 Assert.Equal(30, img.Width);
                 Assert.Equal(35, img.Height);
             }
+        }
+
+        [Fact]
+        public void PaymentQrPictureIsSavedUnderWeiXinWithTheDatabaseName()
+        {
+            string answer = Run(new UploaderController(), "Uploader", "UploadQrImg", "DBName=db1", "POST", "multipart/form-data; boundary=B", Multipart("qr.png", Png(8, 8), "loginId", "7"));
+            Assert.Equal("系统错误：", answer);
+            Assert.StartsWith("db1", Path.GetFileName(Assert.Single(Directory.GetFiles(Path.Combine(site, "WeiXin"), "*.png"))));
+        }
+
+        [Fact]
+        public void MailSpellCodeTakesTheInitialsOfChineseCharacters()
+        {
+            Assert.Equal("zsab", Run(new DailyOfficeController(), "DailyOffice", "GetPYString", "str=" + HttpUtility.UrlEncode("张三ab")));
         }
 
         [Fact]

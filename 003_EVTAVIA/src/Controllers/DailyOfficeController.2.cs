@@ -24,7 +24,7 @@ namespace EVTAVIA.Controllers
         private static string GetCharSpellCode(string CnChar)
         {
             long iCnChar;
-            byte[] ZW = ASCIIEncoding.Default.GetBytes(CnChar);
+            byte[] ZW = Encoding.GetEncoding(936).GetBytes(CnChar);
             if (ZW.Length == 1)
             {
                 string convertUSC2ToUnicode = UrlAddValidateFrom.ConvertUSC2ToUnicode(CnChar);

@@ -111,7 +111,7 @@ namespace EVTAVIA.Controllers
         public string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding(936).GetBytes(c);
             if (array.Length < 2) return "*";
             int i = array[0] * 256 + array[1];
             if (i < 0xB0A1) return "*";
