@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 using DBUtility.DBManager;
@@ -492,7 +493,7 @@ namespace DBUtility.PhoneInterface
             decimal balance = 0;
             foreach (DataRow r in dt.Rows)
             {
-                balance += (decimal)r["C_Number"] - (decimal)r["LimitMoney"];
+                balance += Convert.ToDecimal(r["C_Number"]) - Convert.ToDecimal(r["LimitMoney"]);
                 r["TaxPrice"] = r["C_Number"];
                 r["order10"] = balance;
                 r["order7"] = "0";
@@ -511,10 +512,10 @@ namespace DBUtility.PhoneInterface
             dt.Columns.Add("Nrectotal", typeof(decimal));
             dt.Columns.Add("Nystotal", typeof(decimal));
             dt.Columns.Add("BeforeData", typeof(decimal));
-            decimal before = (decimal)OpeningBalance(DbName, BeginDate, BTypeID_, BuyBills, "('66')").Rows[0][0], balance = before;
+            decimal before = Convert.ToDecimal(OpeningBalance(DbName, BeginDate, BTypeID_, BuyBills, "('66')").Rows[0][0]), balance = before;
             foreach (DataRow r in dt.Rows)
             {
-                balance += (decimal)r["Addtotal"] - (decimal)r["Rectotal"];
+                balance += Convert.ToDecimal(r["Addtotal"]) - Convert.ToDecimal(r["Rectotal"]);
                 r["Naddtotal"] = r["Addtotal"];
                 r["Nrectotal"] = r["Rectotal"];
                 r["Nystotal"] = balance;
