@@ -28,7 +28,7 @@ namespace EVTAVIA
         public string GetBTypeLastBaiduSign(string BelratorValue)
         {
             GetBtypeLastSign GetBtypeLastSign = JsonConvert.DeserializeObject<GetBtypeLastSign>(BelratorValue);
-            Belrator_Signing sign = new Belrator_Signing();
+            var sign = new BLL.Interface.Belrator_Signing();
             string Where = string.Empty;
             if (GetBtypeLastSign.CodeWord != CodeWordCheck.getHardWare(GetBtypeLastSign.DbName))
             {
@@ -196,7 +196,7 @@ namespace EVTAVIA
 
                             for (int ergodic = Constant.Caie_Mathematics; ergodic < dt.Rows.Count; ergodic += Constant.COUNTER)
                             {
-                                DBUtility.PhoneInterface.XGPush.GetInstance().push(dt.Rows[ergodic][Constant.SSR_ERROR266].ToString(), Constant.ZZTUI_AllEvents, appSendNotice.DbName, appSendNotice.DbName, string.Empty,
+                                global::DBUtility.PhoneInterface.XGPush.GetInstance().push(dt.Rows[ergodic][Constant.SSR_ERROR266].ToString(), Constant.ZZTUI_AllEvents, appSendNotice.DbName, appSendNotice.DbName, string.Empty,
                              string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, dt.Rows[ergodic][Constant.SSR_ERROR269].ToString(), BelratorManageNotice.NoticeTitle
                              , BelratorManageNotice.Content, dt.Rows[ergodic][Constant.SSR_ERROR283].ToString());
                             }
@@ -303,7 +303,7 @@ namespace EVTAVIA
 
             try
             {
-                DBUtility.PhoneInterface.BasePhoneInterface phoneinterface = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(GetGoodsNumber.EditionName);
+                global::DBUtility.PhoneInterface.BasePhoneInterface phoneinterface = global::DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(GetGoodsNumber.EditionName);
                 return JsonHelper.ReturnToone(phoneinterface.GetStockGoodsNumber(GetGoodsNumber.DbName, GetGoodsNumber.KTypeID_, GetGoodsNumber.PTypeID_));
             }
             catch (Exception e)
