@@ -8,17 +8,25 @@ namespace EVTAVIA.Tests
 {
     /// <summary>
     /// Bills, data packages, products, member cards, documents. SQL Server is not on these machines: tests/App.config
-    /// points at 127.0.0.1, where the connection is refused, so each job takes the code's own error branch.
+    /// points at 127.0.0.1, where the connection is refused, so each job takes the code's own error branch. Where a web
+    /// method first checks the code word against the database, the test puts the database's code word in
+    /// CodeWordCheck's cache so that the job itself runs.
     /// </summary>
     public class BillsTests
     {
         private const string Db = "bills_demo";
 
+        /// <summary>A request for database Db whose code word CodeWordCheck already holds.</summary>
+        private static string Body(string fields)
+        {
+            CodeWordCheck.operClassesDict[Db] = "HW";
+            return "{\"DbName\":\"" + Db + "\",\"EditionName\":\"ERPV3IITop90\",\"CodeWord\":\"HW\"," + fields + "}";
+        }
+
         [Fact]
         public void UploadedBillAnswersZeroWhenTheDatabaseIsDown()
         {
-            string body = "{\"DbName\":\"" + Db + "\",\"EditionName\":\"ERPV3IITop90\",\"Billndex\":{\"BillNumberID\":\"B1\"},\"BillList\":[]}";
-            Assert.Equal("[{\"ReturnValues\":\"0\"}]", new AndroidWebSevice().UpLoadPrintBelratorBillServer(body));
+            Assert.Equal("[{\"ReturnValues\":\"0\"}]", new AndroidWebSevice().UpLoadPrintBelratorBillServer(Body("\"Billndex\":{\"BillNumberID\":\"B1\"},\"BillList\":[]")));
         }
 
         [Fact]
@@ -30,29 +38,27 @@ namespace EVTAVIA.Tests
         [Fact]
         public void NextBillNumberIsAnEmptyListWhenTheDatabaseIsDown()
         {
-            Assert.Empty(new BLL.Interface.GetVipCard().GetGetBillCodeFromGrasp(Db, "ERPV3IITop90", "00001", "11", "", "", "2026-01-01"));
+            Assert.Equal("[]", new AndroidWebSevice().GetBillCodeFromGrasp(Body("\"LoginID\":\"00001\",\"nWork\":\"XS\",\"BillType\":\"11\",\"BillDate\":\"2026-01-01\"")));
         }
 
         [Fact]
         public void PostingAnswersTheDataErrorWhenTheDatabaseIsDown()
         {
-            string reply = new AndroidWebSevice().GraspBillDlyAccount("{\"DbName\":\"" + Db + "\",\"EditionName\":\"ERPV3IITop90\",\"CodeWord\":\"x\",\"BillID\":\"1\"}");
+            string reply = new AndroidWebSevice().GraspBillDlyAccount(Body("\"BillID\":\"1\""));
             Assert.Contains("\"Success\":\"100\"", reply);
             Assert.Contains("输入数据错误或者本系统没有此类型数据", reply);
         }
 
         [Fact]
-        public void DispatchPastTheCodeWordReachesTheDatabase()
+        public void DispatchReachesTheDatabase()
         {
-            CodeWordCheck.operClassesDict[Db + "_dispatch"] = "HW";
-            string body = "{\"DbName\":\"" + Db + "_dispatch\",\"EditionName\":\"ERPV3IITop90\",\"CodeWord\":\"HW\",\"BillID\":\"1\",\"BillCode\":\"XS-1\"}";
-            Assert.Throws<SqlException>(() => new AndroidWebSevice().SubmitDispatchBill(body));
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().SubmitDispatchBill(Body("\"BillID\":\"1\",\"BillCode\":\"XS-1\"")));
         }
 
         [Fact]
-        public void ApprovalReachesTheDatabase()
+        public void ApprovalListReachesTheDatabase()
         {
-            Assert.Throws<SqlException>(() => new BLL.Interface.GetApproved().IsReview(Db, "", "ERPV3IITop90", "00001", "1", "1", "", "11", ""));
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().GetApproved(Body("\"ETypeID_\":\"00001\",\"IfAudit\":\"0\"")));
         }
 
         [Fact]
@@ -60,13 +66,12 @@ namespace EVTAVIA.Tests
         {
             string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WLT_Data");
             Directory.CreateDirectory(folder);
-            string template = Path.Combine(folder, "WLT_Data.db");
-            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + template))
+            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + Path.Combine(folder, "WLT_Data.db")))
             {
                 c.Open();
                 new SQLiteCommand("create table if not exists Units(UnitID_ text,UserCode text,FullName text,Comment text)", c).ExecuteNonQuery();
             }
-            Assert.Equal("0", new BLL.Interface.UpdateWltDatabase().UpdateWltDatabases(Db, "HH2008V60", ""));
+            Assert.Equal("[{\"Success\":\"0\"}]", new AndroidWebSevice().UpdateWltDatabase(Body("\"Version\":\"\",\"ZTCode\":\"\"")));
             using (SQLiteConnection c = new SQLiteConnection("Data Source=" + Path.Combine(folder, Db, "WLT_Data.db")))
             {
                 c.Open();
@@ -81,21 +86,45 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void FavouritesReachTheDatabase()
+        {
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().AddPtypeCollection(Body("\"LoginId\":\"00001\",\"PTypeIDList\":[\"00001\"]")));
+        }
+
+        [Fact]
+        public void CustomerCardDownloadAnswersItsErrorCodeWhenTheDatabaseIsDown()
+        {
+            Assert.Equal("[{\"ReturnValues\":\"下载异常单据\"}]", new AndroidWebSevice().UpLoadBtyBcard(Body("\"BTypeID_\":\"00001\"")));
+        }
+
+        [Fact]
         public void MemberCardTopUpReachesTheDatabase()
         {
-            Assert.Throws<SqlException>(() => new BLL.Interface.GetVipCard().VipCardRecharge(Db, "ERPV3IITop90", "C1", "00001", "", "", "10", "0", "", "00001", "CZ-1"));
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().VipCardRecharge(Body("\"CardNO\":\"C1\",\"PayMoney\":\"10\",\"BillCode\":\"CZ-1\"")));
+        }
+
+        [Fact]
+        public void PromotionListReachesTheDatabase()
+        {
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().GetComPromotion(Body("\"LoginID\":\"00001\"")));
         }
 
         [Fact]
         public void ProductionOrdersReachTheDatabase()
         {
-            Assert.Throws<SqlException>(() => new BLL.Interface.GetProductionBill().GetProductionBillDetailBll(Db, "ERPV3IITop90", "00001", "1"));
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().GetProductionBillDetail(Body("\"LoginID\":\"00001\",\"BillID\":\"1\"")));
         }
 
         [Fact]
         public void DocumentListIsEmptyWhenTheDatabaseIsDown()
         {
-            Assert.Empty(new BLL.Interface.GetDocuments().GetDocumentsList(Db, "ERPV3IITop90", "", "", "1"));
+            Assert.Equal("[]", new AndroidWebSevice().GetDocuments(Body("\"ClassID\":\"\",\"Condition\":\"\",\"CountNub\":\"1\"")));
+        }
+
+        [Fact]
+        public void ServerTimeAnswersOnceTheCodeWordMatches()
+        {
+            Assert.StartsWith("{\"DateTime\":\"" + DateTime.Now.ToString("yyyy-MM-dd"), new AndroidWebSevice().GetDateTime(Body("\"LoginID\":\"00001\"")));
         }
 
         [Fact]
