@@ -24,16 +24,15 @@ namespace DBUtility.PhoneInterface
                 new SqlParameter("@image", SqlDbType.Image) { Value = imageBytes }, P("@id", Billnumberid));
         }
 
-        /// <summary>验收: 把手机单据写入进销存草稿 Dlyndx 并记下其单号</summary>
+        /// <summary>验收: 按验收的内容改写进销存草稿 Dlyndx 中该单据 (vchcode)</summary>
         public bool yanshousql(string DbName, string editionname, string vchcode, string date, string Number, string btypeid, string etypeid, string ktypeid, string ktypeid2, string inputno, string DTypeId,
             string InputNo1, string InputNo2, string InputNo3, string InputNo4, string InputNo5, string BranchId, string BranchId2, string Qty, string Total)
         {
-            return Exec(DbName, "insert into Dlyndx(Date,Number,VchType,btypeid,etypeid,ktypeid,ktypeid2,InputNo,DTypeId,InputNo1,InputNo2,InputNo3,InputNo4,InputNo5,BranchId,BranchId2,Qty,Total,Draft)"
-                + " select @date,@Number,BillTypeID,@btypeid,@etypeid,@ktypeid,@ktypeid2,@inputno,@DTypeId,@InputNo1,@InputNo2,@InputNo3,@InputNo4,@InputNo5,@BranchId,@BranchId2,@Qty,@Total,1 from Belrator_Billindex where BillNumberID=@vchcode;"
-                + " update Belrator_Billindex set Vchcode=@@IDENTITY,BillCheckCode=@Number,State=1 where BillNumberID=@vchcode",
-                P("@vchcode", vchcode), P("@date", date), P("@Number", Number), P("@btypeid", btypeid), P("@etypeid", etypeid), P("@ktypeid", ktypeid), P("@ktypeid2", ktypeid2),
-                P("@inputno", inputno), P("@DTypeId", DTypeId), P("@InputNo1", InputNo1), P("@InputNo2", InputNo2), P("@InputNo3", InputNo3), P("@InputNo4", InputNo4), P("@InputNo5", InputNo5),
-                P("@BranchId", BranchId), P("@BranchId2", BranchId2), P("@Qty", Qty), P("@Total", Total)) > 0;
+            return Exec(DbName, "update Dlyndx set Date=@date,Number=@Number,btypeid=@btypeid,etypeid=@etypeid,ktypeid=@ktypeid,ktypeid2=@ktypeid2,InputNo=@inputno,DTypeId=@DTypeId,"
+                + "InputNo1=@InputNo1,InputNo2=@InputNo2,InputNo3=@InputNo3,InputNo4=@InputNo4,InputNo5=@InputNo5,BranchId=@BranchId,BranchId2=@BranchId2,Qty=@Qty,Total=@Total where Vchcode=@vchcode",
+                P("@date", date), P("@Number", Number), P("@btypeid", btypeid), P("@etypeid", etypeid), P("@ktypeid", ktypeid), P("@ktypeid2", ktypeid2), P("@inputno", inputno),
+                P("@DTypeId", DTypeId), P("@InputNo1", InputNo1), P("@InputNo2", InputNo2), P("@InputNo3", InputNo3), P("@InputNo4", InputNo4), P("@InputNo5", InputNo5),
+                P("@BranchId", BranchId), P("@BranchId2", BranchId2), P("@Qty", Qty), P("@Total", Total), P("@vchcode", vchcode)) > 0;
         }
 
         /// <summary>客户卡明细</summary>
