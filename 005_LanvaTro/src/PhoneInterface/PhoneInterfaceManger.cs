@@ -6,7 +6,7 @@ namespace DBUtility.PhoneInterface
     public abstract class PhoneInterfaceManger
     {
         /// <summary>
-        /// 取版本对应的手机接口; every edition is served by BasePhoneInterface, which branches on the edition where its SQL differs.
+        /// 取版本对应的手机接口: every edition is served by BasePhoneInterface
         /// </summary>
         public static BasePhoneInterface getPhoneInterfaceVersion(string EditionName)
         {
