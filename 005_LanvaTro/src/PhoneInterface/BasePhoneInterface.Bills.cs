@@ -11,6 +11,15 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     public partial class BasePhoneInterface
     {
+        /// <summary>进销存档案表 ptype、btype、employee 的编号、编码、名称列 (互恒版另有列名, 见 HHPhoneInterface)</summary>
+        protected virtual string PId { get { return "typeid"; } }
+        protected virtual string PCode { get { return "UserCode"; } }
+        protected virtual string PName { get { return "FullName"; } }
+        protected virtual string BId { get { return "typeid"; } }
+        protected virtual string BName { get { return "fullname"; } }
+        protected virtual string EId { get { return "typeid"; } }
+        protected virtual string EName { get { return "fullname"; } }
+
         #region 单据过账
         /// <summary>该单据是否已保存在进销存中</summary>
         public bool IfEXistsBillcode(string DbName, string billnumberid, string billtypeid)
@@ -34,24 +43,23 @@ namespace DBUtility.PhoneInterface
         public int SubmitDispatchBill(string DbName, string LoginID, string LoginName, string BillType, string BillID, string BTypeID, string BillDate, string BillCode, string Address, string Longitude, string Latitude, string Comment)
         {
             return Exec(DbName, "insert into Belrator_DispatchVisit(VisitType,VisitDateTime,CusTypeID,CusName,EmpTypeID,EmpName,GPS,Explain,Comment,obligate,obligate1)"
-                + " select @BillType,@BillDate,@BTypeID,isnull((select fullname from btype where typeid=@BTypeID),''),@LoginID,@LoginName,@Longitude+','+@Latitude,@Address,@Comment,@BillID,@BillCode",
+                + " select @BillType,@BillDate,@BTypeID,isnull((select " + BName + " from btype where " + BId + "=@BTypeID),''),@LoginID,@LoginName,@Longitude+','+@Latitude,@Address,@Comment,@BillID,@BillCode",
                 P("@BillType", BillType), P("@BillDate", BillDate), P("@BTypeID", BTypeID), P("@LoginID", LoginID), P("@LoginName", LoginName), P("@Longitude", Longitude),
                 P("@Latitude", Latitude), P("@Address", Address), P("@Comment", Comment), P("@BillID", BillID), P("@BillCode", BillCode));
         }
         #endregion
 
         #region 单据审核
-        /// <summary>该职员是否有审核权(审核流程中有他)</summary>
-        public bool GetIfAudit(string DbName, string ETypeID_)
+        /// <summary>该职员是否有审核权(审核流程 AuditingFlowdetail 中有他)</summary>
+        public virtual bool GetIfAudit(string DbName, string ETypeID_)
         {
             return Any(DbName, "select count(1) from AuditingFlowdetail where ETypeID=@e", P("@e", ETypeID_));
         }
 
-        /// <summary>待我审核的单据 (PR_BelratorQueryMeAuditingBill; 财贸版用 PR_CMQuery, 多返回 BillIndexType)</summary>
-        public DataTable IsNoApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string billtypeid, string Comment, string AudState)
+        /// <summary>待我审核的单据 (PR_BelratorQueryMeAuditingBill)</summary>
+        public virtual DataTable IsNoApproved(string DbName, string STypeID_, string editionname, string OperatorId, string StartDate, string EndDate, string BillCode, string billtypeid, string Comment, string AudState)
         {
-            string proc = editionname != null && (editionname.StartsWith("CMB") || editionname.StartsWith("GMB") || editionname.StartsWith("CMNET")) ? "PR_CMQuery" : "PR_BelratorQueryMeAuditingBill";
-            return Table(DbName, "exec " + proc + " @STypeID_,@OperatorId,@StartDate,@EndDate,@BillCode,@BillType,@Comment,@AudState",
+            return Table(DbName, "exec PR_BelratorQueryMeAuditingBill @STypeID_,@OperatorId,@StartDate,@EndDate,@BillCode,@BillType,@Comment,@AudState",
                 P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@StartDate", StartDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@BillType", billtypeid),
                 P("@Comment", Comment), P("@AudState", AudState));
         }
@@ -77,7 +85,7 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>审核单据 (PR_BelratorBillAuditingDeal)</summary>
-        public bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string billtypeid, string strReturnBillCode)
+        public virtual bool GetReview(string DbName, string STypeID_, string OperatorId, string nBillID, string AudStat, string AudExplain, string billtypeid, string strReturnBillCode)
         {
             return Exec(DbName, "exec PR_BelratorBillAuditingDeal @STypeID_,@OperatorId,@BillID,@AudStat,@AudExplain,@BillType,@ReturnBillCode",
                 P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@BillID", nBillID), P("@AudStat", AudStat), P("@AudExplain", AudExplain), P("@BillType", billtypeid),
@@ -85,7 +93,7 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>反审核 (PR_BelratorUnCheckBill)</summary>
-        public bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid)
+        public virtual bool IsAudit(string DbName, string STypeID_, string OperatorId, string BillNumberId, string billtypeid)
         {
             return Exec(DbName, "exec PR_BelratorUnCheckBill @STypeID_,@OperatorId,@BillID,@BillType",
                 P("@STypeID_", STypeID_), P("@OperatorId", OperatorId), P("@BillID", BillNumberId), P("@BillType", billtypeid)) != 0;
@@ -132,11 +140,11 @@ namespace DBUtility.PhoneInterface
         #region 生产任务单
         public DataTable GetProductionBillList(string DbName, string LoginID, string BeginDate, string EndDate, string BillCode, string WTypeID_, string PTypeID_, string ScanBar, string Comment)
         {
-            return Table(DbName, "select b.BillID Bill_ID,b.BillCode,b.BillDate,b.DateBegin,b.DateEnd,b.WTypeID,w.UserCode WShopCode,w.FullName WShopName,b.BTypeID,bt.FullName BTypeName,"
-                + " b.InputNo,e.FullName InputName,b.Comment,d.PTypeID,p.UserCode PTypeCode,p.FullName PTypeName,p.Standard,p.Type,p.Area,d.UnitID_,d.UnitNum,d.UnitName,d.UnitRate,"
+            return Table(DbName, "select b.BillID Bill_ID,b.BillCode,b.BillDate,b.DateBegin,b.DateEnd,b.WTypeID,w.UserCode WShopCode,w.FullName WShopName,b.BTypeID,bt." + BName + " BTypeName,"
+                + " b.InputNo,e." + EName + " InputName,b.Comment,d.PTypeID,p." + PCode + " PTypeCode,p." + PName + " PTypeName,p.Standard,p.Type,p.Area,d.UnitID_,d.UnitNum,d.UnitName,d.UnitRate,"
                 + " d.Qty,d.ToQty,d.DlyOrder,d.UsedType,d.Comment PTypeComment"
-                + " from ProductionBill b join ProductionBillDetail d on d.BillID=b.BillID left join ptype p on p.typeid=d.PTypeID left join WorkShop w on w.typeid=b.WTypeID"
-                + " left join btype bt on bt.typeid=b.BTypeID left join employee e on e.typeid=b.InputNo"
+                + " from ProductionBill b join ProductionBillDetail d on d.BillID=b.BillID left join ptype p on p." + PId + "=d.PTypeID left join WorkShop w on w.typeid=b.WTypeID"
+                + " left join btype bt on bt." + BId + "=b.BTypeID left join employee e on e." + EId + "=b.InputNo"
                 + " where b.BillDate between @BeginDate and @EndDate and (@BillCode='' or b.BillCode like '%'+@BillCode+'%') and (@WTypeID='' or b.WTypeID=@WTypeID)"
                 + " and (@PTypeID='' or d.PTypeID=@PTypeID) and (@ScanBar='' or p.BarCode=@ScanBar) and (@Comment='' or b.Comment like '%'+@Comment+'%') order by b.BillDate desc,b.BillID",
                 P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@WTypeID", WTypeID_), P("@PTypeID", PTypeID_), P("@ScanBar", ScanBar), P("@Comment", Comment));
@@ -144,8 +152,8 @@ namespace DBUtility.PhoneInterface
 
         public DataTable GetProductionBillDetail(string DbName, string LoginID, string BillID)
         {
-            return Table(DbName, "select d.BillID Bill_ID,d.UsedType,d.DlyOrder,d.PTypeID,p.UserCode PTypeCode,p.FullName PTypeName,p.Standard,p.Type,p.Area,d.UnitID_,d.UnitNum,d.UnitName,d.UnitRate,"
-                + " d.Qty,d.ToQty,d.Comment from ProductionBillDetail d left join ptype p on p.typeid=d.PTypeID where d.BillID=@id order by d.DlyOrder", P("@id", BillID));
+            return Table(DbName, "select d.BillID Bill_ID,d.UsedType,d.DlyOrder,d.PTypeID,p." + PCode + " PTypeCode,p." + PName + " PTypeName,p.Standard,p.Type,p.Area,d.UnitID_,d.UnitNum,d.UnitName,d.UnitRate,"
+                + " d.Qty,d.ToQty,d.Comment from ProductionBillDetail d left join ptype p on p." + PId + "=d.PTypeID where d.BillID=@id order by d.DlyOrder", P("@id", BillID));
         }
         #endregion
 
@@ -170,9 +178,9 @@ namespace DBUtility.PhoneInterface
         #region 商品档案
         public DataTable GetPTypeInfoList(string DbName, string LoginID, string Condition, string ParID, string KTypeID)
         {
-            return Table(DbName, "select p.typeid ID,p.ParID,p.Sonnum,p.UserCode Code,p.FullName,p.Standard,p.Type,p.Area Place,p.namepy,p.BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
-                + " where p.deleted=0 and p.typeid<>'00000' and (@ParID='' or p.ParID=@ParID) and (@Condition='' or p.FullName like '%'+@Condition+'%' or p.UserCode like '%'+@Condition+'%'"
-                + " or p.namepy like '%'+@Condition+'%' or p.BarCode=@Condition) order by p.UserCode", P("@ParID", ParID), P("@Condition", Condition));
+            return Table(DbName, "select p." + PId + " ID,p.ParID,p.Sonnum,p." + PCode + " Code,p." + PName + " FullName,p.Standard,p.Type,p.Area Place,p.namepy,p.BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
+                + " where p.deleted=0 and p." + PId + "<>'00000' and (@ParID='' or p.ParID=@ParID) and (@Condition='' or p." + PName + " like '%'+@Condition+'%' or p." + PCode + " like '%'+@Condition+'%'"
+                + " or p.namepy like '%'+@Condition+'%' or p.BarCode=@Condition) order by p." + PCode, P("@ParID", ParID), P("@Condition", Condition));
         }
 
         public DataTable GetPTypeUnitList(string DbName, string LoginID, string PTypeID)
@@ -189,10 +197,10 @@ namespace DBUtility.PhoneInterface
         /// <summary>新增商品, 返回新商品的 TypeID</summary>
         public DataTable AddPtype(string DbName, string ParID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string Unit, string BarCode, string Comment)
         {
-            return Table(DbName, "declare @id varchar(50); select @id=@ParID+right('00000'+cast(isnull(max(cast(right(typeid,5) as int)),0)+1 as varchar(10)),5) from ptype where ParID=@ParID;"
-                + " insert into ptype(typeid,ParID,leveal,sonnum,soncount,UserCode,FullName,Standard,Type,Area,namepy,Unit1,BarCode,Comment,deleted)"
-                + " select @id,@ParID,isnull((select leveal+1 from ptype where typeid=@ParID),1),0,0,@UserCode,@FullName,@Standard,@Type,@Area,@NamePy,@Unit,@BarCode,@Comment,0;"
-                + " update ptype set sonnum=sonnum+1,soncount=soncount+1 where typeid=@ParID; select @id TypeID",
+            return Table(DbName, "declare @id varchar(50); select @id=@ParID+right('00000'+cast(isnull(max(cast(right(" + PId + ",5) as int)),0)+1 as varchar(10)),5) from ptype where ParID=@ParID;"
+                + " insert into ptype(" + PId + ",ParID,leveal,sonnum,soncount," + PCode + "," + PName + ",Standard,Type,Area,namepy,Unit1,BarCode,Comment,deleted)"
+                + " select @id,@ParID,isnull((select leveal+1 from ptype where " + PId + "=@ParID),1),0,0,@UserCode,@FullName,@Standard,@Type,@Area,@NamePy,@Unit,@BarCode,@Comment,0;"
+                + " update ptype set sonnum=sonnum+1,soncount=soncount+1 where " + PId + "=@ParID; select @id TypeID",
                 P("@ParID", ParID), P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy),
                 P("@Unit", Unit), P("@BarCode", BarCode), P("@Comment", Comment));
         }
@@ -200,7 +208,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>修改商品</summary>
         public bool UpdatePtype(string DbName, string PTypeID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string BarCode, string Comment)
         {
-            return Exec(DbName, "update ptype set UserCode=@UserCode,FullName=@FullName,Standard=@Standard,Type=@Type,Area=@Area,namepy=@NamePy,BarCode=@BarCode,Comment=@Comment where typeid=@id",
+            return Exec(DbName, "update ptype set " + PCode + "=@UserCode," + PName + "=@FullName,Standard=@Standard,Type=@Type,Area=@Area,namepy=@NamePy,BarCode=@BarCode,Comment=@Comment where " + PId + "=@id",
                 P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy), P("@BarCode", BarCode),
                 P("@Comment", Comment), P("@id", PTypeID)) > 0;
         }
@@ -221,7 +229,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>该用户收藏的商品; strWhere 为调用方给的附加条件</summary>
         public DataTable GetPtypeCollection(string DbName, string LoginId, string strWhere)
         {
-            return Table(DbName, "select a.nub,a.ptypeid_,a.loginid,a.createdate,b.fullname,b.usercode from Belrator_PtypeCollection a join ptype b on a.ptypeid_=b.typeid where a.loginid=@loginid"
+            return Table(DbName, "select a.nub,a.ptypeid_,a.loginid,a.createdate,b." + PName + " fullname,b." + PCode + " usercode from Belrator_PtypeCollection a join ptype b on a.ptypeid_=b." + PId + " where a.loginid=@loginid"
                 + (string.IsNullOrWhiteSpace(strWhere) ? "" : " and " + strWhere), P("@loginid", LoginId));
         }
         #endregion

@@ -67,6 +67,26 @@ namespace DBUtility.PhoneInterface
                 case "ERPV3IITop82":
                     return LanvaTro.分销.ERPV3II82.Belrator_PriceType_ERPV3II82() && LanvaTro.分销.ERPV3II82.Belrator_BasicInfoData_ERPV3II82()
                         && LanvaTro.分销.ERPV3II82.SQLServerReadToSQLite_ERPV3II82(all, connectstr);
+                case "ERPV3IITop90":
+                case "ERPV3IITop91":
+                case "ERPV3IITop92":
+                case "ERPV3IITop94":
+                case "ERPA8Top94":
+                    return LanvaTro.分销.ERPV3II90.Belrator_PriceType_ERPV3II90(EditionName) && LanvaTro.分销.ERPV3II90.Belrator_BasicInfoData_ERPV3II90()
+                        && LanvaTro.分销.ERPV3II90.SQLServerReadToSQLite_ERPV3II90(all, connectstr, EditionName);
+                case "ERPA8Top95":
+                case "ERPA8Top96":
+                case "ERPA8Top97":
+                case "ERPA8Top98":
+                case "ERPA8Top981":
+                case "ERPV3IITop95":
+                case "ERPV3IITop97":
+                case "ERPV3IITop98":
+                case "ERPV3IITop981":
+                case "QPTopV40":
+                case "ERPV3IITop96":
+                    return LanvaTro.分销.ERPV3II90.Belrator_PriceType_ERPV3II95(EditionName) && LanvaTro.分销.ERPV3II90.Belrator_BasicInfoData_ERPV3II90()
+                        && LanvaTro.分销.ERPV3II90.SQLServerReadToSQLite_ERPV3II90(all, connectstr, EditionName);
                 case "ERPA8Top90":
                 case "ERPA8Top91":
                 case "ERPA8Top92":
