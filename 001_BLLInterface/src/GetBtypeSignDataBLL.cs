@@ -33,7 +33,7 @@ namespace BLL.Interface
             }
             else
             {
-                In = 10 * (currpage - 1) - 1 - 1; Out = 10 * currpage - 1 - 1;
+                In = 10 * (currpage - 1); Out = 10 * currpage;
 
             }
             // A page that starts beyond the row count returns an empty list rather than failing.

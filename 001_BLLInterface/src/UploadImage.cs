@@ -68,7 +68,7 @@ namespace BLL.Interface
                     {
                         PhotoReply list = new PhotoReply()
                         {
-                            Num = row["LoginID"].ToString(),
+                            Num = row["Num"].ToString(),
                             LoginID = row["LoginID"].ToString(),
                             LoginName = row["LoginName"].ToString(),
                             DateTime = row["DateTime"].ToString(),
