@@ -98,6 +98,27 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void NoticePushIsPostedToTheAddressTheSettingNames()
+        {
+            System.Net.HttpListener listener = new System.Net.HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:8766/push/");
+            listener.Start();
+            try
+            {
+                var received = listener.GetContextAsync();
+                var reply = System.Threading.Tasks.Task.Run(() => global::DBUtility.PhoneInterface.XGPush.GetInstance().push("7", "notice", Db, "ZH", "", "", "", "", "", "", "", "T", "C", ""));
+                System.Net.HttpListenerContext ctx = received.Result;
+                Assert.Contains("LoginID=7", new StreamReader(ctx.Request.InputStream).ReadToEnd());
+                ctx.Response.Close();
+                reply.Wait();
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
         public void CustomerMemoAnswersEmptyWhenTheDatabaseIsDown()
         {
             Assert.Equal("", new AndroidWebSevice().InsertBTypeNote(Body(",\"LoginID\":\"1\",\"BTypeID_\":\"00001\",\"Content\":\"c\"")));
