@@ -28,7 +28,7 @@ namespace EVTAVIA
         public string GetBTypeLastBaiduSign(string BelratorValue)
         {
             GetBtypeLastSign GetBtypeLastSign = JsonConvert.DeserializeObject<GetBtypeLastSign>(BelratorValue);
-            BLL.Interface.Belrator_Signing sign = new BLL.Interface.Belrator_Signing();
+            var sign = new BLL.Interface.Belrator_Signing();
             string Where = string.Empty;
             if (GetBtypeLastSign.CodeWord != CodeWordCheck.getHardWare(GetBtypeLastSign.DbName))
             {
