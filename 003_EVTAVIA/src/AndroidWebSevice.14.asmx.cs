@@ -184,7 +184,7 @@ namespace EVTAVIA
 
             BLL.Interface.GetVipCard intG = new BLL.Interface.GetVipCard();
             int totalCount = model.CountNub;
-            return Common.JsonHelper.GetJsonString(intG.GetFZVipCardConsumptionDetail(model.DbName, model.EditionName, model.LoginID, model.BillType, model.BillID, totalCount + ""));
+            return Common.JsonHelper.GetJsonString(intG.GetFZVipCardConsumptionDetail(model.DbName, model.EditionName, model.LoginID, model.BillType, model.BillID, totalCount.ToString()));
         }
 
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
