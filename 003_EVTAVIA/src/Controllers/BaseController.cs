@@ -1,7 +1,7 @@
 using System;
 using System.Web.Mvc;
 using Newtonsoft.Json;
-using EVTAVIA.DBUtility;
+using DBUtility;
 
 namespace EVTAVIA.Controllers
 {
