@@ -106,15 +106,14 @@ namespace DBUtility.PhoneInterface
         /// <summary>该客户期间内手机上传的单据明细</summary>
         public DataSet GetBaiFangSaleReport(string DbName, string Btypeid, string begindate, string enddate)
         {
-            return Set(DbName, "select b.Vchcode,b.BillCode Number,b.BillTypeID BillType,n.BillName BillTypename,l.Qty,l.Price,l.Total,b.BillDate Billdate,b.BTypeID_ BTypeID,c.FullName Bfullname,l.PTypeID_ PtypeID,p.FullName PfullName"
-                + " from Belrator_Billindex b join Belrator_Billindex_List l on l.Vchcode=b.Vchcode left join Belrator_BillName n on n.BillType=b.BillTypeID left join Belrator_Customer c on c.TypeID_=b.BTypeID_ left join Belrator_PType p on p.TypeID_=l.PTypeID_"
-                + " where b.BTypeID_=@Btypeid and b.BillDate>=@begindate and b.BillDate<=@enddate order by b.BillDate desc", P("@Btypeid", Btypeid), P("@begindate", begindate), P("@enddate", enddate));
+            return Set(DbName, "select b.Vchcode,b.BillCode Number,b.BillTypeID BillType,b.BillName BillTypename,l.BillQTY Qty,l.BillPrice Price,l.BillTotal Total,b.BillDate Billdate,b.BTypeID_ BTypeID,b.BTypeName Bfullname,l.PTypeID_ PtypeID,l.PTypeName PfullName"
+                + " from Belrator_Billindex b join Belrator_Billindex_List l on l.BillNumberID=b.BillNumberID where b.BTypeID_=@Btypeid and b.BillDate>=@begindate and b.BillDate<=@enddate order by b.BillDate desc,l.DetailRowID", P("@Btypeid", Btypeid), P("@begindate", begindate), P("@enddate", enddate));
         }
 
         public DataSet GetBaiFangCusinfo(string DbName, string Btypeid)
         {
             return Set(DbName, "select c.Num Sort,c.TypeID_ BTypeID,c.FullName Bfullname,c.Address CompanyAddress,c.Tel,t.FullName Typefullname,isnull(c.obligate3,'0') ARTotal,c.Person,c.Tel LinkerTel,"
-                + " (select isnull(sum(b.Total),0) from Belrator_Billindex b where b.BTypeID_=c.TypeID_) Total from Belrator_Customer c left join Belrator_CustomerUnionType u on u.BTypeid=c.TypeID_ left join Belrator_CustomerSetType t on t.TypeId_=u.TypeID where c.TypeID_=@Btypeid",
+                + " (select isnull(sum(b.DlySumTotal),0) from Belrator_Billindex b where b.BTypeID_=c.TypeID_) Total from Belrator_Customer c left join Belrator_CustomerUnionType u on u.BTypeid=c.TypeID_ left join Belrator_CustomerSetType t on t.TypeId_=u.TypeID where c.TypeID_=@Btypeid",
                 P("@Btypeid", Btypeid));
         }
 
@@ -651,7 +650,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>期间内手机上传单据按类型汇总</summary>
         public DataTable WeChatToDayReport(string DbName, string BeginDate, string EndDate)
         {
-            return Table(DbName, "select b.BillTypeID,max(n.BillName) BillName,count(1) BillCount,sum(isnull(b.Total,0)) Total from Belrator_Billindex b left join Belrator_BillName n on n.BillType=b.BillTypeID where b.BillDate>=@BeginDate and b.BillDate<=@EndDate group by b.BillTypeID",
+            return Table(DbName, "select b.BillTypeID,max(b.BillName) BillName,count(1) BillCount,sum(isnull(b.DlySumTotal,0)) Total from Belrator_Billindex b where b.BillDate>=@BeginDate and b.BillDate<=@EndDate group by b.BillTypeID",
                 P("@BeginDate", BeginDate), P("@EndDate", EndDate));
         }
         #endregion
