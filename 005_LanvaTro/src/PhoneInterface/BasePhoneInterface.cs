@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using DBUtility.DBManager;
 using Newtonsoft.Json;
 
@@ -25,22 +26,30 @@ namespace DBUtility.PhoneInterface
         /// <summary>仓库权限: the login sees the stores in Belrator_KRight ('00000' = all)</summary>
         const string KRight = " and exists(select 1 from Belrator_KRight r where r.Etypeid=@LoginID and (r.RightID='00000' or k.TypeID like r.RightID+'%'))";
 
-        static DataTable Query(string DbName, string sql, params SqlParameter[] ps)
+        DataTable Query(string DbName, string sql, params SqlParameter[] ps)
         {
             return QuerySet(DbName, sql, ps).Tables[0];
         }
 
         /// <summary>Runs a query on database DbName with its parameters</summary>
-        static DataSet QuerySet(string DbName, string sql, params SqlParameter[] ps)
+        DataSet QuerySet(string DbName, string sql, params SqlParameter[] ps)
         {
             using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
-            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, connection))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(Columns(sql), connection))
             {
                 adapter.SelectCommand.Parameters.AddRange(ps);
                 DataSet ds = new DataSet();
                 adapter.Fill(ds, "ds");
                 return ds;
             }
+        }
+
+        /// <summary>The query with the edition's column names of the product (p), customer (b) and employee (e, c, e1-e4) records</summary>
+        string Columns(string sql)
+        {
+            sql = Regex.Replace(sql, @"\bp\.(TypeID|UserCode|FullName)\b", m => "p." + (m.Groups[1].Value == "TypeID" ? PId : m.Groups[1].Value == "UserCode" ? PCode : PName));
+            sql = Regex.Replace(sql, @"\bb\.(TypeID|FullName)\b", m => "b." + (m.Groups[1].Value == "TypeID" ? BId : BName));
+            return Regex.Replace(sql, @"\b(e[1-4]?|c)\.(TypeID|FullName)\b", m => m.Groups[1].Value + "." + (m.Groups[2].Value == "TypeID" ? EId : EName));
         }
 
         /// <summary>The id, or "" (every row) for the callers' "all" values: "", "0", "ALL", "ITEM-00000002"</summary>
@@ -77,7 +86,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZero, int classLinear)
         {
-            string sql = "select p.UserCode,p.TypeID as PTypeID,p.ParID,p.Sonnum,p.Standard as PStandard,p.Type as PType,p.FullName as PTypeName,p.Unit1 as Unit,"
+            string sql = "select p.UserCode as UserCode,p.TypeID as PTypeID,p.ParID,p.Sonnum,p.Standard as PStandard,p.Type as PType,p.FullName as PTypeName,p.Unit1 as Unit,"
                 + "isnull(sum(g.Qty),0) as Qty,p.Unit2 as Unit1,p.UnitRate1 as sUnitQty,case when isnull(sum(g.Qty),0)=0 then 0 else isnull(sum(g.Total),0)/sum(g.Qty) end as Price,"
                 + "p.Preprice4 as RetailPrice,isnull(sum(g.Total),0) as Total from PType p left join GoodsStocks g on g.PTypeID like p.TypeID+'%' and (@KTypeID='' or g.KTypeID like @KTypeID+'%')"
                 + " where p.deleted!='1' and p.TypeID<>'00000' and " + (classLinear == 0 ? "p.ParID=@PTypeID" : "p.Sonnum=0 and p.TypeID like @PTypeID+'%'")
@@ -303,7 +312,7 @@ namespace DBUtility.PhoneInterface
         /// Sales lines of a period grouped by the given columns, with quantity, average price, amount, gross profit
         /// (MTotal), gross margin % (MlRate) and bill count (Counts)
         /// </summary>
-        static DataTable SaleBy(string DbName, string select, string join, string group, int NotZero, string BeginDate, string EndDate, string KTypeID, string PTypeID, string ETypeID, string BTypeID, params SqlParameter[] more)
+        DataTable SaleBy(string DbName, string select, string join, string group, int NotZero, string BeginDate, string EndDate, string KTypeID, string PTypeID, string ETypeID, string BTypeID, params SqlParameter[] more)
         {
             string sql = "select " + select + ",sum(sb.Qty) as Qty,case when sum(sb.Qty)=0 then 0 else sum(sb.Total)/sum(sb.Qty) end as Price,sum(sb.Total) as Total,"
                 + "sum(sb.Total-sb.Qty*sb.CostPrice) as MTotal,case when sum(sb.Total)=0 then 0 else sum(sb.Total-sb.Qty*sb.CostPrice)*100/sum(sb.Total) end as MlRate,"
@@ -367,11 +376,11 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>The sale lines of a period with their bill, customer, employee and store</summary>
-        static DataTable SaleLines(string DbName, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_)
+        DataTable SaleLines(string DbName, string BeginDate, string EndDate, string KTypeID_, string PTypeID_, string ETypeID, string BTypeID_)
         {
             string sql = "select bi.BillDate,bi.BillCode,n.BillName,b.TypeID as BTypeID_,b.UserCode as BuserCode,b.FullName as BTypeName,b.TelAndAddress as Area,"
                 + "b.TypeID as BJSTypeID_,b.UserCode as BJSTypeCode,b.FullName as BJSTypeName,e.TypeID as EtypeID,e.UserCode as EUserCode,e.FullName as EFullname,"
-                + "k.TypeID as STtypeId,k.UserCode as STUserCode,k.FullName as STFullName,p.TypeID as PTypeID_,p.UserCode as PTypeCode,p.UserCode,p.FullName as PTypeName,"
+                + "k.TypeID as STtypeId,k.UserCode as STUserCode,k.FullName as STFullName,p.TypeID as PTypeID_,p.UserCode as PTypeCode,p.UserCode as UserCode,p.FullName as PTypeName,"
                 + "p.Standard as PStandard,p.Type as PType,p.Type,p.Unit1 as Unit,p.UnitRate1 as sUnitQty,'' as ColorID,'' as ColorName,'' as SizeID,'' as SizeName,"
                 + "sb.Qty,sb.Price,sb.Total,sb.Total-sb.Qty*sb.CostPrice as MTotal,case when sb.Total=0 then 0 else (sb.Total-sb.Qty*sb.CostPrice)*100/sb.Total end as MlRate"
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId join PType p on p.TypeID=sb.PTypeID left join BType b on b.TypeID=bi.BTypeID"
@@ -417,7 +426,7 @@ namespace DBUtility.PhoneInterface
             return JsonConvert.SerializeObject(SaleOrder(DbName, "o.BillNumberId,o.BillCode,o.BillDate,", BeginDate, EndDate, JHBeginDate, JHEndDate, KTypeID_, BTypeID_, ETypeID_, PTypeID_, NotZero));
         }
 
-        static DataTable SaleOrder(string DbName, string bill, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int NotZero)
+        DataTable SaleOrder(string DbName, string bill, string BeginDate, string EndDate, string JHBeginDate, string JHEndDate, string KTypeID_, string BTypeID_, string ETypeID_, string PTypeID_, int NotZero)
         {
             string sql = "select " + bill + "p.TypeID as PTypeID,p.UserCode as PTypeCode,p.FullName as PTypeName,p.Sonnum,p.Unit1 as Unit,'' as ColorID,'' as ColorName,'' as SizeID,'' as SizeName,"
                 + "sum(sb.Qty) as OrderQty,sum(sb.Total) as OrderTotal,sum(sb.ToQty) as OrderToQty,case when sum(sb.Qty)=0 then 0 else sum(sb.ToQty)*100/sum(sb.Qty) end as CompleteRate,"
@@ -435,10 +444,10 @@ namespace DBUtility.PhoneInterface
         /// Customers with their receivable and payable balances and the receipts (YRTotal) and payments (YPTotal) of this month:
         /// every customer under BTypeID_ (linear), or the children of BTypeID_ with their subtree's sums; BTypeID_ "0" or "" is the root
         /// </summary>
-        static DataTable BTypeAPTotal(string DbName, string BTypeID_, bool linear)
+        DataTable BTypeAPTotal(string DbName, string BTypeID_, bool linear)
         {
             string month = " and r.draft='0' and year(r.BillDate)=year(getdate()) and month(r.BillDate)=month(getdate())";
-            string sql = "select b.TypeID as BTypeID_,b.FullName as BTypeName,b.FullName,b.ParID as ParID_,b.ParID,b.Sonnum,isnull(sum(a.ARTotal),0) as ARTotal,isnull(sum(a.APTotal),0) as APTotal,"
+            string sql = "select b.TypeID as BTypeID_,b.FullName as BTypeName,b.FullName as FullName,b.ParID as ParID_,b.ParID,b.Sonnum,isnull(sum(a.ARTotal),0) as ARTotal,isnull(sum(a.APTotal),0) as APTotal,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='66' and r.BTypeID like b.TypeID+'%'" + month + "),0) as YPTotal,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='4' and r.BTypeID like b.TypeID+'%'" + month + "),0) as YRTotal"
                 + " from BType b left join BType_ArApTotal a on a.BTypeID like b.TypeID+'%' where b.deleted!='1' and b.TypeID<>'00000' and "
@@ -460,9 +469,9 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>The bills of a customer or supplier in a period: the amount added to what is owed (Addtotal) and what was paid (Rectotal)</summary>
-        static DataTable BTypeBills(string DbName, string BeginDate, string EndDate, string BTypeID_, string add, string paid)
+        DataTable BTypeBills(string DbName, string BeginDate, string EndDate, string BTypeID_, string add, string paid)
         {
-            string sql = "select bi.BillNumberId,bi.BillNumberId as BillId,bi.BillDate,bi.BillDate as AuditDate,b.UserCode,b.FullName,bi.BillCode,bi.BillType,n.BillName,bi.Comment,bi.BTypeID as BtypeId,"
+            string sql = "select bi.BillNumberId,bi.BillNumberId as BillId,bi.BillDate,bi.BillDate as AuditDate,b.UserCode,b.FullName as FullName,bi.BillCode,bi.BillType,n.BillName,bi.Comment,bi.BTypeID as BtypeId,"
                 + "case when bi.BillType in " + add + " then bi.TotalMoney else 0 end as Addtotal,case when bi.BillType in " + paid + " then bi.TotalMoney else 0 end as Rectotal"
                 + " from BillIndex bi join BType b on b.TypeID=bi.BTypeID left join BillName n on n.Billtype=bi.BillType"
                 + " where bi.draft='0' and bi.BTypeID=@BTypeID and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and bi.BillType in (" + add.Trim('(', ')') + "," + paid.Trim('(', ')') + ")"
@@ -471,7 +480,7 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>The customer's balance before BeginDate: what sale bills added less what receipts paid</summary>
-        static DataTable OpeningBalance(string DbName, string BeginDate, string BTypeID_, string add, string paid)
+        DataTable OpeningBalance(string DbName, string BeginDate, string BTypeID_, string add, string paid)
         {
             return Query(DbName, "select isnull(sum(case when BillType in " + add + " then TotalMoney else -TotalMoney end),0) as Balance from BillIndex"
                 + " where draft='0' and BTypeID=@BTypeID and BillDate<@BeginDate and BillType in (" + add.Trim('(', ')') + "," + paid.Trim('(', ')') + ")",
@@ -583,10 +592,10 @@ namespace DBUtility.PhoneInterface
 
         #region 今日 排行
         /// <summary>The products (Cmode 0) or customers (Cmode 1) sold in a period, largest amount first; mAX is the largest amount</summary>
-        static DataSet SaleTop(string DbName, string Cmode, string Operatorid, string BeginDate, string EndDate)
+        DataSet SaleTop(string DbName, string Cmode, string Operatorid, string BeginDate, string EndDate)
         {
             string key = Cmode == "1" ? "b.TypeID,b.FullName" : "p.TypeID,p.FullName";
-            string sql = "select " + key.Replace(".TypeID", ".TypeID as PtypeId_") + ",sum(sb.Total) as Total,sum(sb.Qty) as Qty,max(sum(sb.Total)) over() as mAX"
+            string sql = "select " + key.Replace(".TypeID", ".TypeID as PtypeId_").Replace(".FullName", ".FullName as FullName") + ",sum(sb.Total) as Total,sum(sb.Qty) as Qty,max(sum(sb.Total)) over() as mAX"
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId join PType p on p.TypeID=sb.PTypeID join BType b on b.TypeID=bi.BTypeID"
                 + " where bi.BillType in " + SaleBills + " and bi.draft='0' and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and (@ETypeID='' or bi.ETypeID=@ETypeID)"
                 + " group by " + key + " order by sum(sb.Total) desc";
@@ -727,7 +736,7 @@ namespace DBUtility.PhoneInterface
         }
 
         /// <summary>Purchase lines of a period grouped by the given columns</summary>
-        static DataSet BuyBy(string DbName, string select, string join, string group, int NotZero, string BeginDate, string EndDate, string KTypeID, string PTypeID, string ETypeID, string BTypeID)
+        DataSet BuyBy(string DbName, string select, string join, string group, int NotZero, string BeginDate, string EndDate, string KTypeID, string PTypeID, string ETypeID, string BTypeID)
         {
             string sql = "select " + select + ",sum(sb.Qty) as Qty,case when sum(sb.Qty)=0 then 0 else sum(sb.Total)/sum(sb.Qty) end as Price,sum(sb.Total) as Total,count(distinct bi.BillNumberId) as Counts"
                 + " from BillIndex bi join salebill sb on sb.BillNumberId=bi.BillNumberId " + join + " where bi.BillType in " + BuyBills + BillFilter
