@@ -52,6 +52,9 @@ namespace DBUtility.PhoneInterface
             return Regex.Replace(sql, @"\b(e[1-4]?|c)\.(TypeID|FullName)\b", m => m.Groups[1].Value + "." + (m.Groups[2].Value == "TypeID" ? EId : EName));
         }
 
+        /// <summary>The receivable (ARTotal) and payable (APTotal) of each customer (BTypeID)</summary>
+        protected virtual string ArApTotal { get { return "BType_ArApTotal"; } }
+
         /// <summary>The id, or "" (every row) for the callers' "all" values: "", "0", "ALL", "ITEM-00000002"</summary>
         static string All(string id)
         {
@@ -124,8 +127,8 @@ namespace DBUtility.PhoneInterface
             string sql = "select 'Qty' as Name,'' as Code,isnull(sum(Qty),0) as Total from GoodsStocks where (@KTypeID='' or KTypeID like @KTypeID+'%')"
                 + " union all select 'Total','',isnull(sum(Total),0) from GoodsStocks where (@KTypeID='' or KTypeID like @KTypeID+'%')"
                 + " union all select 'AccountTotal','',isnull(sum(Total),0) from AType_Total"
-                + " union all select 'ARTotal','',isnull(sum(ARTotal),0) from BType_ArApTotal"
-                + " union all select 'APTotal','',isnull(sum(APTotal),0) from BType_ArApTotal";
+                + " union all select 'ARTotal','',isnull(sum(ARTotal),0) from " + ArApTotal + " a"
+                + " union all select 'APTotal','',isnull(sum(APTotal),0) from " + ArApTotal + " a";
             return Query(DbName, sql, P("@KTypeID", All(KTypeID_)));
         }
 
@@ -450,7 +453,7 @@ namespace DBUtility.PhoneInterface
             string sql = "select b.TypeID as BTypeID_,b.FullName as BTypeName,b.FullName as FullName,b.ParID as ParID_,b.ParID,b.Sonnum,isnull(sum(a.ARTotal),0) as ARTotal,isnull(sum(a.APTotal),0) as APTotal,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='66' and r.BTypeID like b.TypeID+'%'" + month + "),0) as YPTotal,"
                 + "isnull((select sum(r.TotalMoney) from BillIndex r where r.BillType='4' and r.BTypeID like b.TypeID+'%'" + month + "),0) as YRTotal"
-                + " from BType b left join BType_ArApTotal a on a.BTypeID like b.TypeID+'%' where b.deleted!='1' and b.TypeID<>'00000' and "
+                + " from BType b left join " + ArApTotal + " a on a.BTypeID like b.TypeID+'%' where b.deleted!='1' and b.TypeID<>'00000' and "
                 + (linear ? "b.Sonnum=0 and b.TypeID like @BTypeID+'%'" : "b.ParID=@BTypeID")
                 + " group by b.TypeID,b.FullName,b.ParID,b.Sonnum order by b.TypeID";
             return Query(DbName, sql, P("@BTypeID", linear ? All(BTypeID_) : Root(BTypeID_)));

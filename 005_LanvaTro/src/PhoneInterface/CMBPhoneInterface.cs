@@ -8,6 +8,9 @@ namespace DBUtility.PhoneInterface
     /// </summary>
     public class CMBPhoneInterface : BasePhoneInterface
     {
+        /// <summary>The CMB editions keep each customer's receivable and payable on BType</summary>
+        protected override string ArApTotal { get { return "(select TypeID as BTypeID,ARTotal,APTotal from BType where Sonnum=0)"; } }
+
         public override bool GetIfAudit(string DbName, string ETypeID_)
         {
             return Any(DbName, "select count(1) from [AuditDetail-E] where EtypeID=@e", P("@e", ETypeID_));
