@@ -83,7 +83,7 @@ namespace DBUtility.WEBEditionName
                 P("@id", ptypeId), new System.Data.SqlClient.SqlParameter("@image", SqlDbType.Image) { Value = image }, P("@time", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")));
         }
 
-        /// <summary>The user's payment QR picture: its url in the QrCodeWeChat setting, marked with the user in Feld1.</summary>
+        /// <summary>The user's payment QR picture: its url (the file the caller saved under WeiXin) in the QrCodeWeChat setting, marked with the user in Feld1.</summary>
         public int UpdateAliOrWeChat(string loginId, byte[] image, string url, string DBName)
         {
             return Execute(DBName, "update Belrator_SysdataType set TypeValues = @url, Feld1 = @loginId where TypeName = 'QrCodeWeChat'", P("@url", url), P("@loginId", loginId));
