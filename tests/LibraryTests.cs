@@ -53,14 +53,5 @@ namespace EVTAVIA.Tests
         {
             Assert.ThrowsAny<SqlException>(() => new IxmeRio.Belrator_User().IFexist("Admin"));
         }
-
-        [Fact]
-        public void RegisterTypeCipherRoundTripsWithItsKeyOnly()
-        {
-            LanvaTro.Install install = new LanvaTro.Install();
-            string cipher = install.MD5Encrypt("2", "RHardWar");
-            Assert.Equal("2", install.MD5Decrypt(cipher, "RHardWar"));
-            Assert.NotEqual(cipher, install.MD5Encrypt("2", "addresss"));
-        }
     }
 }

@@ -332,10 +332,10 @@ namespace DBUtility.PhoneInterface
             return Table(DbName, "select * from Belrator_ManageRecommended" + Where(strWhere) + " order by Priority,Num desc");
         }
 
-        /// <summary>账套唯一码: 库的 GUID 标识</summary>
+        /// <summary>账套唯一值: 安装时写入 Belrator_Sysdata 的 ZtUnique</summary>
         public string ZtUnique(string DbName)
         {
-            return Table(DbName, "select cast(service_broker_guid as varchar(50)) from sys.databases where name=db_name()").Rows[0][0].ToString();
+            return Table(DbName, "select TypeValues from Belrator_Sysdata where TypeName='ZtUnique'").Rows[0][0].ToString();
         }
         #endregion
     }
