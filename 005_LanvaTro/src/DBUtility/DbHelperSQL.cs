@@ -11,24 +11,21 @@ namespace DBUtility
     {
         public string connectionString;
 
-        public DataSet Query(string SQLString)
+        public DataSet Query(string SQLString, params SqlParameter[] parameters)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
+            using (SqlDataAdapter adapter = new SqlDataAdapter(SQLString, connection))
             {
+                adapter.SelectCommand.Parameters.AddRange(parameters);
                 DataSet ds = new DataSet();
-                new SqlDataAdapter(SQLString, connection).Fill(ds, "ds");
+                adapter.Fill(ds, "ds");
                 return ds;
             }
         }
 
-        public int ExecuteSql(string SQLString)
-        {
-            return ExecuteSql(SQLString, null);
-        }
-
         public int ExcueNoQuery(string SQLString)
         {
-            return ExecuteSql(SQLString, null);
+            return ExecuteSql(SQLString);
         }
 
         /// <summary>
@@ -39,12 +36,12 @@ namespace DBUtility
             return ExecuteSql(SQLString, new SqlParameter("@image", SqlDbType.Image) { Value = fs });
         }
 
-        private int ExecuteSql(string SQLString, SqlParameter parameter)
+        public int ExecuteSql(string SQLString, params SqlParameter[] parameters)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
             using (SqlCommand cmd = new SqlCommand(SQLString, connection))
             {
-                if (parameter != null) cmd.Parameters.Add(parameter);
+                cmd.Parameters.AddRange(parameters);
                 connection.Open();
                 return cmd.ExecuteNonQuery();
             }
@@ -53,11 +50,12 @@ namespace DBUtility
         /// <summary>
         /// 第一行第一列
         /// </summary>
-        public object GetFirstCell(string SQLString)
+        public object GetFirstCell(string SQLString, params SqlParameter[] parameters)
         {
             using (SqlConnection connection = new SqlConnection(connectionString))
             using (SqlCommand cmd = new SqlCommand(SQLString, connection))
             {
+                cmd.Parameters.AddRange(parameters);
                 connection.Open();
                 return cmd.ExecuteScalar();
             }

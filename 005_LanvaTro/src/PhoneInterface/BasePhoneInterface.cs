@@ -34,14 +34,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>Runs a query on database DbName with its parameters</summary>
         DataSet QuerySet(string DbName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
-            using (SqlDataAdapter adapter = new SqlDataAdapter(Columns(sql), connection))
-            {
-                adapter.SelectCommand.Parameters.AddRange(ps);
-                DataSet ds = new DataSet();
-                adapter.Fill(ds, "ds");
-                return ds;
-            }
+            return SQLDBManger.getDbHelper(DbName).Query(Columns(sql), ps);
         }
 
         /// <summary>The query with the edition's column names of the product (p), customer (b) and employee (e, c, e1-e4) records</summary>

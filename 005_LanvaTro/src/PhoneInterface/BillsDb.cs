@@ -24,25 +24,12 @@ namespace DBUtility.PhoneInterface
 
         internal static DataSet Set(string DbName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
-            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, connection))
-            {
-                adapter.SelectCommand.Parameters.AddRange(ps);
-                DataSet ds = new DataSet();
-                adapter.Fill(ds, "ds");
-                return ds;
-            }
+            return SQLDBManger.getDbHelper(DbName).Query(sql, ps);
         }
 
         internal static int Exec(string DbName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DbName).connectionString))
-            using (SqlCommand cmd = new SqlCommand(sql, connection))
-            {
-                cmd.Parameters.AddRange(ps);
-                connection.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return SQLDBManger.getDbHelper(DbName).ExecuteSql(sql, ps);
         }
 
         internal static bool Any(string DbName, string sql, params SqlParameter[] ps)

@@ -17,39 +17,19 @@ namespace DBUtility.WEBEditionName
             return new SqlParameter(name, value ?? DBNull.Value);
         }
 
-        static SqlCommand Command(SqlConnection connection, string sql, SqlParameter[] ps)
-        {
-            SqlCommand cmd = new SqlCommand(sql, connection);
-            cmd.Parameters.AddRange(ps);
-            return cmd;
-        }
-
         protected static DataTable Table(string DBName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DBName).connectionString))
-            {
-                DataTable dt = new DataTable();
-                new SqlDataAdapter(Command(connection, sql, ps)).Fill(dt);
-                return dt;
-            }
+            return SQLDBManger.getDbHelper(DBName).Query(sql, ps).Tables[0];
         }
 
         protected static object Cell(string DBName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DBName).connectionString))
-            {
-                connection.Open();
-                return Command(connection, sql, ps).ExecuteScalar();
-            }
+            return SQLDBManger.getDbHelper(DBName).GetFirstCell(sql, ps);
         }
 
         protected static int Execute(string DBName, string sql, params SqlParameter[] ps)
         {
-            using (SqlConnection connection = new SqlConnection(SQLDBManger.getDbHelper(DBName).connectionString))
-            {
-                connection.Open();
-                return Command(connection, sql, ps).ExecuteNonQuery();
-            }
+            return SQLDBManger.getDbHelper(DBName).ExecuteSql(sql, ps);
         }
 
         /// <summary>A new id for notices and punch records.</summary>
