@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Text.RegularExpressions;
 using DBUtility.DBManager;
 using Newtonsoft.Json;
+using static DBUtility.PhoneInterface.BillsDb;
 
 namespace DBUtility.PhoneInterface
 {
@@ -58,11 +59,6 @@ namespace DBUtility.PhoneInterface
         static string Root(string id)
         {
             return All(id) == "" ? "00000" : id;
-        }
-
-        static SqlParameter P(string name, object value)
-        {
-            return new SqlParameter(name, value ?? "");
         }
 
         static SqlParameter[] BillParams(string BeginDate, string EndDate, string KTypeID, string PTypeID, string ETypeID, string BTypeID)
