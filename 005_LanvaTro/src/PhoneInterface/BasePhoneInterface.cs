@@ -78,9 +78,10 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public DataTable GetStockReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, int j, string UserId, int NotZero, int classLinear)
         {
-            string sql = "select p.UserCode as UserCode,p.TypeID as PTypeID,p.ParID,p.Sonnum,p.Standard as PStandard,p.Type as PType,p.FullName as PTypeName,p.Unit1 as Unit,"
-                + "isnull(sum(g.Qty),0) as Qty,p.Unit2 as Unit1,p.UnitRate1 as sUnitQty,case when isnull(sum(g.Qty),0)=0 then 0 else isnull(sum(g.Total),0)/sum(g.Qty) end as Price,"
-                + "p.Preprice4 as RetailPrice,isnull(sum(g.Total),0) as Total from PType p left join GoodsStocks g on g.PTypeID like p.TypeID+'%' and (@KTypeID='' or g.KTypeID like @KTypeID+'%')"
+            string sql = "select p.UserCode as UserCode,p.TypeID as PTypeID,p.TypeID as PTypeID_,p.ParID,p.ParID as ParID_,p.Sonnum,p.Standard as PStandard,p.Type as PType,p.FullName as PTypeName,p.Unit1 as Unit,"
+                + "isnull(sum(g.Qty),0) as Qty,p.Unit2 as Unit1,cast(p.UnitRate1 as varchar(50)) as sUnitQty,cast(case when isnull(sum(g.Qty),0)=0 then 0 else isnull(sum(g.Total),0)/sum(g.Qty) end as varchar(50)) as Price,"
+                + "cast(case when isnull(sum(g.Qty),0)=0 then 0 else isnull(sum(g.Total),0)/sum(g.Qty) end as varchar(50)) as AveTotal,"
+                + "cast(p.Preprice4 as varchar(50)) as RetailPrice,cast(isnull(sum(g.Total),0) as varchar(50)) as Total from PType p left join GoodsStocks g on g.PTypeID like p.TypeID+'%' and (@KTypeID='' or g.KTypeID like @KTypeID+'%')"
                 + " where p.deleted!='1' and p.TypeID<>'00000' and " + (classLinear == 0 ? "p.ParID=@PTypeID" : "p.Sonnum=0 and p.TypeID like @PTypeID+'%'")
                 + " group by p.UserCode,p.TypeID,p.ParID,p.Sonnum,p.Standard,p.Type,p.FullName,p.Unit1,p.Unit2,p.UnitRate1,p.Preprice4"
                 + (NotZero == 1 ? " having isnull(sum(g.Qty),0)<>0" : "") + " order by p.TypeID";
@@ -152,9 +153,9 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public string GetStockAreaReport(string DbName, string SortID, string KTypeID_, string PTypeID_, string STypeID_, string CountNub, string UserId, string CargoID, int NotZero)
         {
-            string sql = "select k.TypeID as KTypeID_,k.FullName as KTypeName,p.TypeID as PTypeID_,p.ParID as ParID_,p.Sonnum,p.UserCode as BarCode,p.FullName as PTypeName,"
+            string sql = "select k.TypeID as KTypeID_,k.FullName as KTypeName,p.TypeID as PTypeID_,p.ParID as ParID_,cast(p.Sonnum as varchar(50)) as Sonnum,p.UserCode as BarCode,p.FullName as PTypeName,"
                 + "p.Standard as PStandard,p.Type as PType,p.Unit1 as Unit,'' as ColorID,'' as ColorName,'' as SizeId,'' as SizeName,sum(g.Qty) as Qty,"
-                + "case when sum(g.Qty)=0 then 0 else sum(g.Total)/sum(g.Qty) end as Price,sum(g.Total) as AveTotal,p.Preprice4 as RetailPrice,sum(g.Total) as Total"
+                + "case when sum(g.Qty)=0 then 0 else sum(g.Total)/sum(g.Qty) end as Price,cast(sum(g.Total) as varchar(50)) as AveTotal,cast(p.Preprice4 as varchar(50)) as RetailPrice,sum(g.Total) as Total"
                 + " from GoodsStocks g join PType p on p.TypeID=g.PTypeID join Stock k on k.TypeID=g.KTypeID"
                 + " where (@KTypeID='' or g.KTypeID like @KTypeID+'%') and (@PTypeID='' or g.PTypeID like @PTypeID+'%')" + KRight.Replace("@LoginID", "@UserId")
                 + " group by k.TypeID,k.FullName,p.TypeID,p.ParID,p.Sonnum,p.UserCode,p.FullName,p.Standard,p.Type,p.Unit1,p.Preprice4"
@@ -175,10 +176,10 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public DataTable GetXNStockAreaReport(string DbName, string SortID, string STypeID_, string KTypeID_, string PTypeID_, string Year, string Month, string LoginID, int NotZero)
         {
-            string sql = "select p.TypeID as PTypeID_,p.FullName as PTypeName,k.TypeID as KTypeID_,k.FullName as KTypeName,p.Unit1 as Unit,"
+            string sql = "select p.TypeID as PTypeID_,p.FullName as 商品名称,k.TypeID as KTypeID_,k.FullName as 仓库名称,p.Unit1 as 单位,"
                 + "sum(g.Qty)-isnull((select sum(sb.Qty) from OrderIndex o join salebill sb on sb.BillNumberId=o.BillNumberId where sb.PTypeID=p.TypeID and o.KTypeID=k.TypeID"
-                + " and year(o.BillDate)<=@Year and (year(o.BillDate)<@Year or month(o.BillDate)<=@Month)),0) as Qty,"
-                + "case when sum(g.Qty)=0 then 0 else sum(g.Total)/sum(g.Qty) end as Price,sum(g.Total) as Total"
+                + " and year(o.BillDate)<=@Year and (year(o.BillDate)<@Year or month(o.BillDate)<=@Month)),0) as 数量,"
+                + "case when sum(g.Qty)=0 then 0 else sum(g.Total)/sum(g.Qty) end as 单价,sum(g.Total) as 金额"
                 + " from GoodsStocks g join PType p on p.TypeID=g.PTypeID join Stock k on k.TypeID=g.KTypeID"
                 + " where (@KTypeID='' or g.KTypeID like @KTypeID+'%') and (@PTypeID='' or g.PTypeID like @PTypeID+'%')" + KRight
                 + " group by p.TypeID,p.FullName,k.TypeID,k.FullName,p.Unit1" + (NotZero == 1 ? " having sum(g.Qty)<>0" : "") + " order by p.TypeID,k.TypeID";
