@@ -21,9 +21,9 @@ namespace BLL.Interface
             DataTable dt = new DataTable();
 
             dt = BasePhoneInterface.GetStockARTotalReport(DbName, stypeid, KTypeID_, Loginid);
-            for (int i = 0; i < dt.Rows.Count; i = i + 4)
+            for (int i = 0; i < dt.Rows.Count; i = i + 5)
             {
-                listStockARTotalReports.Add(new GetStockARTotalReports() { Qty = Convert.ToDouble(dt.Rows[i][2]) + "", Total = Convert.ToDouble(dt.Rows[i][2]) + "", AccountTotal = Convert.ToDouble(dt.Rows[i][2]) + "", ARTotal = Convert.ToDouble(dt.Rows[i][2]) + "", APTotal = Convert.ToDouble(dt.Rows[i][2]) + "" });
+                listStockARTotalReports.Add(new GetStockARTotalReports() { Qty = Convert.ToDouble(dt.Rows[i][2]) + "", Total = Convert.ToDouble(dt.Rows[i + 1][2]) + "", AccountTotal = Convert.ToDouble(dt.Rows[i + 2][2]) + "", ARTotal = Convert.ToDouble(dt.Rows[i + 3][2]) + "", APTotal = Convert.ToDouble(dt.Rows[i + 4][2]) + "" });
             }
             // A table with no rows gives an empty list, never null.
             return listStockARTotalReports;
@@ -40,9 +40,9 @@ namespace BLL.Interface
             DBUtility.PhoneInterface.BasePhoneInterface BasePhoneInterface = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             DataTable dt = new DataTable();
             dt = BasePhoneInterface.GetSaleTotalReport(DbName, stypeid, BeginDate, EndDate);
-            for (int i = 0; i < dt.Rows.Count; i = i + 5)
+            for (int i = 0; i < dt.Rows.Count; i = i + 6)
             {
-                listGetSaleTotalReports.Add(new GetSaleTotalReports() { SaleProfit = Convert.ToDouble(dt.Rows[i][2]) + "", PayTotal = Convert.ToDouble(dt.Rows[i][2]) + "", CollectionTotal = Convert.ToDouble(dt.Rows[i][2]) + "", SaleTotal = Convert.ToDouble(dt.Rows[i][2]) + "", SaleQty = Convert.ToDouble(dt.Rows[i][2]) + "", SaleCount = Convert.ToDouble(dt.Rows[i][2]) + "", });
+                listGetSaleTotalReports.Add(new GetSaleTotalReports() { SaleProfit = Convert.ToDouble(dt.Rows[i][2]) + "", PayTotal = Convert.ToDouble(dt.Rows[i + 1][2]) + "", CollectionTotal = Convert.ToDouble(dt.Rows[i + 2][2]) + "", SaleTotal = Convert.ToDouble(dt.Rows[i + 3][2]) + "", SaleQty = Convert.ToDouble(dt.Rows[i + 4][2]) + "", SaleCount = Convert.ToDouble(dt.Rows[i + 5][2]) + "", });
             }
             // A table with no rows gives an empty list, never null.
             return listGetSaleTotalReports;
