@@ -628,7 +628,7 @@ namespace DBUtility.PhoneInterface
             dt_all = Query(DbName, sql, P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
             return Query(DbName, "select sum(SaleTotal) as SumSaleTotal,sum(BackTotal) as SumBackTotal,sum(ChangeTotal) as SumChangeTotal,sum(PreferenceTotal) as SumPreferenceTotal,"
                 + "sum(CollectionTotal) as SumCollectionTotal,sum(PayTotal) as SumPayTotal,sum(YATotal) as SumYATotal,sum(YRTotal) as SumYRTotal,sum(ARTotal) as SumARTotal,"
-                + "sum(CostTotal) as SumCostTotal from (select bi.BTypeID" + DaySale + " where " + DayWhere + " group by bi.BTypeID) x", P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
+                + "sum(CostTotal) as SumCostTotal,sum(CashTotal) as SumCashTotal from (select bi.BTypeID" + DaySale + " where " + DayWhere + " group by bi.BTypeID) x", P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
         }
 
         /// <summary>The day's sale figures of a group of sale lines (sales, returns, exchanges, discounts, amount due, received, cost, cash)</summary>
