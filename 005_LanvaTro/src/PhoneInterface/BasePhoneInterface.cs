@@ -464,8 +464,9 @@ namespace DBUtility.PhoneInterface
         /// <summary>The bills of a customer or supplier in a period: the amount added to what is owed (Addtotal) and what was paid (Rectotal)</summary>
         DataTable BTypeBills(string DbName, string BeginDate, string EndDate, string BTypeID_, string add, string paid)
         {
-            string sql = "select bi.BillNumberId,bi.BillNumberId as BillId,bi.BillDate,bi.BillDate as AuditDate,b.UserCode,b.FullName as FullName,bi.BillCode,bi.BillType,n.BillName,bi.Comment,bi.BTypeID as BtypeId,"
-                + "case when bi.BillType in " + add + " then bi.TotalMoney else 0 end as Addtotal,case when bi.BillType in " + paid + " then bi.TotalMoney else 0 end as Rectotal"
+            string sql = "select cast(bi.BillNumberId as varchar(50)) as BillNumberId,cast(bi.BillNumberId as decimal(18,0)) as BillId,bi.BillDate,convert(varchar(10),bi.BillDate,120) as AuditDate,b.UserCode,b.FullName as FullName,bi.BillCode,"
+                + "cast(bi.BillType as varchar(50)) as BillType,n.BillName,bi.Comment,bi.BTypeID as BtypeId,"
+                + "cast(case when bi.BillType in " + add + " then bi.TotalMoney else 0 end as decimal(18,4)) as Addtotal,cast(case when bi.BillType in " + paid + " then bi.TotalMoney else 0 end as decimal(18,4)) as Rectotal"
                 + " from BillIndex bi join BType b on b.TypeID=bi.BTypeID left join BillName n on n.Billtype=bi.BillType"
                 + " where bi.draft='0' and bi.BTypeID=@BTypeID and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and bi.BillType in (" + add.Trim('(', ')') + "," + paid.Trim('(', ')') + ")"
                 + " order by bi.BillDate,bi.BillNumberId";
