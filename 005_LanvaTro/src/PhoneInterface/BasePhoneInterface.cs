@@ -52,6 +52,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>The id, or "" (every row) for the callers' "all" values: "", "0", "ALL", "ITEM-00000002"</summary>
         static string All(string id)
         {
+            id = id?.Trim();
             return id == null || id == "0" || id == "ALL" || id == "ITEM-00000002" ? "" : id;
         }
 
