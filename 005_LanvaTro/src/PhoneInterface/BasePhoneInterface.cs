@@ -560,7 +560,7 @@ namespace DBUtility.PhoneInterface
             return Query(DbName, sql, P("@ATypeID", Root(ATypeID_)));
         }
 
-        /// <summary>银行帐户明细帐: receipts (InBalance) and payments (OutBalance) through the account; Bal gets the balance before BeginDate</summary>
+        /// <summary>银行帐户明细帐: receipts (OutBalance, the report's increase) and payments (InBalance, its decrease) through the account; Bal gets the balance before BeginDate</summary>
         public DataTable GetATypeTotalDetailList(string DbName, string BeginDate, string EndDate, string STypeID_, string ATypeID_, string UserID, ref DataTable Bal, int HasDraft)
         {
             string draft = HasDraft == 1 ? "" : " and bi.draft='0'";
@@ -568,7 +568,7 @@ namespace DBUtility.PhoneInterface
                 P("@ATypeID", All(ATypeID_)), P("@BeginDate", BeginDate));
             string sql = "select bi.BillNumberId as BillNumberID,bi.BillType as BillTypeID,bi.BillType,bi.BillDate,bi.ATypeID,a.FullName as AfullName,bi.ETypeID,e.FullName as ETypeName,"
                 + "bi.TotalMoney as Total,bi.BillCode as BillID,bi.Comment,bi.BTypeID as Btypeid,b.FullName as Btypename,"
-                + "case when bi.BillType='66' then bi.TotalMoney else 0 end as OutBalance,case when bi.BillType='4' then bi.TotalMoney else 0 end as InBalance"
+                + "case when bi.BillType='4' then bi.TotalMoney else 0 end as OutBalance,case when bi.BillType='66' then bi.TotalMoney else 0 end as InBalance"
                 + " from BillIndex bi left join AType a on a.TypeID=bi.ATypeID left join Employee e on e.TypeID=bi.ETypeID left join BType b on b.TypeID=bi.BTypeID"
                 + " where bi.ATypeID=@ATypeID and bi.BillType in ('4','66') and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate" + draft + " order by bi.BillDate,bi.BillNumberId";
             return Query(DbName, sql, P("@ATypeID", All(ATypeID_)), P("@BeginDate", BeginDate), P("@EndDate", EndDate));
