@@ -285,9 +285,9 @@ namespace DBUtility.PhoneInterface
         /// <summary>序列号跟踪: the bills a serial went through, as JSON</summary>
         public string GetSerialTrackOnLine(string DbName, string STypeID_, string PTypeSerial)
         {
-            string sql = "select bi.BillDate,n.BillName,e.FullName as BFullName,bi.KTypeID as KTypeId,k.FullName as SFullName,p.FullName as PFullName"
+            string sql = "select bi.BillDate,n.BillName,b.FullName as BFullName,bi.KTypeID as KTypeId,k.FullName as SFullName,p.FullName as PFullName"
                 + " from SerialNumber s join BillIndex bi on bi.BillNumberId=s.BillNumberId join PType p on p.TypeID=s.PTypeID left join Stock k on k.TypeID=bi.KTypeID"
-                + " left join Employee e on e.TypeID=bi.ETypeID left join BillName n on n.Billtype=bi.BillType where s.Serial=@Serial order by bi.BillDate";
+                + " left join BType b on b.TypeID=bi.BTypeID left join BillName n on n.Billtype=bi.BillType where s.Serial=@Serial order by bi.BillDate";
             return JsonConvert.SerializeObject(Query(DbName, sql, P("@Serial", PTypeSerial)));
         }
 
