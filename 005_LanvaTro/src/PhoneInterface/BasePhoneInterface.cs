@@ -658,11 +658,12 @@ namespace DBUtility.PhoneInterface
                 P("@BillDate", BillDate), P("@KTypeID", All(KTypeID_)));
         }
 
-        /// <summary>老板一张表: the accounts (AType) with their balances</summary>
+        /// <summary>老板一张表: the accounts (AType) with the amounts of the store's posted bills of the period booked to them (payments less)</summary>
         public DataTable GetBossReportList(string DbName, string LoginID, string STypeID_, string BeginDate, string EndDate, string UserID)
         {
-            return Query(DbName, "select a.TypeID as ATypeID,a.FullName,a.ParID,a.Sonnum as SonNum,isnull(sum(t.Total),0) as Total from AType a left join AType_Total t on t.ATypeID like a.TypeID+'%'"
-                + " where a.deleted!='1' and a.TypeID<>'00000' group by a.TypeID,a.FullName,a.ParID,a.Sonnum order by a.TypeID");
+            return Query(DbName, "select a.TypeID as ATypeID,a.FullName,a.ParID,a.Sonnum as SonNum,isnull(sum(case when bi.BillType='66' then -bi.TotalMoney else bi.TotalMoney end),0) as Total from AType a"
+                + " left join BillIndex bi on bi.ATypeID like a.TypeID+'%' and bi.draft='0' and bi.BillDate>=@BeginDate and bi.BillDate<=@EndDate and (@STypeID='' or bi.STypeID=@STypeID)"
+                + " where a.deleted!='1' and a.TypeID<>'00000' group by a.TypeID,a.FullName,a.ParID,a.Sonnum order by a.TypeID", P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@STypeID", All(STypeID_)));
         }
 
         /// <summary>价格跟踪: the last prices a customer got for a product (Price)</summary>
