@@ -227,7 +227,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public override bool StockPDState(string DbName, string KTypeID_, string Time)
         {
-            return Query(DbName, "select top 1 BillNumberId from BillIndex where BillType='19' and draft='1' and KTypeID=@KTypeID and BillDate<=@Time",
+            return Query(DbName, "select top 1 BillNumberId from BillIndex where BillType='202' and draft='1' and KTypeID=@KTypeID and BillDate<=@Time",
                 P("@KTypeID", All(KTypeID_)), P("@Time", Time)).Rows.Count > 0;
         }
 
@@ -765,7 +765,7 @@ namespace DBUtility.PhoneInterface
 
         #region 服装要货单 (Dlyndx/BakDly, Vchtype)
         /// <summary>
-        /// 服装门店要货单: the requisition bills (VchType 151) from store KtypeID_ to KtypeID2_ with their entry and audit staff;
+        /// 服装门店要货单: the requisition bills (VchType 701) from store KtypeID_ to KtypeID2_ with their entry and audit staff;
         /// State 1 lists the posted bills, otherwise the drafts
         /// </summary>
         public DataTable GetFZFZGetBillCourse(string DbName, string BeginDate, string EndDate, string State, string EtypeID_, string BillCode, string KtypeID_, string KtypeID2_, string PtypeID_, string SaveBeginDate, string SaveEnddate, string LoginID, string StypeID_)
@@ -777,7 +777,7 @@ namespace DBUtility.PhoneInterface
                 + " from Dlyndx d left join Vchtype v on v.Vchtype=d.VchType left join Stock k on k.TypeID=d.KtypeID left join Stock k2 on k2.TypeID=d.KtypeID2 left join SType s on s.TypeID=d.STypeID"
                 + " left join Employee e on e.TypeID=d.InputNo left join Employee e1 on e1.TypeID=d.InputNo1 left join Employee e2 on e2.TypeID=d.InputNo2"
                 + " left join Employee e3 on e3.TypeID=d.InputNo3 left join Employee e4 on e4.TypeID=d.InputNo4"
-                + " where d.VchType='151' and d.draft=@Draft and d.Date>=@BeginDate and d.Date<=@EndDate and (@ETypeID='' or d.InputNo=@ETypeID) and (@BillCode='' or d.Number like '%'+@BillCode+'%')"
+                + " where d.VchType='701' and d.draft=@Draft and d.Date>=@BeginDate and d.Date<=@EndDate and (@ETypeID='' or d.InputNo=@ETypeID) and (@BillCode='' or d.Number like '%'+@BillCode+'%')"
                 + " and (@KTypeID='' or d.KtypeID=@KTypeID) and (@KTypeID2='' or d.KtypeID2=@KTypeID2) and (@PTypeID='' or exists(select 1 from BakDly l where l.Vchcode=d.Vchcode and l.PtypeId=@PTypeID))"
                 + " and (@SaveBeginDate='' or d.SaveDate>=@SaveBeginDate) and (@SaveEndDate='' or d.SaveDate<=@SaveEndDate) order by d.Date desc,d.Vchcode desc";
             return Query(DbName, sql, P("@Draft", State == "1" ? "0" : "1"), P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@ETypeID", All(EtypeID_)), P("@BillCode", BillCode),
