@@ -305,9 +305,12 @@ namespace EVTAVIA.Tests
         [Fact]
         public void OnlyAnAdminMaySetARightsGroupQuickly()
         {
+            session["LoginId"] = "00001";
+            session["IsAdmin"] = 0;
             session["RightsGroupID"] = 3;
-            string answer = Run(new WLTManageController(), "WLTManage", "FastRightsGroupSetting", "DBName=db1", "POST");
-            Assert.Equal("\"非管理员角色不可进行此操作！\"", answer);
+            Assert.Equal("\"非管理员角色不可进行此操作！\"", Run(new WLTManageController(), "WLTManage", "FastRightsGroupSetting", "DBName=db1&IsAdmin=1", "POST"));
+            session = new Session();
+            Assert.Equal("\"非管理员角色不可进行此操作！\"", Run(new WLTManageController(), "WLTManage", "FastRightsGroupSetting", "DBName=db1&LoginId=00000&IsAdmin=1", "POST"));
         }
 
         [Fact]

@@ -15,6 +15,12 @@ namespace DBUtility.WEBEditionName
             return Table(DBName, "select TypeName szff, TypeValues szz from Belrator_Sysdata where Deleted = 0");
         }
 
+        /// <summary>The back-office user LoginId (Belrator_User): LoginID, LoginName, Num, SysType (8 the administrator).</summary>
+        public DataTable GetLoginUser(string LoginId, string DBName)
+        {
+            return Table(DBName, "select LoginID, LoginName, Num, SysType from Belrator_User where LoginID = @id and Deleted = 0", P("@id", LoginId));
+        }
+
         /// <summary>The price types in use (Belrator_PriceType).</summary>
         public DataTable GetDefPriceID(string DBName)
         {
