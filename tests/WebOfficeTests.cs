@@ -242,6 +242,13 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void RecipientsListAnswersTheDatabaseErrorAsJson()
+        {
+            string answer = Run(new DailyOfficeController(), "DailyOffice", "GetReciveUser", "DBName=db1&LoginId=7");
+            Assert.StartsWith("\"Snix_Connect", answer);
+        }
+
+        [Fact]
         public void MessageNoticesAnswerErrWhileTheirSqlIsNotShipped()
         {
             string answer = Run(new DailyOfficeController(), "DailyOffice", "GetMessageNotice", "DBName=db1&page=1&pagesize=10&isHaveBack=true");

@@ -36,13 +36,11 @@ namespace EVTAVIA.Controllers
                 // Total uses the same filter as the list query, so it matches the row count unless
                 // users change between the two queries.
                 awater.Total = (int)DBManager.SQLDBManger.getDbHelper(DBName).GetFirstCell("select count(1) from T_UserList WHERE SystemSign ='TMS' AND State = 1 AND DeleteMark=0  AND UserListId<>" + LoginId);
-                // AllowGet is required because MVC refuses JSON results for GET requests by
-                // default.
-                return Json(awater, JsonRequestBehavior.AllowGet);
+                return LargeJson(awater.ToJson());
             }
             catch (Exception ex)
             {
-                return Json(ex, JsonRequestBehavior.AllowGet);
+                return Json(ex.Message, JsonRequestBehavior.AllowGet);
             }
         }
 }
