@@ -11,10 +11,10 @@ namespace EVTAVIA.Controllers
         public static DataTable dataTable(this DataSet ds, int index = 0) { return ds.Tables[index]; }
         public static int ToInt(this object value) { return Convert.ToInt32(value); }
 
-        /// <summary>Page page (from 1) of pagesize rows of sql, which ends in its order by; fields of each row.</summary>
+        /// <summary>Page page (from 1) of pagesize rows of sql, which ends in its order by; paged as it stands (sql's own columns), not wrapped.</summary>
         public static DataSet Query(this DbHelperSQL helper, string sql, int pagesize, int page, string fields, string key)
         {
-            return helper.Query("select " + fields + " from (" + sql + " offset " + (page - 1) * pagesize + " rows fetch next " + pagesize + " rows only) t");
+            return helper.Query(sql + " offset " + (page - 1) * pagesize + " rows fetch next " + pagesize + " rows only");
         }
 
         /// <summary>A query kept under a name (E000190_2, ...): its text is not shipped.</summary>
