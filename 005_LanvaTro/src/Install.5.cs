@@ -2495,6 +2495,19 @@ namespace LanvaTro
                 stb.Append(" UPDATE Belrator_User SET DefETypeName='' WHERE DefETypeName IS NULL;");
                 DbHelperSQL.ExecuteSql(stb.ToString());
 
+                // The document library (documentInfo) and its root folder Public (PublicTree, level 0), below which
+                // the web back office creates its folders.
+                stb = new StringBuilder();
+                stb.Append(" IF NOT EXISTS (SELECT * FROM sysobjects WHERE id=OBJECT_ID('documentInfo')) ");
+                stb.Append("    CREATE TABLE [dbo].[documentInfo] ([id] [int] NOT NULL IDENTITY(1, 1), [DocTree] [varchar] (100) DEFAULT (''), ");
+                stb.Append("    [DocName] [nvarchar] (200) DEFAULT (''), [DocDescription] [nvarchar] (500) DEFAULT (''), [url] [nvarchar] (500) DEFAULT (''), ");
+                stb.Append("    [Creator] [varchar] (100) DEFAULT (''), [parentId] [varchar] (100) DEFAULT (''), [DocType] [int] DEFAULT 0, ");
+                stb.Append("    [FileType] [varchar] (100) DEFAULT (''), [DocClass] [int] DEFAULT 0, [DocAlias] [nvarchar] (200) DEFAULT (''), ");
+                stb.Append("    [DocSpell] [varchar] (200) DEFAULT (''), [DocSrc] [nvarchar] (500) DEFAULT (''), [CreateTime] [datetime] DEFAULT GETDATE()) ;");
+                stb.Append(" IF NOT EXISTS (SELECT * FROM documentInfo WHERE DocTree='PublicTree' AND DocClass=0) ");
+                stb.Append("    INSERT INTO documentInfo (DocTree, DocName, DocType, DocClass, DocAlias, DocSrc) VALUES ('PublicTree', 'Public', 10, 0, 'Public', '');");
+                DbHelperSQL.ExecuteSql(stb.ToString());
+
                 //客户未走访表
                 stb = new StringBuilder();
                 stb.Append(" IF NOT EXISTS (SELECT * FROM sysobjects WHERE id=OBJECT_ID('Belrator_CusNotVisitList')) ");

@@ -14,16 +14,16 @@ namespace DBUtility.WEBEditionName
         }
 
         #region 文档 (documentInfo)
-        /// <summary>The documents under a folder: level newSrc ("Public/" at the top) below the folder src.</summary>
+        /// <summary>The documents under the folder src ("" at the top), read as NewDocumentClassOrFiles writes them: DocSrc 'Public', parentId src.</summary>
         public DataTable GetDocumentList(string src, string newSrc, string DBName)
         {
-            return Table(DBName, "select * from documentInfo where DocSrc like @newSrc + '%' and (@src = '' or parentId = @src) order by id", P("@src", src), P("@newSrc", newSrc));
+            return Table(DBName, "select * from documentInfo where DocSrc = 'Public' and parentId = @src order by id", P("@src", src));
         }
 
-        /// <summary>The folder of a tree whose path (DocSrc/DocAlias) or alias is src, at the given level.</summary>
+        /// <summary>The folder of a tree at the given level whose path (DocSrc/DocAlias) or alias is src, or on whose path src lies (level 0: the root row Public the install makes).</summary>
         public DataTable GetDocumentBySrc(string tree, string parentId, string src, uint level, string DBName)
         {
-            return Table(DBName, "select * from documentInfo where DocTree = @tree and DocClass = @level and (DocSrc + '/' + DocAlias = @src or DocAlias = @src)",
+            return Table(DBName, "select * from documentInfo where DocTree = @tree and DocClass = @level and (DocSrc + '/' + DocAlias = @src or DocAlias = @src or @src like DocAlias + '/%')",
                 P("@tree", tree), P("@src", src), P("@level", (int)level));
         }
 
