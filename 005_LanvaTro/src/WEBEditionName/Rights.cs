@@ -9,10 +9,10 @@ namespace DBUtility.WEBEditionName
     public partial class BaseWEBEditionName
     {
         #region 系统设置与权限
-        /// <summary>The settings (code szff, value szz) of Belrator_Sysdata.</summary>
+        /// <summary>The settings of Belrator_Sysdata: code szff (class SysValues "." place SortNum, as 2.1, 4.8), value szz.</summary>
         public DataTable GetUserConfiguration(string DBName)
         {
-            return Table(DBName, "select TypeName szff, TypeValues szz from Belrator_Sysdata where Deleted = 0");
+            return Table(DBName, "select cast(SysValues as varchar(20)) + '.' + SortNum szff, TypeValues szz from Belrator_Sysdata where Deleted = 0");
         }
 
         /// <summary>The back-office user LoginId (Belrator_User): LoginID, LoginName, Num, SysType (8 the administrator).</summary>
