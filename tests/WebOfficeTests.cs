@@ -242,6 +242,13 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void RecipientsListAnswersTheDatabaseErrorAsJson()
+        {
+            string answer = Run(new DailyOfficeController(), "DailyOffice", "GetReciveUser", "DBName=db1&LoginId=7");
+            Assert.StartsWith("\"Snix_Connect", answer);
+        }
+
+        [Fact]
         public void MessageNoticesAnswerErrWhileTheirSqlIsNotShipped()
         {
             string answer = Run(new DailyOfficeController(), "DailyOffice", "GetMessageNotice", "DBName=db1&page=1&pagesize=10&isHaveBack=true");
@@ -305,9 +312,12 @@ namespace EVTAVIA.Tests
         [Fact]
         public void OnlyAnAdminMaySetARightsGroupQuickly()
         {
+            session["LoginId"] = "00001";
+            session["IsAdmin"] = 0;
             session["RightsGroupID"] = 3;
-            string answer = Run(new WLTManageController(), "WLTManage", "FastRightsGroupSetting", "DBName=db1", "POST");
-            Assert.Equal("\"非管理员角色不可进行此操作！\"", answer);
+            Assert.Equal("\"非管理员角色不可进行此操作！\"", Run(new WLTManageController(), "WLTManage", "FastRightsGroupSetting", "DBName=db1&IsAdmin=1", "POST"));
+            session = new Session();
+            Assert.Equal("\"非管理员角色不可进行此操作！\"", Run(new WLTManageController(), "WLTManage", "FastRightsGroupSetting", "DBName=db1&LoginId=00000&IsAdmin=1", "POST"));
         }
 
         [Fact]
