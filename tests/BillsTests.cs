@@ -61,21 +61,28 @@ namespace EVTAVIA.Tests
             Assert.Throws<SqlException>(() => new AndroidWebSevice().GetApproved(Body("\"ETypeID_\":\"00001\",\"IfAudit\":\"0\"")));
         }
 
+        /// <summary>The package is made from the site's App_Data/WLT_Data.sql (copied beside the tests) under WLT_Data/Db.</summary>
         [Fact]
-        public void DataPackageIsCopiedFromTheTemplateAndAnswersZeroWhenTheServerQueryFails()
+        public void DataPackageIsMadeFromTheShippedSchemaAndAnswersZeroWhenTheServerQueryFails()
         {
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WLT_Data");
-            Directory.CreateDirectory(folder);
-            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + Path.Combine(folder, "WLT_Data.db")))
-            {
-                c.Open();
-                new SQLiteCommand("create table if not exists Units(UnitID_ text,UserCode text,FullName text,Comment text)", c).ExecuteNonQuery();
-            }
+            string package = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WLT_Data", Db, "WLT_Data.db");
             Assert.Equal("[{\"Success\":\"0\"}]", new AndroidWebSevice().UpdateWltDatabase(Body("\"Version\":\"\",\"ZTCode\":\"\"")));
-            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + Path.Combine(folder, Db, "WLT_Data.db")))
+            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + package))
             {
                 c.Open();
                 Assert.Equal(0L, new SQLiteCommand("select count(*) from Units", c).ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void PicturePackageIsMadeFromTheShippedSchemaThenReachesTheDatabase()
+        {
+            string package = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WLT_Data", Db, "WLT_Pic.db");
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().UpdateWltPicDatabase(Body("\"Version\":\"\"")));
+            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + package))
+            {
+                c.Open();
+                Assert.Equal(0L, new SQLiteCommand("select count(*) from PtypeImage", c).ExecuteScalar());
             }
         }
 

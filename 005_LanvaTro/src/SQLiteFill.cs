@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
+using System.IO;
 using Maticsoft.DBUtility;//Please add references
 namespace LanvaTro
 {
@@ -9,6 +10,20 @@ namespace LanvaTro
     /// </summary>
     public class SQLiteFill
     {
+        /// <summary>
+        /// 新建手机数据包 packageFile (已有的先删去), 表由建表脚本 schemaFile 建好
+        /// (站点 App_Data 下的 WLT_Data.sql / WLT_Pic.sql)
+        /// </summary>
+        public static void CreatePackage(string schemaFile, string packageFile)
+        {
+            File.Delete(packageFile);
+            using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + packageFile))
+            {
+                connection.Open();
+                new SQLiteCommand(File.ReadAllText(schemaFile), connection).ExecuteNonQuery();
+            }
+        }
+
         #region 填充
         /// <summary>
         /// sql代码

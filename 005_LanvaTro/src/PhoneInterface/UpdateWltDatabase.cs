@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using DBUtility.DBManager;
@@ -10,7 +9,7 @@ namespace DBUtility.PhoneInterface
 {
     /// <summary>
     /// 手机数据包: 把进销存的基础资料经 Belrator_ 中间表写入手机用的 SQLite 文件
-    /// (SQLiteFill 与各版本类做填充; 空的手机库模板在 appSettings "WltDataPath" 所指目录, 缺省为站点下 WLT_Data)
+    /// (SQLiteFill 与各版本类做填充; 包由站点 App_Data 下的建表脚本新建, 放在站点下 WLT_Data/DbName, 即回复地址所指)
     /// </summary>
     public class UpdateWltDatabase
     {
@@ -18,16 +17,16 @@ namespace DBUtility.PhoneInterface
 
         private static string Folder
         {
-            get { return ConfigurationManager.AppSettings["WltDataPath"] ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WLT_Data"); }
+            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WLT_Data"); }
         }
 
-        /// <summary>把模板复制为 DbName 的数据包, 返回包的路径</summary>
+        /// <summary>由建表脚本新建 DbName 的数据包, 返回包的路径</summary>
         private static string NewPackage(string dbname, string file)
         {
             string dir = Path.Combine(Folder, dbname);
             Directory.CreateDirectory(dir);
             string path = Path.Combine(dir, file);
-            File.Copy(Path.Combine(Folder, file), path, true);
+            SQLiteFill.CreatePackage(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", Path.ChangeExtension(file, ".sql")), path);
             return path;
         }
 
@@ -136,7 +135,7 @@ namespace DBUtility.PhoneInterface
             }
         }
 
-        /// <summary>商品图片包: Belrator_PtypeImage 全部写入模板 WLT_Pic.db 的 PtypeImage 表</summary>
+        /// <summary>商品图片包: Belrator_PtypeImage 全部写入 WLT_Pic.db 的 PtypeImage 表</summary>
         public string UpdateWltPicDatabases(string dbname, string EditionName)
         {
             lock (packageLock)

@@ -1,0 +1,31 @@
+-- The phone's data package WLT_Data.db: the tables and columns SQLiteFill.SQLiteDataFill writes.
+-- LanvaTro.SQLiteFill.CreatePackage makes the package file from this script. Amounts are NUMERIC;
+-- the other columns take no type, so each value keeps the type the server gives it.
+CREATE TABLE SType (TypeID_, Type, TypeName, ParID, Leveal, Sonnum, Soncount, UserCode, FullName, Address, Person, Tel, MoPhone, NamePy, Comment);
+CREATE TABLE AType (STypeID_, TypeID_, ParID, Leveal, Sonnum, Soncount, UserCode, FullName, NamePy, Comment);
+CREATE TABLE Units (UnitID_, UserCode, FullName, Comment);
+CREATE TABLE PriceType (PriceTypeID, PriceType, PriceName, Type, SaleOrBuy, FullName, Comment);
+CREATE TABLE PType (TypeID_, ParID, Leveal, Sonnum, Soncount, UserCode, BarCode, FullName, Standard, Type, Area, NamePy, UseLifeDay, PerMitNo, Unit1, ColorIdList, SizeIdList, Imagestr, Comment, ROWINDEX);
+CREATE TABLE SIZE (SizeID, SizeName, BarCode, SysRow, Comment);
+CREATE TABLE Color (ColorID, ColorName, BarCode, SysRow, Comment);
+CREATE TABLE PTypeUnit (PTypeID_, UnitID_, UnitNum, UnitName, UnitRate, RateType, IsDefault, Comment);
+CREATE TABLE PTypePrice (PTypeID_, UnitID_, PriceType, Price NUMERIC, Comment);
+CREATE TABLE PTypeBarCode (PTypeID_, FullBarCode, ColorID, ColorBar, SizeID, SizeBar, UnitID_, SysRow, Comment);
+CREATE TABLE BType (STypeID_, TypeID_, ParID, Leveal, Sonnum, Soncount, UserCode, FullName, IsClient, Area, Tel, Person, MoPhone, PostCode, TaxNumber, BankAccount, BankName, Fax, Email, NamePy, PriceType, Comment, ROWINDEX, ARTotal NUMERIC, APTotal NUMERIC, ArApDate);
+CREATE TABLE Employee (STypeID_, IsEmployee, TypeID_, ParID, Leveal, Sonnum, Soncount, UserCode, FullName, Tel, Area, Birthday, NamePy, Comment);
+CREATE TABLE Stock (STypeID_, TypeID_, ParID, Leveal, Sonnum, Soncount, UserCode, FullName, NamePy, Comment);
+CREATE TABLE Department (STypeID_, TypeID_, ParID, Leveal, Sonnum, Soncount, UserCode, FullName, NamePy, Comment);
+CREATE TABLE PriceTrack (BTypeID_, PTypeID_, Ucode, CostPrice NUMERIC, SalePrice NUMERIC, BuyDiscount NUMERIC, SaleDiscount NUMERIC, BuyDate, SaleDate);
+CREATE TABLE Belrator_User (STypeID_, LoginId, LoginName, TypeID_, PassWord, SysID);
+CREATE TABLE Belrator_LimitType (Num, Sort, SortName, LimitType, LimitName, IsUsed, Comment);
+CREATE TABLE Belrator_UserLimit (Num, TypeID_, Sort, SortName, LimitType, LimitName, LimitValue, Comment);
+CREATE TABLE GoodsStocks (KTypeID_, PTypeID_, Qty NUMERIC, Price NUMERIC, Total NUMERIC, ColorID, SizeID, InOutFactoryDate, GoodsNumber, ProduceDate, ValidDate, GoodsOrder);
+CREATE TABLE Belrator_Sysdata (SysID, TypeClass, SysValues, TypeName, FullName, TypeValues, Comment, Say);
+CREATE TABLE Belrator_BasicInfoType (Num, Type, BasicInfoType, BasicInfoTable, BasicInfoName, EditionName, Comment);
+CREATE TABLE Belrator_BillName (SysID, BillType, BillTypeID, BillName, Type, TypeName, InOutType, Say, Comment);
+CREATE TABLE SziePMMain (PMID, PMCode, PMName, Qty NUMERIC, Comment);
+CREATE TABLE SziePMDetail (PMID, SizeID, Qty NUMERIC, Comment);
+CREATE TABLE Belrator_PRight (Etypeid, RightID, RState);
+CREATE TABLE Belrator_KRight (Etypeid, RightID, RState);
+CREATE TABLE Belrator_BRight (Etypeid, RightID, RState, xiwamaxtime);
+CREATE TABLE Belrator_ARight (Etypeid, RightID, RState);
