@@ -64,6 +64,7 @@ namespace DBUtility.PhoneInterface
                     return LanvaTro.分销.ERPV3II815.Belrator_PriceType_ERPV3II815() && LanvaTro.分销.ERPV3II815.Belrator_BasicInfoData_ERPV3II815()
                         && LanvaTro.分销.ERPV3II815.SQLServerReadToSQLite_ERPV3II815(all, connectstr);
                 case "ERPV3IITop82":
+                case "ERPA8Top82":
                     return LanvaTro.分销.ERPV3II82.Belrator_PriceType_ERPV3II82() && LanvaTro.分销.ERPV3II82.Belrator_BasicInfoData_ERPV3II82()
                         && LanvaTro.分销.ERPV3II82.SQLServerReadToSQLite_ERPV3II82(all, connectstr);
                 case "ERPV3IITop90":
