@@ -125,7 +125,7 @@ namespace DBUtility.PhoneInterface
                 string connectstr = "Data Source=" + NewPackage(DbName, "WLT_Data.db");
                 Maticsoft.DBUtility.DbHelperSQL.connectionString = SQLDBManger.getDbHelper(DbName).connectionString;
                 bool ok = SQLiteFill.SQLiteDataFill(" Select SysID,TypeClass,SysValues,TypeName,FullName,TypeValues,Comment,Say From Belrator_DealersSysdata", "Belrator_Sysdata", connectstr)
-                    && SQLiteFill.SQLiteDataFill(" Select STypeID_,LoginId,LoginName,TypeID_,PassWord,SysType as SysID From Belrator_DealersUser Where isstop!='1' and deleted!='1'", "Belrator_User", connectstr)
+                    && SQLiteFill.SQLiteDataFill(" Select STypeID_,LoginId,LoginName,TypeID_,PassWord,SysType as SysID From Belrator_DealersUser Where isstop!='1' and deleted!='1' and SysType<>'8'", "Belrator_User", connectstr)
                     && SQLiteFill.SQLiteDataFill(" Select Num,Sort,SortName,LimitType,LimitName,IsUsed,Comment From Belrator_DealersUserLimitType", "Belrator_LimitType", connectstr)
                     && SQLiteFill.SQLiteDataFill(" Select Num,TypeID_,Sort,SortName,LimitType,LimitName,LimitValue,Comment From Belrator_DealersUserLimit", "Belrator_UserLimit", connectstr)
                     && SQLiteFill.SQLiteDataFill(" Select SysID,BillType,BillTypeID,BillName,Type,TypeName,InOutType,Say,Comment From Belrator_BillName", "Belrator_BillName", connectstr)
