@@ -125,15 +125,23 @@ namespace DBUtility.PhoneInterface
             foreach (DataRow dr in dt.Rows)
             {
                 list.Add(new Dictionary<string, string> { { "PtypeID_", dr["PtypeID_"].ToString() }, { "NubCount", dr["NubCount"].ToString() },
-                    { "Image", dr["Image"] is byte[] ? Convert.ToBase64String((byte[])dr["Image"]) : "" } });
+                    { "Image", Base64(dr["Image"]) } });
             }
             return Newtonsoft.Json.JsonConvert.SerializeObject(list);
         }
 
-        /// <summary>一个商品的全部图片</summary>
+        private static string Base64(object image)
+        {
+            return image is byte[] ? Convert.ToBase64String((byte[])image) : "";
+        }
+
+        /// <summary>一个商品的全部图片, Images 为图片的 base64</summary>
         public DataTable GetPtypeImages(string DbName, string Ptypeid)
         {
-            return Table(DbName, "select Nub ID,PtypeID_ PTypeID,Image Images from Belrator_PtypeImage where PtypeID_=@id order by NubCount", P("@id", Ptypeid));
+            DataTable dt = Table(DbName, "select Nub ID,PtypeID_ PTypeID,Image from Belrator_PtypeImage where PtypeID_=@id order by NubCount", P("@id", Ptypeid));
+            dt.Columns.Add("Images");
+            foreach (DataRow dr in dt.Rows) dr["Images"] = Base64(dr["Image"]);
+            return dt;
         }
         #endregion
 
