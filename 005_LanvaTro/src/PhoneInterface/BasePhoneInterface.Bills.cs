@@ -15,6 +15,9 @@ namespace DBUtility.PhoneInterface
         protected virtual string PId { get { return "typeid"; } }
         protected virtual string PCode { get { return "UserCode"; } }
         protected virtual string PName { get { return "FullName"; } }
+        /// <summary>ptype 的拼音码、条码列 (进销存版; 财贸版为 NamePy、BarCode, 见 CMBPhoneInterface)</summary>
+        protected virtual string PPy { get { return "PyCode"; } }
+        protected virtual string PBar { get { return "Entrycode"; } }
         protected virtual string BId { get { return "typeid"; } }
         protected virtual string BName { get { return "fullname"; } }
         protected virtual string EId { get { return "typeid"; } }
@@ -154,7 +157,7 @@ namespace DBUtility.PhoneInterface
                 + " from ProductionBill b join ProductionBillDetail d on d.BillID=b.BillID left join ptype p on p." + PId + "=d.PTypeID left join WorkShop w on w.typeid=b.WTypeID"
                 + " left join btype bt on bt." + BId + "=b.BTypeID left join employee e on e." + EId + "=b.InputNo"
                 + " where b.BillDate between @BeginDate and @EndDate and (@BillCode='' or b.BillCode like '%'+@BillCode+'%') and (@WTypeID='' or b.WTypeID=@WTypeID)"
-                + " and (@PTypeID='' or d.PTypeID=@PTypeID) and (@ScanBar='' or p.BarCode=@ScanBar) and (@Comment='' or b.Comment like '%'+@Comment+'%') order by b.BillDate desc,b.BillID",
+                + " and (@PTypeID='' or d.PTypeID=@PTypeID) and (@ScanBar='' or p." + PBar + "=@ScanBar) and (@Comment='' or b.Comment like '%'+@Comment+'%') order by b.BillDate desc,b.BillID",
                 P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@WTypeID", WTypeID_), P("@PTypeID", PTypeID_), P("@ScanBar", ScanBar), P("@Comment", Comment));
         }
 
@@ -186,9 +189,9 @@ namespace DBUtility.PhoneInterface
         #region 商品档案
         public DataTable GetPTypeInfoList(string DbName, string LoginID, string Condition, string ParID, string KTypeID)
         {
-            return Table(DbName, "select p." + PId + " ID,p.ParID,p.Sonnum,p." + PCode + " Code,p." + PName + " FullName,p.Standard,p.Type,p.Area Place,p.namepy,p.BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
+            return Table(DbName, "select p." + PId + " ID,p.ParID,p.Sonnum,p." + PCode + " Code,p." + PName + " FullName,p.Standard,p.Type,p.Area Place,p." + PPy + " namepy,p." + PBar + " BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
                 + " where p.deleted=0 and p." + PId + "<>'00000' and (@ParID='' or p.ParID=@ParID) and (@Condition='' or p." + PName + " like '%'+@Condition+'%' or p." + PCode + " like '%'+@Condition+'%'"
-                + " or p.namepy like '%'+@Condition+'%' or p.BarCode=@Condition) order by p." + PCode, P("@ParID", ParID), P("@Condition", Condition));
+                + " or p." + PPy + " like '%'+@Condition+'%' or p." + PBar + "=@Condition) order by p." + PCode, P("@ParID", ParID), P("@Condition", Condition));
         }
 
         public DataTable GetPTypeUnitList(string DbName, string LoginID, string PTypeID)
@@ -206,7 +209,7 @@ namespace DBUtility.PhoneInterface
         public DataTable AddPtype(string DbName, string ParID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string Unit, string BarCode, string Comment)
         {
             return Table(DbName, "declare @id varchar(50); select @id=@ParID+right('00000'+cast(isnull(max(cast(right(" + PId + ",5) as int)),0)+1 as varchar(10)),5) from ptype where ParID=@ParID;"
-                + " insert into ptype(" + PId + ",ParID,leveal,sonnum,soncount," + PCode + "," + PName + ",Standard,Type,Area,namepy,Unit1,BarCode,Comment,deleted)"
+                + " insert into ptype(" + PId + ",ParID,leveal,sonnum,soncount," + PCode + "," + PName + ",Standard,Type,Area," + PPy + ",Unit1," + PBar + ",Comment,deleted)"
                 + " select @id,@ParID,isnull((select leveal+1 from ptype where " + PId + "=@ParID),1),0,0,@UserCode,@FullName,@Standard,@Type,@Area,@NamePy,@Unit,@BarCode,@Comment,0;"
                 + " update ptype set sonnum=sonnum+1,soncount=soncount+1 where " + PId + "=@ParID; select @id TypeID",
                 P("@ParID", ParID), P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy),
@@ -216,7 +219,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>修改商品</summary>
         public bool UpdatePtype(string DbName, string PTypeID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string BarCode, string Comment)
         {
-            return Exec(DbName, "update ptype set " + PCode + "=@UserCode," + PName + "=@FullName,Standard=@Standard,Type=@Type,Area=@Area,namepy=@NamePy,BarCode=@BarCode,Comment=@Comment where " + PId + "=@id",
+            return Exec(DbName, "update ptype set " + PCode + "=@UserCode," + PName + "=@FullName,Standard=@Standard,Type=@Type,Area=@Area," + PPy + "=@NamePy," + PBar + "=@BarCode,Comment=@Comment where " + PId + "=@id",
                 P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy), P("@BarCode", BarCode),
                 P("@Comment", Comment), P("@id", PTypeID)) > 0;
         }

@@ -10,6 +10,8 @@ namespace DBUtility.PhoneInterface
     {
         /// <summary>The CMB editions keep each customer's receivable and payable on BType</summary>
         protected override string ArApTotal { get { return "(select TypeID as BTypeID,ARTotal,APTotal from BType where Sonnum=0)"; } }
+        protected override string PPy { get { return "NamePy"; } }
+        protected override string PBar { get { return "BarCode"; } }
 
         public override bool GetIfAudit(string DbName, string ETypeID_)
         {
