@@ -249,7 +249,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT)
         {
             return Table(DbName, "select v.CardID,v.CardNo VipCardCode,t.FullName TypeName,t.FullName BName,v.Deleted,v.FullName,v.LjTotal,v.LjJf,v.Comment,v.BeginMoney,v.CardState,v.BeginCent,"
-                + " v.Jf,v.Total,v.Graph,v.Zhuzhi,v.ActivateDate CardActivateDate,v.Tel VipCardPhone,v.Birthday,t.Discount,v.STypeID STypeID_,s.FullName STypeName"
+                + " v.Jf,v.Total,v.Graph,v.Zhuzhi,convert(varchar(10),v.ActivateDate,120) CardActivateDate,cast(v.Tel as nvarchar(100)) VipCardPhone,"
+                + " convert(varchar(10),v.Birthday,120) Birthday,cast(t.Discount as varchar(50)) Discount,cast(v.STypeID as varchar(50)) STypeID_,cast(s.FullName as nvarchar(200)) STypeName"
                 + " from VipCard v left join VipCardType t on t.TypeID=v.TypeID left join SType s on s.TypeID=v.STypeID"
                 + " where (@code='' or v.CardNo like '%'+@code+'%') and (@name='' or v.FullName like '%'+@name+'%') and (@phone='' or v.Tel like '%'+@phone+'%')"
                 + " and (@begin='' or v.ActivateDate>=@begin) and (@end='' or v.ActivateDate<=@end) and (@stype='' or v.STypeID=@stype) and (@type='' or v.TypeID=@type)"
@@ -277,7 +278,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)
         {
             return Table(DbName, "select b.BillNumberId BillID,b.BillType,v.CardNo cardno,v.TypeID CardType,b.BillDate billdate,n.BillName billname,b.BillCode billcode,b.Qty qty,b.Totalmoney total,"
-                + " v.FullName VipCardName,v.Total CZTotal,v.LjTotal SumTotal,t.FullName CardTypeName,b.Comment comment from BillIndex b join VipCard v on v.CardID=b.VipCardID"
+                + " cast(v.FullName as nvarchar(200)) VipCardName,cast(v.Total as varchar(50)) CZTotal,cast(v.LjTotal as varchar(50)) SumTotal,cast(t.FullName as nvarchar(200)) CardTypeName,"
+                + " cast(b.Comment as nvarchar(500)) comment from BillIndex b join VipCard v on v.CardID=b.VipCardID"
                 + " left join VipCardType t on t.TypeID=v.TypeID left join BillName n on n.BillType=b.BillType where b.Draft=0 and b.BillDate between @begin and @end"
                 + " and (@card='' or v.CardNo=@card) and (@type='' or v.TypeID=@type) and (@name='' or v.FullName like '%'+@name+'%') and (@phone='' or v.Tel like '%'+@phone+'%') order by b.BillDate desc",
                 P("@begin", StratDate), P("@end", EndDate), P("@card", VipCardCode), P("@type", CardType), P("@name", VipCardName), P("@phone", VipCardPhone));
@@ -286,8 +288,8 @@ namespace DBUtility.PhoneInterface
         /// <summary>生日在 BeginDate 与 EndDate 之间(只比月日)的会员</summary>
         public DataTable GetVipCardBirthday(string DbName, string STypeID_, string BeginDate, string EndDate)
         {
-            return Table(DbName, "select CardNo VipCardCode,ActivateDate CardActivateDate,FullName VipCardName,Tel VipCardPhone,TypeID CardType,CardState,Address CardholderAddress,"
-                + " IDCard CardholderID,Birthday,Organization CardholderOrganization from VipCard where Deleted=0 and (@stype='' or STypeID=@stype)"
+            return Table(DbName, "select CardNo VipCardCode,convert(varchar(10),ActivateDate,120) CardActivateDate,FullName VipCardName,cast(Tel as nvarchar(100)) VipCardPhone,TypeID CardType,CardState,"
+                + " cast(Address as nvarchar(500)) CardholderAddress,IDCard CardholderID,Birthday,Organization CardholderOrganization from VipCard where Deleted=0 and (@stype='' or STypeID=@stype)"
                 + " and right(convert(varchar(10),Birthday,120),5) between right(@begin,5) and right(@end,5) order by right(convert(varchar(10),Birthday,120),5)",
                 P("@stype", STypeID_), P("@begin", BeginDate ?? ""), P("@end", EndDate ?? ""));
         }
@@ -295,7 +297,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetFZVipCardConsumptionDetail(string DbName, string LoginID, string BillIDType, string BillID)
         {
             return Table(DbName, "select b.BillNumberId BillID,b.BillType,b.BillDate,v.CardNo VipCardCode,v.FullName CardHolder,d.PtypeId PTypeID_,p.UserCode PTypeCode,p.FullName PTypeName,"
-                + " p.Unit1 Unit,d.ColorID,c.ColorName,d.SizeID,z.SizeName,d.Qty,d.Price,d.Total from BillIndex b join salebill d on d.BillNumberId=b.BillNumberId"
+                + " cast(p.Unit1 as nvarchar(50)) Unit,cast(d.ColorID as varchar(50)) ColorID,cast(c.ColorName as nvarchar(100)) ColorName,cast(d.SizeID as varchar(50)) SizeID,z.SizeName,"
+                + " cast(d.Qty as varchar(50)) Qty,d.Price,d.Total from BillIndex b join salebill d on d.BillNumberId=b.BillNumberId"
                 + " left join VipCard v on v.CardID=b.VipCardID left join ptype p on p.typeid=d.PtypeId left join Color c on c.ColorID=d.ColorID left join Size z on z.SizeID=d.SizeID"
                 + " where b.BillNumberId=@id and b.BillType=@type order by d.DlyOrder", P("@id", BillID), P("@type", BillIDType));
         }
