@@ -510,7 +510,7 @@ namespace BLL.Interface
             {
                 // This is the only call inside the try. Failures in the Billtype conversion above
                 // are not caught here and still throw to the caller.
-                dt = db.GetGetBillCodeFromGrasp(DbName, LoginID, nWork, BillType, oldBillCode, BillDate);
+                dt = db.GetGetBillCodeFromGrasp(DbName, LoginID, nWork, BillIDType, oldBillCode, BillDate);
             }
             catch (Exception exc)
             {
