@@ -15,6 +15,9 @@ namespace DBUtility.PhoneInterface
         protected virtual string PId { get { return "typeid"; } }
         protected virtual string PCode { get { return "UserCode"; } }
         protected virtual string PName { get { return "FullName"; } }
+        /// <summary>ptype 的拼音码、条码列 (进销存版; 财贸版为 NamePy、BarCode, 见 CMBPhoneInterface)</summary>
+        protected virtual string PPy { get { return "PyCode"; } }
+        protected virtual string PBar { get { return "Entrycode"; } }
         protected virtual string BId { get { return "typeid"; } }
         protected virtual string BName { get { return "fullname"; } }
         protected virtual string EId { get { return "typeid"; } }
@@ -125,15 +128,23 @@ namespace DBUtility.PhoneInterface
             foreach (DataRow dr in dt.Rows)
             {
                 list.Add(new Dictionary<string, string> { { "PtypeID_", dr["PtypeID_"].ToString() }, { "NubCount", dr["NubCount"].ToString() },
-                    { "Image", dr["Image"] is byte[] ? Convert.ToBase64String((byte[])dr["Image"]) : "" } });
+                    { "Image", Base64(dr["Image"]) } });
             }
             return Newtonsoft.Json.JsonConvert.SerializeObject(list);
         }
 
-        /// <summary>一个商品的全部图片</summary>
+        private static string Base64(object image)
+        {
+            return image is byte[] ? Convert.ToBase64String((byte[])image) : "";
+        }
+
+        /// <summary>一个商品的全部图片, Images 为图片的 base64</summary>
         public DataTable GetPtypeImages(string DbName, string Ptypeid)
         {
-            return Table(DbName, "select Nub ID,PtypeID_ PTypeID,Image Images from Belrator_PtypeImage where PtypeID_=@id order by NubCount", P("@id", Ptypeid));
+            DataTable dt = Table(DbName, "select Nub ID,PtypeID_ PTypeID,Image from Belrator_PtypeImage where PtypeID_=@id order by NubCount", P("@id", Ptypeid));
+            dt.Columns.Add("Images");
+            foreach (DataRow dr in dt.Rows) dr["Images"] = Base64(dr["Image"]);
+            return dt;
         }
         #endregion
 
@@ -146,7 +157,7 @@ namespace DBUtility.PhoneInterface
                 + " from ProductionBill b join ProductionBillDetail d on d.BillID=b.BillID left join ptype p on p." + PId + "=d.PTypeID left join WorkShop w on w.typeid=b.WTypeID"
                 + " left join btype bt on bt." + BId + "=b.BTypeID left join employee e on e." + EId + "=b.InputNo"
                 + " where b.BillDate between @BeginDate and @EndDate and (@BillCode='' or b.BillCode like '%'+@BillCode+'%') and (@WTypeID='' or b.WTypeID=@WTypeID)"
-                + " and (@PTypeID='' or d.PTypeID=@PTypeID) and (@ScanBar='' or p.BarCode=@ScanBar) and (@Comment='' or b.Comment like '%'+@Comment+'%') order by b.BillDate desc,b.BillID",
+                + " and (@PTypeID='' or d.PTypeID=@PTypeID) and (@ScanBar='' or p." + PBar + "=@ScanBar) and (@Comment='' or b.Comment like '%'+@Comment+'%') order by b.BillDate desc,b.BillID",
                 P("@BeginDate", BeginDate), P("@EndDate", EndDate), P("@BillCode", BillCode), P("@WTypeID", WTypeID_), P("@PTypeID", PTypeID_), P("@ScanBar", ScanBar), P("@Comment", Comment));
         }
 
@@ -178,9 +189,9 @@ namespace DBUtility.PhoneInterface
         #region 商品档案
         public DataTable GetPTypeInfoList(string DbName, string LoginID, string Condition, string ParID, string KTypeID)
         {
-            return Table(DbName, "select p." + PId + " ID,p.ParID,p.Sonnum,p." + PCode + " Code,p." + PName + " FullName,p.Standard,p.Type,p.Area Place,p.namepy,p.BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
+            return Table(DbName, "select p." + PId + " ID,p.ParID,p.Sonnum,p." + PCode + " Code,p." + PName + " FullName,p.Standard,p.Type,p.Area Place,p." + PPy + " namepy,p." + PBar + " BarCode,p.Unit1 Unit,p.Comment Remark from ptype p"
                 + " where p.deleted=0 and p." + PId + "<>'00000' and (@ParID='' or p.ParID=@ParID) and (@Condition='' or p." + PName + " like '%'+@Condition+'%' or p." + PCode + " like '%'+@Condition+'%'"
-                + " or p.namepy like '%'+@Condition+'%' or p.BarCode=@Condition) order by p." + PCode, P("@ParID", ParID), P("@Condition", Condition));
+                + " or p." + PPy + " like '%'+@Condition+'%' or p." + PBar + "=@Condition) order by p." + PCode, P("@ParID", ParID), P("@Condition", Condition));
         }
 
         public DataTable GetPTypeUnitList(string DbName, string LoginID, string PTypeID)
@@ -198,7 +209,7 @@ namespace DBUtility.PhoneInterface
         public DataTable AddPtype(string DbName, string ParID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string Unit, string BarCode, string Comment)
         {
             return Table(DbName, "declare @id varchar(50); select @id=@ParID+right('00000'+cast(isnull(max(cast(right(" + PId + ",5) as int)),0)+1 as varchar(10)),5) from ptype where ParID=@ParID;"
-                + " insert into ptype(" + PId + ",ParID,leveal,sonnum,soncount," + PCode + "," + PName + ",Standard,Type,Area,namepy,Unit1,BarCode,Comment,deleted)"
+                + " insert into ptype(" + PId + ",ParID,leveal,sonnum,soncount," + PCode + "," + PName + ",Standard,Type,Area," + PPy + ",Unit1," + PBar + ",Comment,deleted)"
                 + " select @id,@ParID,isnull((select leveal+1 from ptype where " + PId + "=@ParID),1),0,0,@UserCode,@FullName,@Standard,@Type,@Area,@NamePy,@Unit,@BarCode,@Comment,0;"
                 + " update ptype set sonnum=sonnum+1,soncount=soncount+1 where " + PId + "=@ParID; select @id TypeID",
                 P("@ParID", ParID), P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy),
@@ -208,7 +219,7 @@ namespace DBUtility.PhoneInterface
         /// <summary>修改商品</summary>
         public bool UpdatePtype(string DbName, string PTypeID, string UserCode, string FullName, string Standard, string Type, string Area, string NamePy, string BarCode, string Comment)
         {
-            return Exec(DbName, "update ptype set " + PCode + "=@UserCode," + PName + "=@FullName,Standard=@Standard,Type=@Type,Area=@Area,namepy=@NamePy,BarCode=@BarCode,Comment=@Comment where " + PId + "=@id",
+            return Exec(DbName, "update ptype set " + PCode + "=@UserCode," + PName + "=@FullName,Standard=@Standard,Type=@Type,Area=@Area," + PPy + "=@NamePy," + PBar + "=@BarCode,Comment=@Comment where " + PId + "=@id",
                 P("@UserCode", UserCode), P("@FullName", FullName), P("@Standard", Standard), P("@Type", Type), P("@Area", Area), P("@NamePy", NamePy), P("@BarCode", BarCode),
                 P("@Comment", Comment), P("@id", PTypeID)) > 0;
         }
@@ -238,7 +249,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetVipCard(string DbName, string VipCardCode, string VipCardName, string VipCardPhone, string BeginDate, string EndDate, string STypeID_, string CardType, string CardZT)
         {
             return Table(DbName, "select v.CardID,v.CardNo VipCardCode,t.FullName TypeName,t.FullName BName,v.Deleted,v.FullName,v.LjTotal,v.LjJf,v.Comment,v.BeginMoney,v.CardState,v.BeginCent,"
-                + " v.Jf,v.Total,v.Graph,v.Zhuzhi,v.ActivateDate CardActivateDate,v.Tel VipCardPhone,v.Birthday,t.Discount,v.STypeID STypeID_,s.FullName STypeName"
+                + " v.Jf,v.Total,v.Graph,v.Zhuzhi,convert(varchar(10),v.ActivateDate,120) CardActivateDate,cast(v.Tel as nvarchar(100)) VipCardPhone,"
+                + " convert(varchar(10),v.Birthday,120) Birthday,cast(t.Discount as varchar(50)) Discount,cast(v.STypeID as varchar(50)) STypeID_,cast(s.FullName as nvarchar(200)) STypeName"
                 + " from VipCard v left join VipCardType t on t.TypeID=v.TypeID left join SType s on s.TypeID=v.STypeID"
                 + " where (@code='' or v.CardNo like '%'+@code+'%') and (@name='' or v.FullName like '%'+@name+'%') and (@phone='' or v.Tel like '%'+@phone+'%')"
                 + " and (@begin='' or v.ActivateDate>=@begin) and (@end='' or v.ActivateDate<=@end) and (@stype='' or v.STypeID=@stype) and (@type='' or v.TypeID=@type)"
@@ -266,7 +278,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetVipCardConsumption(string DbName, string VipCardCode, string LoginId, string StratDate, string EndDate, string CardType, string VipCardName, string VipCardPhone)
         {
             return Table(DbName, "select b.BillNumberId BillID,b.BillType,v.CardNo cardno,v.TypeID CardType,b.BillDate billdate,n.BillName billname,b.BillCode billcode,b.Qty qty,b.Totalmoney total,"
-                + " v.FullName VipCardName,v.Total CZTotal,v.LjTotal SumTotal,t.FullName CardTypeName,b.Comment comment from BillIndex b join VipCard v on v.CardID=b.VipCardID"
+                + " cast(v.FullName as nvarchar(200)) VipCardName,cast(v.Total as varchar(50)) CZTotal,cast(v.LjTotal as varchar(50)) SumTotal,cast(t.FullName as nvarchar(200)) CardTypeName,"
+                + " cast(b.Comment as nvarchar(500)) comment from BillIndex b join VipCard v on v.CardID=b.VipCardID"
                 + " left join VipCardType t on t.TypeID=v.TypeID left join BillName n on n.BillType=b.BillType where b.Draft=0 and b.BillDate between @begin and @end"
                 + " and (@card='' or v.CardNo=@card) and (@type='' or v.TypeID=@type) and (@name='' or v.FullName like '%'+@name+'%') and (@phone='' or v.Tel like '%'+@phone+'%') order by b.BillDate desc",
                 P("@begin", StratDate), P("@end", EndDate), P("@card", VipCardCode), P("@type", CardType), P("@name", VipCardName), P("@phone", VipCardPhone));
@@ -275,8 +288,8 @@ namespace DBUtility.PhoneInterface
         /// <summary>生日在 BeginDate 与 EndDate 之间(只比月日)的会员</summary>
         public DataTable GetVipCardBirthday(string DbName, string STypeID_, string BeginDate, string EndDate)
         {
-            return Table(DbName, "select CardNo VipCardCode,ActivateDate CardActivateDate,FullName VipCardName,Tel VipCardPhone,TypeID CardType,CardState,Address CardholderAddress,"
-                + " IDCard CardholderID,Birthday,Organization CardholderOrganization from VipCard where Deleted=0 and (@stype='' or STypeID=@stype)"
+            return Table(DbName, "select CardNo VipCardCode,convert(varchar(10),ActivateDate,120) CardActivateDate,FullName VipCardName,cast(Tel as nvarchar(100)) VipCardPhone,TypeID CardType,CardState,"
+                + " cast(Address as nvarchar(500)) CardholderAddress,IDCard CardholderID,Birthday,Organization CardholderOrganization from VipCard where Deleted=0 and (@stype='' or STypeID=@stype)"
                 + " and right(convert(varchar(10),Birthday,120),5) between right(@begin,5) and right(@end,5) order by right(convert(varchar(10),Birthday,120),5)",
                 P("@stype", STypeID_), P("@begin", BeginDate ?? ""), P("@end", EndDate ?? ""));
         }
@@ -284,7 +297,8 @@ namespace DBUtility.PhoneInterface
         public DataTable GetFZVipCardConsumptionDetail(string DbName, string LoginID, string BillIDType, string BillID)
         {
             return Table(DbName, "select b.BillNumberId BillID,b.BillType,b.BillDate,v.CardNo VipCardCode,v.FullName CardHolder,d.PtypeId PTypeID_,p.UserCode PTypeCode,p.FullName PTypeName,"
-                + " p.Unit1 Unit,d.ColorID,c.ColorName,d.SizeID,z.SizeName,d.Qty,d.Price,d.Total from BillIndex b join salebill d on d.BillNumberId=b.BillNumberId"
+                + " cast(p.Unit1 as nvarchar(50)) Unit,cast(d.ColorID as varchar(50)) ColorID,cast(c.ColorName as nvarchar(100)) ColorName,cast(d.SizeID as varchar(50)) SizeID,z.SizeName,"
+                + " cast(d.Qty as varchar(50)) Qty,d.Price,d.Total from BillIndex b join salebill d on d.BillNumberId=b.BillNumberId"
                 + " left join VipCard v on v.CardID=b.VipCardID left join ptype p on p.typeid=d.PtypeId left join Color c on c.ColorID=d.ColorID left join Size z on z.SizeID=d.SizeID"
                 + " where b.BillNumberId=@id and b.BillType=@type order by d.DlyOrder", P("@id", BillID), P("@type", BillIDType));
         }
