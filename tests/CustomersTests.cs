@@ -86,6 +86,12 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public void AccountSetCheckGetsPastTheDateComputationToTheDatabase()
+        {
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().TestZT("001", Db));
+        }
+
+        [Fact]
         public void PushDeviceBindingReachesTheDatabase()
         {
             Assert.Throws<SqlException>(() => new AndroidWebSevice().Pigeon(Body(",\"Imie\":\"860000000000001\",\"LoginID\":\"1\"")));

@@ -136,7 +136,7 @@ namespace EVTAVIA
             string ss = VirtYZ[0].ToString();
             string s21 = Microsoft.VisualBasic.Strings.StrReverse(ff);
             string _result0 = s21.Split(charSeparators)[0];
-            string _result1 = s21.Split(charSeparators)[1];
+            string _result1 = s21.Split(charSeparators)[0];
             int dd = Microsoft.VisualBasic.Strings.Asc(_result0);
             int cc = Microsoft.VisualBasic.Strings.Asc(_result1);
 
@@ -172,7 +172,7 @@ namespace EVTAVIA
             string ss = temp[0].ToString();
             string s21 = Microsoft.VisualBasic.Strings.StrReverse(ff);
             string _result0 = s21.Split(charSeparators)[0];
-            string _result1 = s21.Split(charSeparators)[1];
+            string _result1 = s21.Split(charSeparators)[0];
             int dd = Microsoft.VisualBasic.Strings.Asc(_result0);
             int cc = Microsoft.VisualBasic.Strings.Asc(_result1);
 
@@ -218,7 +218,7 @@ namespace EVTAVIA
                 string ss = temp[0].ToString();
                 string s21 = Microsoft.VisualBasic.Strings.StrReverse(ff);
                 string _result0 = s21.Split(charSeparators)[0];
-                string _result1 = s21.Split(charSeparators)[1];
+                string _result1 = s21.Split(charSeparators)[0];
                 int dd = Microsoft.VisualBasic.Strings.Asc(_result0);
                 int cc = Microsoft.VisualBasic.Strings.Asc(_result1);
 

@@ -13,7 +13,7 @@ namespace DBUtility.DBManager
     }
 
     /// <summary>
-    /// 每个数据库名一个 DbHelperSQL：数据库在 PubConstant.ConnectionString 所指的服务器上
+    /// 每个数据库名一个 DbHelperSQL：数据库在 PubConstant.ConnectionString 所指的服务器上; 空的库名即该设置所指的库 (系统库)
     /// </summary>
     public class SQLDBManger
     {
@@ -26,7 +26,9 @@ namespace DBUtility.DBManager
                 DbHelperSQL helper;
                 if (!helpers.TryGetValue(DbName, out helper))
                 {
-                    helper = new DbHelperSQL { connectionString = new SqlConnectionStringBuilder(PubConstant.ConnectionString) { InitialCatalog = DbName }.ConnectionString };
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(PubConstant.ConnectionString);
+                    if (DbName != "") builder.InitialCatalog = DbName;
+                    helper = new DbHelperSQL { connectionString = builder.ConnectionString };
                     helpers.Add(DbName, helper);
                 }
                 return helper;
