@@ -325,15 +325,15 @@ namespace DBUtility.PhoneInterface
         #endregion
 
         #region 通知、促销、推荐、账套
-        /// <summary>通知公告: 类型(0 通知 1 公告)记在预留列 obligate; 无接收人或接收人有本人的, 每页 20 条</summary>
+        /// <summary>通知公告: 写入时不记类型 (obligate 存图片地址), 故不按 MsgType 筛; 无接收人或接收人有本人的, 每页 20 条</summary>
         public DataTable ManageNoticeGetList(string DbName, string strWhere, string LoginID, string CountNub, string MsgType)
         {
             int page;
             int.TryParse(CountNub, out page);
-            return Table(DbName, "select * from (select ROW_NUMBER() over (order by n.Num desc) Row,n.* from Belrator_ManageNotice n where (@type='' or n.obligate=@type)"
-                + " and (not exists(select 1 from Belrator_NoticeReciveUser r where r.NoticeID=n.NoticeID_) or exists(select 1 from Belrator_NoticeReciveUser r where r.NoticeID=n.NoticeID_ and r.ReciveID=@login))"
+            return Table(DbName, "select * from (select ROW_NUMBER() over (order by n.Num desc) Row,n.* from Belrator_ManageNotice n where"
+                + " (not exists(select 1 from Belrator_NoticeReciveUser r where r.NoticeID=n.NoticeID_) or exists(select 1 from Belrator_NoticeReciveUser r where r.NoticeID=n.NoticeID_ and r.ReciveID=@login))"
                 + (string.IsNullOrWhiteSpace(strWhere) ? "" : " and " + strWhere) + ") t where Row between @start and @end",
-                P("@type", MsgType), P("@login", LoginID), P("@start", (Math.Max(page, 1) - 1) * 20 + 1), P("@end", Math.Max(page, 1) * 20));
+                P("@login", LoginID), P("@start", (Math.Max(page, 1) - 1) * 20 + 1), P("@end", Math.Max(page, 1) * 20));
         }
 
         public DataTable ManagePromotionGetList(string DbName, string strWhere)
