@@ -65,7 +65,7 @@ namespace BLL.Interface
             string LocationX = "";
             string LocationY = "";
             string SQL = "SELECT  Count(*)  FROM Config WHERE ID='APPTOSUPLIERANDSUSTOMER'  ";
-            int IsReaderLocationXY = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(SQL).Tables[0].Rows.Count;
+            int IsReaderLocationXY = Convert.ToInt32(DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).Query(SQL).Tables[0].Rows[0][0]);
             if (IsReaderLocationXY > 0)
             {
             

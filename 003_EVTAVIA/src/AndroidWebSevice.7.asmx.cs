@@ -78,7 +78,7 @@ namespace EVTAVIA
             IsSuccess = Btype.UploadData(Person.DbName, "", Person.BTypeID_, Person.LoginID, Person.OldAddress,
                    Person.NewAddress, Person.UpdateReason, Person.Person, Person.Mobile, Img1, Img2, Img3,
                    Person.Longitude, Person.Latitude, Person.Distance, Person.LineID, "", Person.BTypeName, Person.Phone,
-                   Person.priceType, Person.oldPriceType, Person.ClassID, Person.AreaID,Person.VisitDay,Person.ETypeID,"");
+                   Person.priceType, Person.ClassID, Person.AreaID,Person.VisitDay,Person.ETypeID,"","");
             return IsSuccess;
         }
 

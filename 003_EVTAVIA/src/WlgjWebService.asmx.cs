@@ -115,7 +115,7 @@ namespace EVTAVIA
 
 
             string str = "";
-            str = Bll.AddBtype(models.DbName, models.EditionName, models.ParID, models.BTypeCode, models.BTypeName, models.Address, models.Person, models.Mobile, models.Tel, models.Comment, models.PriceType, models.ETypeID, "", models.Image1, models.Image2, models.Image3, models.Longitude, models.Latitude, "", models.LineID, models.LoginID, models.GatherBTypeID, models.ETypeID, models.ClassID, models.AreaID, models.VisitDay, models.LevelID, models.ARCredit);
+            str = Bll.AddBtype(models.DbName, models.EditionName, models.ParID, models.BTypeCode, models.BTypeName, models.Address, models.Person, models.Mobile, models.Tel, models.Comment, models.PriceType, models.ETypeID, "", Dirctory1, Dirctory2, Dirctory3, models.Longitude, models.Latitude, "", models.LineID, models.LoginID, models.GatherBTypeID, models.ETypeID, models.ClassID, models.AreaID, models.VisitDay, models.LevelID, models.ARCredit);
 
             if (str != "error" && int.Parse(str) % 2 == 0)
             {

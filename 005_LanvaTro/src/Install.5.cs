@@ -2010,6 +2010,8 @@ namespace LanvaTro
                 stb.Append("); ");
 
                 DbHelperSQL.ExecuteSql(stb.ToString());
+                //日志视图 (GetPlan 读): 日志不记删除, Status 为空
+                DbHelperSQL.ExecuteSql("if object_id('PlanView') is null exec('create view PlanView as select *, cast('''' as varchar(20)) as Status from Belrator_Plan')");
                 //日报表
                 stb = new StringBuilder();
                 stb.Append("CREATE TABLE Belrator_Daily ( ");

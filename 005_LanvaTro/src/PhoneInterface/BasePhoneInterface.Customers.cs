@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.IO;
 using System.Text;
 using static DBUtility.PhoneInterface.BillsDb;
 
@@ -19,12 +20,14 @@ namespace DBUtility.PhoneInterface
         {
             try
             {
-                object id = Table(DbName, "insert into Belrator_Customer (ParID,Sonnum,UserCode,FullName,ETypeID_,AreaID_,Address,Tel,Person,Explain,Comment,BtypeLode,obligate,obligate1,obligate2,obligate3) values (@ParID,'0',@UserCode,@FullName,@ETypeID,@AreaID,@Address,@Tel,@Person,@Explain,@Comment,@LineID,@PriceType,@ClassID,@LevelID,@ARCredit);"
+                object id = Table(DbName, "insert into Belrator_Customer (TypeID_,ParID,Sonnum,UserCode,FullName,ETypeID_,AreaID_,Address,Tel,Person,Explain,Comment,BtypeLode,obligate,obligate1,obligate2,obligate3) values ('',@ParID,'0',@UserCode,@FullName,@ETypeID,@AreaID,@Address,@Tel,@Person,@Explain,@Comment,@LineID,@PriceType,@ClassID,@LevelID,@ARCredit);"
                     + " declare @id int set @id=SCOPE_IDENTITY() update Belrator_Customer set TypeID_=convert(varchar(50),@id) where Num=@id;"
-                    + " insert into Belrator_Latitude (longitude,latitude,btypeid) values (@Longitude,@Latitude,convert(varchar(50),@id)); select @id",
+                    + " insert into Belrator_Latitude (longitude,latitude,btypeid) values (@Longitude,@Latitude,convert(varchar(50),@id));"
+                    + " insert into Belrator_UpdateCustomer (Btypeid,loginid,BtypeName,Image1,Image2,Image3,date,Checkzt,Uploadzt) values (convert(varchar(50),@id),@LoginID,@FullName,@Image1,@Image2,@Image3,@date,'1','1'); select @id",
                     P("@ParID", Parid), P("@UserCode", UserCode), P("@FullName", FullName), P("@ETypeID", EmployeeID), P("@AreaID", AreaID), P("@Address", TelAndAddress),
                     P("@Tel", LinkTel1 + " " + LinkMobile1), P("@Person", LinkMan1), P("@Explain", LinkComment1), P("@Comment", UpdateReason), P("@LineID", LineID),
-                    P("@PriceType", pricetype), P("@ClassID", ClassID), P("@LevelID", LevelID), P("@ARCredit", ARCredit), P("@Longitude", Longitude), P("@Latitude", Latitude)).Rows[0][0];
+                    P("@PriceType", pricetype), P("@ClassID", ClassID), P("@LevelID", LevelID), P("@ARCredit", ARCredit), P("@Longitude", Longitude), P("@Latitude", Latitude),
+                    P("@LoginID", LoginId), P("@Image1", Image1), P("@Image2", Image2), P("@Image3", Image3), P("@date", DateTime.Now.ToString("yyyy-MM-dd"))).Rows[0][0];
                 return Convert.ToString(id);
             }
             catch (Exception)
@@ -344,7 +347,7 @@ namespace DBUtility.PhoneInterface
                 + " from Belrator_Signing s left join Belrator_Customer c on c.TypeID_=s.BtypeID where (isnull(@SignType,'')='' or s.Type=@SignType) " + sqlstr + " order by s.Nub desc", P("@SignType", SignType));
         }
 
-        /// <summary>签到照片存为一张拍照单 (单号为该签到编号), 返回签到编号</summary>
+        /// <summary>签到照片存为一张拍照单 (单号为该签到编号), 照片存为站点 Images/Sign 下的文件, 单上记其路径; 返回签到编号</summary>
         public string SaveSignImage(string DbName, string Image1, string Image2, string Image3, Model.Belrator_Signing model)
         {
             string nub = Table(DbName, "select isnull(max(Nub),0) from Belrator_Signing where EmployeeID=@EmployeeID", P("@EmployeeID", model.EmployeeID)).Rows[0][0].ToString();
@@ -354,8 +357,11 @@ namespace DBUtility.PhoneInterface
             for (int i = 0; i < images.Length; i++)
             {
                 if (string.IsNullOrEmpty(images[i])) continue;
+                string file = "/Images/Sign/" + nub + "_" + (i + 1) + ".jpg";
+                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "Sign"));
+                File.WriteAllBytes(AppDomain.CurrentDomain.BaseDirectory + file.TrimStart('/'), Convert.FromBase64String(images[i]));
                 sql.Append(" insert into Belrator_UpLoadImage_list (BillId,ImageTypeID,Times,ImgIn,DetailRowID,deleted,isstop) values (@BillId,'0'," + (i + 1) + ",@img" + i + "," + (i + 1) + ",'0','0');");
-                ps.Add(P("@img" + i, images[i]));
+                ps.Add(P("@img" + i, file));
             }
             Exec(DbName, sql.ToString(), ps.ToArray());
             return nub;
