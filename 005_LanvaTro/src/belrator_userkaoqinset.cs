@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Maticsoft.DBUtility;//Please add references
+using static DBUtility.PhoneInterface.BillsDb;
 namespace LanvaTro
 {
     /// <summary>
@@ -11,11 +12,6 @@ namespace LanvaTro
     {
         public belrator_userkaoqinset()
         { }
-
-        private static SqlParameter P(string name, object value)
-        {
-            return new SqlParameter(name, value ?? "");
-        }
 
         public bool insertdata(string KaoqinWeeks, string KaoqinBeginTime, string KaoqinEndTime, string KaoqinLAteTime, string KaoqinLAteTime2, string KaoqinoverTime, string KaoqinoverTime2, string Kaoqincompanyaddress, string Kaoqinrange, string ifPhoto)
         {

@@ -209,17 +209,10 @@ namespace DBUtility.PhoneInterface
             SqlParameter[] ps = { P("@KTypeID", All(KTypeID_)), P("@PTypeID", All(PTypeID_)), P("@LoginID", LoginID) };
             Kdt = Query(DbName, "select g.PTypeID as PTypeID_,k.TypeID as KTypeID_,k.FullName as KTypeName,sum(g.Qty) as Qty,sum(g.Total) as [251]"
                 + " from GoodsStocks g join Stock k on k.TypeID=g.KTypeID" + where + " group by g.PTypeID,k.TypeID,k.FullName", ps);
-            Pdt = Query(DbName, "select distinct k.TypeID as KTypeID_,k.FullName as KTypeName from GoodsStocks g join Stock k on k.TypeID=g.KTypeID" + where, Clone(ps));
+            Pdt = Query(DbName, "select distinct k.TypeID as KTypeID_,k.FullName as KTypeName from GoodsStocks g join Stock k on k.TypeID=g.KTypeID" + where, Copy(ps));
             return Query(DbName, "select p.TypeID as PTypeID_,p.UserCode as PTypeCode,p.FullName as PTypeName,p.Unit1 as Unit,sum(g.Qty) as Qty,sum(g.Total) as Total"
                 + " from GoodsStocks g join PType p on p.TypeID=g.PTypeID join Stock k on k.TypeID=g.KTypeID" + where
-                + " group by p.TypeID,p.UserCode,p.FullName,p.Unit1 order by p.TypeID", Clone(ps));
-        }
-
-        static SqlParameter[] Clone(SqlParameter[] ps)
-        {
-            SqlParameter[] copy = new SqlParameter[ps.Length];
-            for (int i = 0; i < ps.Length; i++) copy[i] = P(ps[i].ParameterName, ps[i].Value);
-            return copy;
+                + " group by p.TypeID,p.UserCode,p.FullName,p.Unit1 order by p.TypeID", Copy(ps));
         }
 
         /// <summary>

@@ -12,11 +12,6 @@ namespace DBUtility.WEBEditionName
     /// </summary>
     public partial class BaseWEBEditionName
     {
-        static SqlParameter P(string name, object value)
-        {
-            return new SqlParameter(name, value ?? DBNull.Value);
-        }
-
         protected static DataTable Table(string DBName, string sql, params SqlParameter[] ps)
         {
             return SQLDBManger.getDbHelper(DBName).Query(sql, ps).Tables[0];

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Newtonsoft.Json.Linq;
+using static DBUtility.PhoneInterface.BillsDb;
 
 namespace DBUtility.WEBEditionName
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using static DBUtility.PhoneInterface.BillsDb;
 
 namespace DBUtility.WEBEditionName
 {
