@@ -1,12 +1,15 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
+using System.Security.Cryptography;
+using System.Text;
 using Xunit;
 
 namespace EVTAVIA.Tests
 {
     /// <summary>
     /// Paths of the first commit that rest on the shared helpers and constants: the supplier shortcut of the data-package
-    /// download, the DES code-word check of the plan and today reports, and the error reply of the customer-card download.
+    /// download, the DES code word and encrypted replies of the plan and today reports, and the error reply of the customer-card download.
     /// </summary>
     public class CommonTests
     {
@@ -20,10 +23,20 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void ThePlanCodeWordCheckFailsClosedWithoutItsKey()
+        public void PlanAndTodayReportsTakeTheDesCodeWordAndRefuseAWrongOneEncrypted()
         {
             CodeWordCheck.operClassesDict[Db] = "HW";
-            Assert.Throws<NotSupportedException>(() => new AndroidWebSevice().GetDaily("{\"DbName\":\"" + Db + "\",\"CodeWord\":\"HW\",\"BeginDate\":\"2026-01-01\",\"EndDate\":\"2026-12-31\",\"LoginID\":\"0\",\"CustomerID\":\"0\"}"));
+            string body = "{\"DbName\":\"" + Db + "\",\"EditionName\":\"ERPV3IITop90\",\"CodeWord\":\"" + Utils.Utility.DESEncrypt("CODEWORD_KEY_PLACEHOLDER", "HW")
+                + "\",\"BeginDate\":\"2026-01-01\",\"EndDate\":\"2026-12-31\",\"LoginID\":\"0\",\"CustomerID\":\"0\",\"STypeID_\":\"\"}";
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().GetDaily(body));
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().TodayDataa(body));
+
+            byte[] key = Encoding.ASCII.GetBytes(ConfigurationManager.AppSettings["DESKey"].Substring(0, 8));
+            byte[] refusal = Convert.FromBase64String(new AndroidWebSevice().GetDaily(body.Replace("\"CodeWord\":\"", "\"CodeWord\":\"x")));
+            using (DESCryptoServiceProvider des = new DESCryptoServiceProvider { Key = key, IV = key })
+            {
+                Assert.Equal("检测到软件未授权，非正常使用！", Encoding.UTF8.GetString(des.CreateDecryptor().TransformFinalBlock(refusal, 0, refusal.Length)));
+            }
         }
 
         [Fact]

@@ -1,14 +1,14 @@
-using System;
+using Newtonsoft.Json;
 
-// DES helpers of the code-word check and of the encrypted replies (AndroidWebSevice.9.asmx.cs).
-// Their key, IV and mode are not shipped with this build, so both throw; the check fails closed.
+// DES helpers of the code-word check and of the encrypted replies (AndroidWebSevice.9.asmx.cs), both through
+// DBUtility.String.DESEncrypt: the check with the key its caller gives, the replies with the DESKey setting.
 namespace Utils
 {
     public static class Utility
     {
         public static string DESEncrypt(string key, string text)
         {
-            throw new NotSupportedException("The code-word DES encoding (Utils.Utility.DESEncrypt) is not shipped with this build");
+            return global::DBUtility.String.DESEncrypt.EncryptString(text, key);
         }
     }
 }
@@ -17,9 +17,10 @@ namespace EVTAVIA
 {
     public static class DESCrypto
     {
+        /// <summary>A text as it is, any other value as its JSON, DES-encrypted with the DESKey setting.</summary>
         public static string Encrypt(object value)
         {
-            throw new NotSupportedException("The reply DES encryption (DESCrypto) is not shipped with this build");
+            return global::DBUtility.String.DESEncrypt.EncryptString(value as string ?? JsonConvert.SerializeObject(value));
         }
     }
 }
