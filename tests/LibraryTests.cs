@@ -27,14 +27,15 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void RegistrationServerStandInRefuses()
+        public void TheRefusedRegistrationDecryptsToNoneAndAnyOtherTextStillFails()
         {
             HttpListener listener = RegisterServer.Program.Start(8731);
             try
             {
                 LanvaTro.Install install = new LanvaTro.Install();
                 Assert.Equal("false", install.isping());
-                Assert.Equal("", install.GetZhuCeinfo());
+                Assert.Equal("", ClassLibraryMD.RSAHelper.DecryptString(install.GetZhuCeinfo()));
+                Assert.Throws<NotSupportedException>(() => ClassLibraryMD.RSAHelper.DecryptString("x"));
             }
             finally
             {

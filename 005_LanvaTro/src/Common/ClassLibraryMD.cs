@@ -43,9 +43,11 @@ namespace ClassLibraryMD
 
     public static class RSAHelper
     {
-        /// <summary>Decrypts registration data; the key is not shipped with this build, so this always throws.</summary>
+        /// <summary>Decrypts registration data. An empty text (no registration) decrypts to ""; the key is not shipped
+        /// with this build, so any other text throws.</summary>
         public static string DecryptString(string text)
         {
+            if (text == "") return "";
             throw new NotSupportedException("The registration decryption key (RSAHelper) is not shipped with this build");
         }
     }
