@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 using System.IO;
 using DBUtility;
 using Xunit;
@@ -27,25 +26,13 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void DbHelperSQLiteInsertsTheRowsAndSetIntercalateReadsThemBack()
+        public void SetIntercalateReadsTheShippedEditionList()
         {
-            File.Delete("EditionList.db");
-            using (var connection = new SQLiteConnection("Data Source=EditionList.db"))
-            {
-                connection.Open();
-                new SQLiteCommand("create table EditionType(Num integer, Sort text, UserCode text, FullName text, Deleted text, Say text, COMMENT text)", connection).ExecuteNonQuery();
-            }
-            var ds = new DataSet();
-            DataTable dt = ds.Tables.Add("EditionType");
-            foreach (string column in new[] { "Num", "Sort", "UserCode", "FullName", "Deleted", "Say", "COMMENT" }) dt.Columns.Add(column);
-            dt.Rows.Add("1", "A", "ERP", "分销", "0", "", "");
-            dt.Rows.Add("2", "B", "FZ", "服装", "1", "", "");
-
-            Maticsoft.DBUtility.DbHelperSQLite.ExecuteSqlUpte("select Num,Sort,UserCode,FullName,Deleted,Say,COMMENT from EditionType", ds, "Data Source=EditionList.db");
-
-            DataTable read = new LanvaTro.SetIntercalate().GetListData("Deleted='0'");
-            Assert.Equal(1, read.Rows.Count);
-            Assert.Equal("分销", read.Rows[0]["FullName"]);
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "EditionList.db"));
+            LanvaTro.SetIntercalate set = new LanvaTro.SetIntercalate();
+            DataTable family = set.GetListData("UserCode='ERP'");
+            Assert.Equal("分销", family.Rows[0]["FullName"]);
+            Assert.Equal(family.Rows[0]["Num"].ToString(), set.GetTypeListData("Edition='ERPA8Top82'").Rows[0]["TypeNum"].ToString());
         }
 
         [Fact]

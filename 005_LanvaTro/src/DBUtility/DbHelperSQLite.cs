@@ -1,11 +1,13 @@
+using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SQLite;
+using System.IO;
 
 namespace Maticsoft.DBUtility
 {
     /// <summary>
-    /// SQLite 数据访问：Query 读 appSettings "SQLiteConnectionString" 所指的库
+    /// SQLite 数据访问：Query 读 appSettings "SQLiteConnectionString" 所指的版本列表库 (首次由 App_Data/EditionList.sql 建成)
     /// </summary>
     public abstract class DbHelperSQLite
     {
@@ -15,6 +17,12 @@ namespace Maticsoft.DBUtility
         {
             using (SQLiteConnection connection = new SQLiteConnection(connectionString))
             {
+                connection.Open();
+                // 版本列表库尚无表 (新机器上首次打开) 时, 由站点 App_Data 下的 EditionList.sql 建表并写入版本
+                if (Convert.ToInt32(new SQLiteCommand("select count(*) from sqlite_master", connection).ExecuteScalar()) == 0)
+                {
+                    new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data", "EditionList.sql")), connection).ExecuteNonQuery();
+                }
                 DataSet ds = new DataSet();
                 new SQLiteDataAdapter(SQLString, connection).Fill(ds, "ds");
                 return ds;
