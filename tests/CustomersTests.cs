@@ -48,17 +48,20 @@ namespace EVTAVIA.Tests
         {
             string name = "cust" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Assert.Throws<SqlException>(() => new AndroidWebSevice().UploadBtypeAddress(Body(",\"BTypeName\":\"" + name + "\",\"Image1\":\"" + Jpeg() + "\",\"Image2\":\"\",\"Image3\":\"\"")));
-            string prefix = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "\\WaterMarkImages\\Wall_BTypeAndress_" + name + "_");
-            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(prefix), Path.GetFileName(prefix) + "*.jpg"));
+            Assert.Single(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WaterMarkImages"), "Wall_BTypeAndress_" + name + "_*.jpg"));
         }
 
         [Fact]
-        public void EditedCustomerPhotoIsSavedWhereImageFilePathSaysBeforeTheDatabaseFails()
+        public void EditedCustomerPhotoIsAJpegInTheImgFolderUnderImageFilePathBeforeTheDatabaseFails()
         {
             string login = "u" + Guid.NewGuid().ToString("N").Substring(0, 8);
             Assert.Throws<SqlException>(() => new AndroidWebSevice().UpdateBType(Body(",\"LoginID\":\"" + login + "\",\"BTypeName\":\"b\",\"UpdateReason\":\"r\",\"Image1\":\"" + Jpeg() + "\"")));
-            string prefix = Path.GetFullPath(global::DBUtility.PubConstant.GetConnectionString("ImageFilePath") + "\\System\\UploadFiles\\IMG\\" + login + "_");
-            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(prefix), Path.GetFileName(prefix) + "*.JPG"));
+            string folder = Path.Combine(global::DBUtility.PubConstant.GetConnectionString("ImageFilePath"), "System", "UploadFiles", "IMG");
+            string saved = Assert.Single(Directory.GetFiles(folder, login + "_*.JPG"));
+            using (Image photo = Image.FromFile(saved))
+            {
+                Assert.Equal(ImageFormat.Jpeg.Guid, photo.RawFormat.Guid);
+            }
         }
 
         [Fact]

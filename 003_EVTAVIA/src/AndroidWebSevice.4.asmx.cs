@@ -130,7 +130,7 @@ namespace EVTAVIA
                                 }
 
 
-                                string fpath = AppDomain.CurrentDomain.BaseDirectory + "Images\\" + filepath;
+                                string fpath = AppDomain.CurrentDomain.BaseDirectory + "Images/" + filepath;
                                 if (!Directory.Exists(fpath))
                                 {
                                     Directory.CreateDirectory(fpath);
@@ -138,8 +138,8 @@ namespace EVTAVIA
 
                                 string imgSizeName = Convert.ToString(command.Rows[i]["ImgSize"]).Replace("<", "").Replace("?", "").Replace("\\", "").Replace("/", "");
                                 string btypeFileName = Convert.ToString(UploadObject.Upbillindex.BtypeName).Replace("\\", "").Replace("/", "");
-                                string savePath = AppDomain.CurrentDomain.BaseDirectory + "Images\\" + filepath + "\\" + btypeFileName + imgSizeName + i + ".jpg";
-                                string saveFolder = Path.GetFullPath(fpath).TrimEnd('\\') + "\\";
+                                string savePath = AppDomain.CurrentDomain.BaseDirectory + "Images/" + filepath + "/" + btypeFileName + imgSizeName + i + ".jpg";
+                                string saveFolder = Path.GetFullPath(fpath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                 if (!Path.GetFullPath(savePath).StartsWith(saveFolder, StringComparison.OrdinalIgnoreCase))
                                 {
                                     throw new ArgumentException("ImgSize");

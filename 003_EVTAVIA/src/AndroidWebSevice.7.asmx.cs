@@ -36,12 +36,12 @@ namespace EVTAVIA
                 MemoryStream memStream = new MemoryStream(Bytes);
                 Bitmap Img = (Bitmap)Bitmap.FromStream(memStream);
                 //保存图片           
-                string path = AppDomain.CurrentDomain.BaseDirectory + "\\WaterMarkImages";
+                string path = AppDomain.CurrentDomain.BaseDirectory + "/WaterMarkImages";
                 if (Directory.Exists(path) == false)//文件不存在则创建文件
                 {
                     DirectoryInfo di = Directory.CreateDirectory(path);
                 }
-                Img1 = "\\WaterMarkImages\\Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                Img1 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
                 Img.Save(AppDomain.CurrentDomain.BaseDirectory + Img1, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
             }
@@ -51,12 +51,12 @@ namespace EVTAVIA
                 MemoryStream memStream = new MemoryStream(Bytes);
                 Bitmap Img = (Bitmap)Bitmap.FromStream(memStream);
                 //保存图片 
-                string path = AppDomain.CurrentDomain.BaseDirectory + "\\WaterMarkImages";
+                string path = AppDomain.CurrentDomain.BaseDirectory + "/WaterMarkImages";
                 if (Directory.Exists(path) == false)//文件不存在则创建文件
                 {
                     DirectoryInfo di = Directory.CreateDirectory(path);
                 }
-                Img2 = "\\WaterMarkImages\\Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                Img2 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
                 Img.Save(AppDomain.CurrentDomain.BaseDirectory + Img2, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
             }
@@ -66,12 +66,12 @@ namespace EVTAVIA
                 MemoryStream memStream = new MemoryStream(Bytes);
                 Bitmap Img = (Bitmap)Bitmap.FromStream(memStream);
                 //保存图片 
-                string path = AppDomain.CurrentDomain.BaseDirectory + "\\WaterMarkImages";
+                string path = AppDomain.CurrentDomain.BaseDirectory + "/WaterMarkImages";
                 if (Directory.Exists(path) == false)//文件不存在则创建文件
                 {
                     Directory.CreateDirectory(path);
                 }
-                Img3 = "\\WaterMarkImages\\Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                Img3 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
                 Img.Save(AppDomain.CurrentDomain.BaseDirectory + Img3, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
             } 

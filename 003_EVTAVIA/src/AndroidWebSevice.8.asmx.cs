@@ -42,13 +42,13 @@ namespace EVTAVIA
                 string path = PubConstant.GetConnectionString("ImageFilePath");//获取你本地的地址，如D:\\
                 if (PubConstant.GetConnectionStringInt("WebOrApp") == 2)
                 {                        
-                    if (Directory.Exists(path) == false)
+                    if (Directory.Exists(path + "/System/UploadFiles/IMG") == false)
                     {
-                        DirectoryInfo thisTmpPath = Directory.CreateDirectory(path);//创建文件夹
+                        DirectoryInfo thisTmpPath = Directory.CreateDirectory(path + "/System/UploadFiles/IMG");//创建文件夹
                     }
                 }
 
-                pathSample1 = System.IO.Path.Combine(path + "\\System\\UploadFiles\\IMG\\" + (up.LoginID + "_" + DateTime.Now.ToString("yyyyMMdd")));
+                pathSample1 = System.IO.Path.Combine(path + "/System/UploadFiles/IMG/" + (up.LoginID + "_" + DateTime.Now.ToString("yyyyMMdd")));
                 string enmpty = abll.Trim(up.BTypeName);
                 DateTime dt = DateTime.Now;
                 pathSample1 += "" + up.LoginID + "" + "_" + new DateTime(dt.Ticks).ToString("yyyyMMddHHmmssffff") + "" + enmpty + "" + ".JPG";
@@ -64,13 +64,13 @@ namespace EVTAVIA
                 string path = PubConstant.GetConnectionString("ImageFilePath");//获取你本地的地址，如D:\\
                 if (PubConstant.GetConnectionStringInt("WebOrApp") == 2)
                 {
-                    if (Directory.Exists(path) == false)
+                    if (Directory.Exists(path + "/System/UploadFiles/IMG") == false)
                     {
-                        DirectoryInfo thisTmpPath = Directory.CreateDirectory(path);//创建文件夹
+                        DirectoryInfo thisTmpPath = Directory.CreateDirectory(path + "/System/UploadFiles/IMG");//创建文件夹
                     }
                 }
 
-                pathSample2 = System.IO.Path.Combine(path + "\\System\\UploadFiles\\IMG\\" + (up.LoginID + "_" + DateTime.Now.ToString("yyyyMMdd")));
+                pathSample2 = System.IO.Path.Combine(path + "/System/UploadFiles/IMG/" + (up.LoginID + "_" + DateTime.Now.ToString("yyyyMMdd")));
                 string enmpty = abll.Trim(up.BTypeName);
                 DateTime dt = DateTime.Now;
                 pathSample2 += "" + up.LoginID + "" + "_" + new DateTime(dt.Ticks).ToString("yyyyMMddHHmmssffff") + "" + enmpty + "" + ".JPG";
@@ -86,13 +86,13 @@ namespace EVTAVIA
                 string path = PubConstant.GetConnectionString("ImageFilePath");//获取你本地的地址，如D:\\
                 if (PubConstant.GetConnectionStringInt("WebOrApp") == 2)
                 {
-                    if (Directory.Exists(path) == false)
+                    if (Directory.Exists(path + "/System/UploadFiles/IMG") == false)
                     {
-                        DirectoryInfo thisTmpPath = Directory.CreateDirectory(path);//创建文件夹
+                        DirectoryInfo thisTmpPath = Directory.CreateDirectory(path + "/System/UploadFiles/IMG");//创建文件夹
                     }
                 }
 
-                pathSample3 = System.IO.Path.Combine(path + "\\System\\UploadFiles\\IMG\\" + (up.LoginID + "_" + DateTime.Now.ToString("yyyyMMdd")));
+                pathSample3 = System.IO.Path.Combine(path + "/System/UploadFiles/IMG/" + (up.LoginID + "_" + DateTime.Now.ToString("yyyyMMdd")));
                 string enmpty = abll.Trim(up.BTypeName);
                 DateTime dt = DateTime.Now;
                 pathSample3 += "" + up.LoginID + "" + "_" + new DateTime(dt.Ticks).ToString("yyyyMMddHHmmssffff") + "" + enmpty + "" + ".JPG";
@@ -244,7 +244,7 @@ namespace EVTAVIA
 
         private static void EnsureInImageFolder(string path, string filePath)
         {
-            string folder = System.IO.Path.GetFullPath(path + "\\System\\UploadFiles\\IMG\\");
+            string folder = System.IO.Path.GetFullPath(path + "/System/UploadFiles/IMG/");
             string fullPath = System.IO.Path.GetFullPath(filePath);
             if (!fullPath.StartsWith(folder, StringComparison.OrdinalIgnoreCase))
             {
