@@ -354,11 +354,11 @@ namespace DBUtility.PhoneInterface
             StringBuilder sql = new StringBuilder("insert into Belrator_UpLoadImage (BillId,Btypeid,ImageTypeID,billdate,GPS,address,etypeid,COMMENT,deleted,isstop) values (@BillId,@Btypeid,'0',@billdate,@GPS,@address,@etypeid,'sign','0','0');");
             List<SqlParameter> ps = new List<SqlParameter> { P("@BillId", nub), P("@Btypeid", model.BtypeId), P("@billdate", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")), P("@GPS", model.longitude + "," + model.latitude), P("@address", model.Address), P("@etypeid", model.EmployeeID) };
             string[] images = { Image1, Image2, Image3 };
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "Sign"));
             for (int i = 0; i < images.Length; i++)
             {
                 if (string.IsNullOrEmpty(images[i])) continue;
                 string file = "/Images/Sign/" + nub + "_" + (i + 1) + ".jpg";
-                Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "Sign"));
                 File.WriteAllBytes(AppDomain.CurrentDomain.BaseDirectory + file.TrimStart('/'), Convert.FromBase64String(images[i]));
                 sql.Append(" insert into Belrator_UpLoadImage_list (BillId,ImageTypeID,Times,ImgIn,DetailRowID,deleted,isstop) values (@BillId,'0'," + (i + 1) + ",@img" + i + "," + (i + 1) + ",'0','0');");
                 ps.Add(P("@img" + i, file));
