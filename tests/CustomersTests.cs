@@ -27,9 +27,9 @@ namespace EVTAVIA.Tests
             return "{\"DbName\":\"" + Db + "\",\"EditionName\":\"ERPV3IITop90\",\"CodeWord\":\"" + Code + "\"" + fields + "}";
         }
 
-        private static string Jpeg()
+        private static string Jpeg(int width = 2, int height = 2)
         {
-            using (Bitmap bmp = new Bitmap(2, 2))
+            using (Bitmap bmp = new Bitmap(width, height))
             using (MemoryStream ms = new MemoryStream())
             {
                 bmp.Save(ms, ImageFormat.Jpeg);
@@ -44,11 +44,14 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void AddressChangePhotoIsSavedUnderWaterMarkImagesBeforeTheDatabaseFails()
+        public void EachAddressChangePhotoIsSavedUnderWaterMarkImagesBeforeTheDatabaseFails()
         {
             string name = "cust" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Throws<SqlException>(() => new AndroidWebSevice().UploadBtypeAddress(Body(",\"BTypeName\":\"" + name + "\",\"Image1\":\"" + Jpeg() + "\",\"Image2\":\"\",\"Image3\":\"\"")));
-            Assert.Single(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WaterMarkImages"), "Wall_BTypeAndress_" + name + "_*.jpg"));
+            Assert.Throws<SqlException>(() => new AndroidWebSevice().UploadBtypeAddress(Body(",\"BTypeName\":\"" + name + "\",\"Image1\":\"" + Jpeg(10, 5) + "\",\"Image2\":\"" + Jpeg(7, 11) + "\",\"Image3\":\"\"")));
+            string[] saved = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WaterMarkImages"), "Wall_BTypeAndress_" + name + "_*.jpg");
+            string[] sizes = Array.ConvertAll(saved, file => { using (Image photo = Image.FromFile(file)) return photo.Width + "x" + photo.Height; });
+            Array.Sort(sizes, StringComparer.Ordinal);
+            Assert.Equal(new[] { "10x5", "7x11" }, sizes);
         }
 
         [Fact]

@@ -41,7 +41,7 @@ namespace EVTAVIA
                 {
                     DirectoryInfo di = Directory.CreateDirectory(path);
                 }
-                Img1 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                Img1 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_1.jpg";
                 Img.Save(AppDomain.CurrentDomain.BaseDirectory + Img1, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
             }
@@ -56,7 +56,7 @@ namespace EVTAVIA
                 {
                     DirectoryInfo di = Directory.CreateDirectory(path);
                 }
-                Img2 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                Img2 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_2.jpg";
                 Img.Save(AppDomain.CurrentDomain.BaseDirectory + Img2, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
             }
@@ -71,7 +71,7 @@ namespace EVTAVIA
                 {
                     Directory.CreateDirectory(path);
                 }
-                Img3 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + ".jpg";
+                Img3 = "/WaterMarkImages/Wall_BTypeAndress_" + ToFileNamePart(Btype.Trim(Person.BTypeName)) + "_" + DateTime.Now.ToString("yyyyMMddhhmmss") + "_3.jpg";
                 Img.Save(AppDomain.CurrentDomain.BaseDirectory + Img3, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
             } 

@@ -45,7 +45,7 @@ namespace EVTAVIA
 
                     string Files1 = System.AppDomain.CurrentDomain.BaseDirectory + "UploadFile\\" + HttpUtility.UrlEncode(models.LoginID).Replace("%", "").Replace("+", "") + ".jpg";
 
-                    Dirctory1 = "BelratorPic/" + Bll.Trim(models.BTypeName) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "") + ".jpg";
+                    Dirctory1 = "BelratorPic/" + Bll.Trim(models.BTypeName) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "") + "_1.jpg";
 
                     bmpout.Save(PicSavePath(Dirctory1), ImageFormat.Jpeg);
                     bmpout.Dispose();
@@ -73,7 +73,7 @@ namespace EVTAVIA
                     string Files2 = System.AppDomain.CurrentDomain.BaseDirectory + "UploadFile\\" + HttpUtility.UrlEncode(models.LoginID).Replace("%", "").Replace("+", "") + ".jpg";
 
 
-                    Dirctory2 = "BelratorPic/" + Bll.Trim(models.BTypeName) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "") + ".jpg";
+                    Dirctory2 = "BelratorPic/" + Bll.Trim(models.BTypeName) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "") + "_2.jpg";
 
 
                     bmpout.Save(PicSavePath(Dirctory2), ImageFormat.Jpeg);
@@ -101,7 +101,7 @@ namespace EVTAVIA
                     string Files3 = System.AppDomain.CurrentDomain.BaseDirectory + "UploadFile\\" + HttpUtility.UrlEncode(models.LoginID).Replace("%", "").Replace("+", "") + ".jpg";
 
 
-                    Dirctory3 = "BelratorPic/" + Bll.Trim(models.BTypeName) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "") + ".jpg";
+                    Dirctory3 = "BelratorPic/" + Bll.Trim(models.BTypeName) + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss").Replace("-", "").Replace(" ", "").Replace(":", "") + "_3.jpg";
 
                     bmpout.Save(PicSavePath(Dirctory3), ImageFormat.Jpeg);
                     bmpout.Dispose();
