@@ -82,9 +82,9 @@ namespace BLL.Interface
             strSql.Append("values (");
             strSql.Append(strSql2.ToString().Substring(0, strSql2.Length - 1));
             strSql.Append(" )");
-            // Sent in the same batch so that GetSingle returns the LAST_INSERT_ID value rather
-            // than an affected-row count.
-            strSql.Append(";select LAST_INSERT_ID();");
+            // Sent in the same batch so that GetSingle returns the insert's affected-row count,
+            // since the ID is given explicitly and not generated.
+            strSql.Append(";select @@ROWCOUNT;");
 
             //添加公告并推送给接收人
             object obeNuseroo = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString());
