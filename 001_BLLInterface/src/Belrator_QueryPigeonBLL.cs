@@ -83,10 +83,10 @@ namespace BLL.Interface
             }
             else //分页
             {
-                // This reduces to one = n - 1 and two = n, so page n covers a single row index.
-                // For example, page 3 gives the range 2 to 3, which is row 2 only.
-                one = 60 * (nubCount - 1) - ((nubCount - 1) * 59);
-                two = 60 * nubCount - (nubCount * 59);
+                // Page n covers row indexes 60 * (n - 1) up to, but not including, 60 * n.
+                // For example, page 3 gives the range 120 to 180.
+                one = 60 * (nubCount - 1);
+                two = 60 * nubCount;
             }
             // When one equals count, two is clamped to count and the loop runs zero times, so the
             // list also comes back empty.
