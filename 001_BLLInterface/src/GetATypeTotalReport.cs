@@ -210,6 +210,7 @@ namespace BLL.Interface
                     Total = BillInfoTable.Rows[i][Account_dBill.Total].ToString(),
                     Increase = OutBalance.ToString(),
                     Reduce = InBalance.ToString(),
+                    Balance = balance.ToString(),
                     BillCode = BillInfoTable.Rows[i][Account_dBill.BillID].ToString(),
                     Comment = BillInfoTable.Rows[i][Account_dBill.Comment].ToString(),
                     BTypeid = BillInfoTable.Rows[i]["Btypeid"].ToString(),
