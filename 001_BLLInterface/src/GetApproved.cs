@@ -453,6 +453,7 @@ namespace BLL.Interface
                                 case "A8ADA1E43C5C457B8477164672BB5F13":
                                     {
                               var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])));
+                            AudType1 = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"]));
                             string AudType = "";
                             if (StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"])) == "未审核")
                             {
