@@ -135,7 +135,7 @@ namespace BLL.Interface
 
                 // The totals are written with double.ToString, which uses the current culture's
                 // number format.
-                for (int i = j1; i < j2; i++)
+                for (int i = j1 - 1; i < j2; i++)
                 {
                     tmpList.Add(new BTypeSaleReport
                     {
