@@ -407,7 +407,7 @@ namespace BLL.Interface
                 // compared name.
                 string Discount = ColumnNameLookup.GetName(498);
 
-                for (int i = EmbeddedResource.ReadInt(2520); i < BusinessBillNI; i += EmbeddedResource.ReadInt(2524))
+                for (int i = CountMin; i < CountMax; i += EmbeddedResource.ReadInt(2524))
                 {
                     // IsBusiness is the same on every pass. Either every record takes PassQty from
                     // its own row, or every record gets the starting text.
