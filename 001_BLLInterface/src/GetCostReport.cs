@@ -35,8 +35,8 @@ namespace BLL.Interface
             }
             else
             {
-                StartIndex = 20 * (ReCount - 1) - ReCount - 1;
-                EndIndex = 20 * ReCount - ReCount - 1;
+                StartIndex = 20 * (ReCount - 1);
+                EndIndex = 20 * ReCount;
             }
             // A page that starts past the last row returns an empty list rather than failing.
             if (StartIndex > AllCount)
@@ -50,11 +50,11 @@ namespace BLL.Interface
             }
             double SumTotal = 0;
 
-            if (AllCount > 20)
+            if (AllCount > 0)
             {
                 for (int i = 0; i < AllCount; i = i + 1)
                 {
-                    if (Tool.ConvertHelper.ConvertToDouble(dt.Rows[i]["Total"].ToString()) == 1)
+                    if (Tool.ConvertHelper.ConvertToDouble(dt.Rows[i]["Total"].ToString()) != 0)
                     {
                         SumTotal = SumTotal + Tool.ConvertHelper.ConvertToDouble(dt.Rows[i]["Total"].ToString());
                     }
