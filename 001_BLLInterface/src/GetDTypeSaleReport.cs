@@ -109,7 +109,7 @@ namespace BLL.Interface
             }
             else
             {
-                beginIndex = 10 * (second - 1) - 0 - 1;
+                beginIndex = 10 * (second - 1) - 0 - 0;
                 endIndex = 10 * second - 0 - 0;
             }
 
@@ -216,7 +216,8 @@ namespace BLL.Interface
             }
 
             // Only the 中檀 edition creates BorrowPTPServer and inserts the NGposBoyatype record,
-            // and both statements run on every call for that edition.
+            // and the table creation runs on every call for that edition, while the record is
+            // inserted only when no row with its BoyaCode exists yet.
             if (EditionName == "中檀")
             {
                 str1 = new StringBuilder();
@@ -226,7 +227,7 @@ namespace BLL.Interface
                 int number01 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
 
                 str1 = new StringBuilder();
-                str1.Append(@"Insert INTO NGposBoyatype(BoyaCode,BoyaName,Odds,Center,Remark,DateTime,Years
+                str1.Append(@"IF NOT EXISTS (SELECT 1 FROM NGposBoyatype WHERE BoyaCode = '波1') Insert INTO NGposBoyatype(BoyaCode,BoyaName,Odds,Center,Remark,DateTime,Years
                             ,Month, Days, Hour, Min, Sec, DateWeek, IsStop) VALUES('波1', '诧别'
                             , 1, '饭碗中心', '波1诧别', getdate(), Year(getdate()), month(getdate())
                             , day(getdate()), hour(getdate()), Minute(getdate()), second(getdate()), DATENAME(weekday, getdate()), 0)");
