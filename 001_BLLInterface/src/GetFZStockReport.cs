@@ -53,10 +53,10 @@ namespace BLL.Interface
             }
             else
             {
-                // Pages after the first start one row past 20*(page-1) and stop before 20*page+1.
-                // Page 3 gives k=41 and l=61, which is rows 41 to 60. Page 1 covers rows 0 to 19.
-                k = 20 * (CountPageNub - 1) + 1;
-                l = 20 * CountPageNub + 1;
+                // Pages after the first start at row 20*(page-1) and stop before 20*page.
+                // Page 3 gives k=40 and l=60, which is rows 40 to 59. Page 1 covers rows 0 to 19.
+                k = 20 * (CountPageNub - 1);
+                l = 20 * CountPageNub;
             }
             #endregion
 
