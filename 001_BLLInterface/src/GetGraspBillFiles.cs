@@ -103,6 +103,10 @@ namespace BLL.Interface
                 // The extension is taken from the last dot, so "report.final.pdf" gives ".pdf". A
                 // name with no dot makes Substring(-1) throw, and the caller gets an empty URL.
                 string exname = filename.Substring(filename.LastIndexOf('.'));
+                if (IsServerScriptExtension(exname))
+                {
+                    return "";
+                }
                 // A new GUID names each saved file, so repeated downloads never overwrite each
                 // other with FileMode.Create, and the client's file name never becomes part of the
                 // path.
@@ -143,6 +147,19 @@ namespace BLL.Interface
             {
                 return "";
             }
+        }
+
+        private static readonly string[] ServerScriptExtensions =
+        {
+            ".aspx", ".asp", ".asa", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".svc", ".soap", ".rem",
+            ".cshtml", ".vbhtml", ".master", ".config", ".cer", ".cdx", ".shtml", ".shtm", ".stm",
+            ".xamlx", ".xoml"
+        };
+
+        private static bool IsServerScriptExtension(string exname)
+        {
+            string ext = exname.TrimEnd('.', ' ').ToLowerInvariant();
+            return Array.IndexOf(ServerScriptExtensions, ext) >= 0;
         }
 
         #endregion
