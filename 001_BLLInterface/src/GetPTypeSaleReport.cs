@@ -82,13 +82,13 @@ namespace BLL.Interface
             int nub_begin, nub_end;
             if (countnub == 1)
             {
-                nub_begin = 1;
+                nub_begin = 0;
                 nub_end = 12;
             }
             else
             {
-                nub_begin = 12 * (countnub - 1) - 1 - 10;
-                nub_end = 12 * countnub - 10 - 1;
+                nub_begin = 12 * (countnub - 1);
+                nub_end = 12 * countnub;
             }
             // When the page starts past the last row, an empty list is returned with no totals.
             // This is also how an empty table comes back on any page after the first.
@@ -143,12 +143,13 @@ namespace BLL.Interface
                             }
                             #endregion
                             #region 总毛利率
-                            if (!string.IsNullOrEmpty(dt.Rows[i]["MlRate"].ToString()))
+                            if (!string.IsNullOrEmpty(dt.Rows[i]["MlRate"].ToString()) && !string.IsNullOrEmpty(dt.Rows[i]["Total"].ToString()))
                             {
-                                SumMlRate += PublicTWO.NotToDouble(dt.Rows[i]["MlRate"].ToString());
+                                SumMlRate += PublicTWO.NotToDouble(dt.Rows[i]["MlRate"].ToString()) * PublicTWO.NotToDouble(dt.Rows[i]["Total"].ToString());
                             }
                             #endregion
                         }
+                        SumMlRate = SumTotal != 0 ? SumMlRate / SumTotal : 0;
                     }
 
 
@@ -222,13 +223,13 @@ namespace BLL.Interface
             int nub_begin, nub_end;
             if (countnub == 1)
             {
-                nub_begin = 1;
+                nub_begin = 0;
                 nub_end = 12;
             }
             else
             {
-                nub_begin = 12 * (countnub - 1) - 1 - 10;
-                nub_end = 12 * countnub - 10 - 1;
+                nub_begin = 12 * (countnub - 1);
+                nub_end = 12 * countnub;
             }
             // When the page starts past the last row, the list comes back empty with no totals.
             if (nub_begin > row_id)
