@@ -192,7 +192,7 @@ namespace BLL.Interface
                     {
                         BillCode = dt.Rows[i]["BillCode"].ToString().Trim(),
                         BillName = dt.Rows[i]["BillName"].ToString().Trim(),
-                        BTypeID_ = dt.Rows[i]["BillName"].ToString().Trim(),
+                        BTypeID_ = dt.Rows[i]["BTypeID_"].ToString().Trim(),
                         BTypeName = dt.Rows[i]["BTypeName"].ToString().Trim(),
                         BuserCode = dt.Rows[i]["BuserCode"].ToString().Trim(),
                         EtypeID = dt.Rows[i]["EtypeID"].ToString().Trim(),
