@@ -75,7 +75,7 @@ namespace BLL.Interface
             {
                 // Rows come back 400 to a page with indexes shifted down by two; CountNub 2 gives
                 // rows 398 up to 797, CountNub 3 gives 798 up to 1197.
-                startRowNub = 400 * (num - 1) - 1 - 1;
+                startRowNub = Math.Max(0, 400 * (num - 1) - 1 - 1);
                 endRowNub = 400 * num - 1 - 1;
             }
 
