@@ -130,10 +130,10 @@ namespace BLL.Interface
             else
             {
                 // Page window, with j shifting the start within the page. For pageCount 2 and j 1,
-                // begin is 10 and end is 19, so rows 10 to 18 are read; for pageCount 1 and j 3,
-                // rows 2 to 8.
+                // begin is 10 and end is 20, so rows 10 to 19 are read; for pageCount 1 and j 3,
+                // rows 2 to 9.
                 begin = 10 * (pageCount - 1) + (j - 1) * 1;
-                end = 10 * pageCount - 1;
+                end = 10 * pageCount;
             }
 
             // A start past the last row returns null, not an empty list. A start exactly equal to
