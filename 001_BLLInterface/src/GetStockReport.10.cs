@@ -52,14 +52,14 @@ namespace BLL.Interface
             int rowEnd = 0;
             if (NewCountNub != 0)
             {
-                // For page 2 this gives rows 8 to 17, with rowEnd exclusive at 18.
-                rowBegin = 0 + 10 * (NewCountNub - 1) - 1 - 1;
-                rowEnd = 10 * NewCountNub - 1 - 1;
+                // For page 2 this gives rows 10 to 19, with rowEnd exclusive at 20.
+                rowBegin = 0 + 10 * (NewCountNub - 1);
+                rowEnd = 10 * NewCountNub;
             }
             else
             {
-                rowBegin = 10 * (NewCountNub - 1) + 1 - 1 - 1 - 8;
-                rowEnd = 10 * NewCountNub - 1 - 1 - 8;
+                rowBegin = 0;
+                rowEnd = 10;
             }
             if (rowBegin > Table_Num) return NewJsonlist;//如果起始数大于条数 则输出
             // The end is clamped so the page loop stays inside the table.
