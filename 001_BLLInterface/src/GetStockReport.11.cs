@@ -34,13 +34,13 @@ namespace BLL.Interface
             int end;//结束行数
             if (CountNub_Int == 0)//分页请求
             {
-                start = 50;
+                start = 0;
                 end = 20;
             }
             else
             {
-                start = 50 * (CountNub_Int - 1) + 1 - 1;
-                end = 20 * CountNub_Int - 1;
+                start = 20 * (CountNub_Int - 1) + 1 - 1;
+                end = 20 * CountNub_Int;
             }
             if (start > count)
             {
