@@ -91,7 +91,7 @@ namespace BLL.Interface
             }
             // Begin equal to Num passes this check and returns an empty list, while Begin above
             // Num returns null, so callers must handle both.
-            if (Begin > Num)          //如果第条数大于共有多少条则返回空
+            if (Begin > Num || Begin < 0)          //如果第条数大于共有多少条则返回空
             {
                 return null;
             }
@@ -106,7 +106,7 @@ namespace BLL.Interface
                 if (dt2.Rows.Count > 0)
                 {
                     // BeforeNumber is computed once and is the same for every row on the page.
-                    BeforeNumber = Common.CommonTime.DoubleTryParse(dt2.Rows[0]["CNT"], 0.0) - Common.CommonTime.DoubleTryParse(dt2.Rows[0]["TOPNUMBER"], 0.0)-((Convert.ToInt32(CountNub) - 1) * Convert.ToInt32(new sys().GetCon("SizeNub")));
+                    BeforeNumber = Common.CommonTime.DoubleTryParse(dt2.Rows[0]["CNT"], 0.0) - Common.CommonTime.DoubleTryParse(dt2.Rows[0]["TOPNUMBER"], 0.0)-(CNum == -1 ? 0 : (CNum - 1) * Common.CommonTime.IntTryParse(new sys().GetCon("SizeNub"), 12));
                 }
                 for (int i = Begin; i < End; i++)
                 {
