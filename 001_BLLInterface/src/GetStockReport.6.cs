@@ -108,10 +108,10 @@ namespace BLL.Interface
             }
             else
             {
-                // After the first page the window is shifted by 4, so page 2 covers rows 14 to 24
-                // and page 3 covers rows 24 to 34, while page 1 covers rows 0 to 10.
-                p_star = 10 * (CountNum - 1) + 4;
-                p_end = 10 * CountNum+4;
+                // Each page covers ten rows, so page 2 covers rows 10 to 20
+                // and page 3 covers rows 20 to 30, while page 1 covers rows 0 to 10.
+                p_star = 10 * (CountNum - 1);
+                p_end = 10 * CountNum;
             }
             double SumQty = 0;
             double SumTotal = 0;
@@ -129,11 +129,11 @@ namespace BLL.Interface
                p_end=R_ContractTable;
             }
 
-            // Totals cover every row from index 6 onward across the whole table, not just the
-            // current page, and stay zero when there are six rows or fewer.
-            if (R_ContractTable > 6)
+            // Totals cover every row across the whole table, not just the
+            // current page, and stay zero when there are no rows.
+            if (R_ContractTable > 0)
             {
-                for (int i = 6; i < ContractTable.Rows.Count; i++)
+                for (int i = 0; i < ContractTable.Rows.Count; i++)
                 {
                     if (!string.IsNullOrEmpty(ContractTable.Rows[i]["Total"].ToString().Trim()))
                     {
@@ -146,9 +146,8 @@ namespace BLL.Interface
                 }
             }
 
-            // The step of 10 equals the window width, so each call adds at most the single row at
-            // p_star.
-            for (int i = p_star; i < p_end; i=i+10)
+            // Each call adds every row from p_star up to p_end.
+            for (int i = p_star; i < p_end; i++)
             {
                 TempData.Add(new StockAreaReport()
                 {
