@@ -60,8 +60,8 @@ namespace BLL.Interface
             }
             else
             {
-                // Worked values: CountNub 1 gives e = 1, d = 20; CountNub 3 gives e = 41, d = 60.
-                e = (CountNub1 - 1) * 20 + 1;
+                // Worked values: CountNub 1 gives e = 0, d = 20; CountNub 3 gives e = 40, d = 60.
+                e = (CountNub1 - 1) * 20;
                 d = 20 * CountNub1;
             }
 
@@ -79,9 +79,9 @@ namespace BLL.Interface
             double SumQty = 0;
             if (mycounts > 0)
             {
-                // Totals run over the whole table from row index 1, not just the returned page, so
+                // Totals run over the whole table from row index 0, not just the returned page, so
                 // every item carries the same SumTotal and SumQty.
-                for (int i = 1; i < getXNStockAreaReport.Rows.Count; i++)
+                for (int i = 0; i < getXNStockAreaReport.Rows.Count; i++)
                 {
                     // Blank cells are skipped because double.Parse would throw on an empty string.
                     if (string.IsNullOrEmpty(getXNStockAreaReport.Rows[i]["金额"].ToString()) == false)
@@ -95,7 +95,7 @@ namespace BLL.Interface
                 }
             }
             // Copies rows from index e up to d - 1, so CountNub 0 gives rows 0 to 19 and CountNub
-            // 2 gives e = 21, d = 40, rows 21 to 39.
+            // 2 gives e = 20, d = 40, rows 20 to 39.
             for (int i = e; i < d; i++)
             {
 
