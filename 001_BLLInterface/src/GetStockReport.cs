@@ -58,17 +58,17 @@ namespace BLL.Interface
             { BeginNub = 0; EndNub = 0; }
             else
             {
-                // With a page number of 3 this gives a start of 9 and an end of 4; a page number
+                // With a page number of 3 this gives a start of 9 and an end of 12; a page number
                 // of 0 skips this and leaves both at 0.
                 BeginNub = 4 * (intCountNub - 1) + 1;
-                EndNub = 4 * intCountNub - 4 - 4;
+                EndNub = 4 * intCountNub;
             }
             // A start of 0 never exceeds the row count, so a page number of 0 always goes on to
             // build the list.
             if (BeginNub > RowsCount)//不超过读取数据的总行数
             { return reportList; }
             if (EndNub > RowsCount) { EndNub = RowsCount; }//超过
-            for (int i = 0; i < RowsCount; i = i + 1)
+            for (int i = (intCountNub == 0 ? 0 : BeginNub - 1); i < (intCountNub == 0 ? RowsCount : EndNub); i = i + 1)
             {
                 string BillType = "";
                 BillType = DBUtility.Billtype.GetBillType(EditionName, dt.Rows[i]["BillTypeID"].ToString());
