@@ -82,7 +82,8 @@ namespace EVTAVIA
                 }
                 catch
                 {
-
+                    ListReturn.Add(new ReturnValue { ReturnValues = ReturnValues });
+                    return JsonConvert.SerializeObject(ListReturn);
                 }
                 try
                 {
@@ -112,6 +113,7 @@ namespace EVTAVIA
                     int i = 0;
                     while (i < result)
                     {
+                        ReturnImgIn = string.Empty;
 
                         if (Convert.ToString(command.Rows[i]["PImage"]).Length > 0)
                         {
