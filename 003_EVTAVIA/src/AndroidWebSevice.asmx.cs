@@ -44,7 +44,7 @@ namespace EVTAVIA
                     Sum_Model.BillNumberID = OrderNumcode;//单据编号
                     if (Sum_Bll.Exists(root.DbName, OrderNumcode))
                     {
-                        if (Sum_Bll.Delete(root.DbName, OrderNumcode))
+                        if (!Sum_Bll.Delete(root.DbName, OrderNumcode))
                         {
                             ReturnValueList.Add(new ReturnValue { ReturnValues = ReturnValues });
                             return JsonConvert.SerializeObject(ReturnValueList);
@@ -54,7 +54,7 @@ namespace EVTAVIA
 
                     if (SumList_Bll.Exists(root.DbName, OrderNumcode))
                     {
-                        if (SumList_Bll.Delete(root.DbName, OrderNumcode))
+                        if (!SumList_Bll.Delete(root.DbName, OrderNumcode))
                         {
                             ReturnValueList.Add(new ReturnValue { ReturnValues = ReturnValues });
                             return JsonConvert.SerializeObject(ReturnValueList);
