@@ -178,7 +178,7 @@ namespace EVTAVIA.Controllers
             String str = string.Empty;
             if (!string.IsNullOrEmpty(strWhere) || !string.IsNullOrEmpty(Request.QueryString["act_ID"]))
             {
-                str = str + String.Format(@" and bh_ID='{0}'", string.IsNullOrEmpty(strWhere) ? Request.QueryString["act_ID"] : strWhere);
+                str = str + String.Format(@" and bh_ID='{0}'", SqlText(string.IsNullOrEmpty(strWhere) ? Request.QueryString["act_ID"] : strWhere));
             }
             string strWhereData = string.Empty;
             if (!string.IsNullOrEmpty(Request["_fi"]))
@@ -193,7 +193,7 @@ namespace EVTAVIA.Controllers
             {
                 strWhereData += string.Format(@" AND [em_Code] like'%{0}%' ", SqlText(nameORcode));
             }
-            String sql = String.Format(@"SELECT *  FROM [dbo].[bas_BranchEmployeeView] where 1=1 {0}", strWhereData);
+            String sql = String.Format(@"SELECT *  FROM [dbo].[bas_BranchEmployeeView] where 1=1 {0}{1}", strWhereData, str);
             DataTable dt = SQLDBManger.getDbHelper(DBName).Query(sql).Tables[0];
 
             DataTable dtTabs = dt.Clone();
