@@ -118,7 +118,7 @@ namespace EVTAVIA.Controllers
                 {
                     return "W";
                 }
-                else if ((iCnChar >= 52980L) && (iCnChar <= 53640L))
+                else if ((iCnChar >= 52980L) && (iCnChar <= 53688L))
                 {
                     return "X";
                 }
@@ -168,7 +168,7 @@ namespace EVTAVIA.Controllers
                     byte[] bytes = new byte[fs.Length];
                     fs.Read(bytes, 0, (Int32)fs.Length);
                     string str = ASCIIEncoding.Default.GetString(bytes);
-                    byte[] myByte = System.Text.Encoding.Default.GetBytes(str);
+                    byte[] myByte = bytes;
                     Response.Clear();
                     Response.BufferOutput = true;
                     Response.OutputStream.Write(myByte, 0, myByte.Length);
