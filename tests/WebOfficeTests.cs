@@ -282,7 +282,7 @@ namespace EVTAVIA.Tests
             File.WriteAllText(Path.Combine(upload, "b.txt"), "B");
             string answer = Run(new DailyOfficeController(), "DailyOffice", "downloadMultipleUrl", "", "POST", "application/x-www-form-urlencoded", Form("docPath=x|y&filesPath=a.txt|b.txt"));
             Assert.StartsWith("PK", answer);
-            Assert.EndsWith("{\"success\":true,\"error\":null}", answer);
+            Assert.DoesNotContain("success", answer);
             Assert.Empty(Directory.GetFiles(upload, "*.zip"));
         }
 

@@ -118,7 +118,7 @@ namespace EVTAVIA.Controllers
 
                 res.success = true;
                 res.error = null;
-                return Json(res);
+                return new EmptyResult();
 
             }
             catch (Exception e)
