@@ -71,7 +71,7 @@ namespace EVTAVIA.Controllers
                             byte[] buf = new byte[fileStream.Length];
                             BinaryReader binaryReader = new BinaryReader(fileStream);
                             buf = binaryReader.ReadBytes(Convert.ToInt32(fileStream.Length));
-                            sql = sql + StringTable.GetString(24678) + EscapeSql(spid)
+                            sql = StringTable.GetString(24678) + EscapeSql(spid)
                                 + StringTable.GetString(24757) + EscapeSql(edeal)
                                 + StringTable.GetString(24782) + EscapeSql(imail)
                                 + StringTable.GetString(24803) + EscapeSql(ercopy)
@@ -170,7 +170,7 @@ namespace EVTAVIA.Controllers
                         byte[] buf = new byte[fileStream.Length];
                         BinaryReader binaryReader = new BinaryReader(fileStream);
                         buf = binaryReader.ReadBytes(Convert.ToInt32(fileStream.Length));
-                        insertSql = insertSql + StringTable.GetString(25320) + EscapeSql(spid)
+                        insertSql = StringTable.GetString(25320) + EscapeSql(spid)
                             + StringTable.GetString(25610) + EscapeSql(head)
                             + StringTable.GetString(25610) + EscapeSql(edeal)
                             + StringTable.GetString(25610) + EscapeSql(imail)
