@@ -83,9 +83,8 @@ namespace EVTAVIA.Controllers
                 StreamReader sr = new StreamReader(Request.InputStream);
                 string request = sr.ReadToEnd();
                 JObject joreques = (JObject)JsonConvert.DeserializeObject(request);
-                // Only the part before the first '/' is kept, so "abc/def" gives "abc" and dips
-                // holds that one segment.
-                string srcip = joreques["srcip"].ToString().Split('/')[0];
+                // The whole path is kept, so "abc/def" gives dips holding "abc" and "def".
+                string srcip = joreques["srcip"].ToString();
                 string[] dips = srcip.Split('/');
                 string dip = "";
                 var listDocumentSrc = new DataTable();
