@@ -195,9 +195,14 @@ namespace EVTAVIA.Tests
         [Fact]
         public void PaymentQrPictureIsSavedUnderWeiXinWithTheDatabaseName()
         {
-            string answer = Run(new UploaderController(), "Uploader", "UploadQrImg", "DBName=db1", "POST", "multipart/form-data; boundary=B", Multipart("qr.png", Png(8, 8), "loginId", "7"));
-            Assert.Equal("系统错误：", answer);
-            Assert.StartsWith("db1", Path.GetFileName(Assert.Single(Directory.GetFiles(Path.Combine(site, "WeiXin"), "*.png"))));
+            for (int i = 0; i < 2; i++)
+            {
+                string answer = Run(new UploaderController(), "Uploader", "UploadQrImg", "DBName=db1", "POST", "multipart/form-data; boundary=B", Multipart("qr.png", Png(8, 8), "loginId", "7"));
+                Assert.Equal("系统错误：", answer);
+            }
+            string[] saved = Directory.GetFiles(Path.Combine(site, "WeiXin"), "*.png");
+            Assert.Equal(2, saved.Length);
+            Assert.All(saved, file => Assert.StartsWith("db1", Path.GetFileName(file)));
         }
 
         [Fact]

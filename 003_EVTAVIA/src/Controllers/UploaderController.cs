@@ -41,7 +41,7 @@ namespace EVTAVIA.Controllers {
                                     fileExt1 = ".jpg";
                                 }
                                 DateTime date = System.DateTime.Now;
-                                fileExt1 = date.ToString("yyyyMMddHHmmssms") + fileExt1;
+                                fileExt1 = date.ToString("yyyyMMddHHmmssfff") + fileExt1;
                                 files[i].SaveAs(Path.Combine(imgpath2, fileExt1));
 
                                 Image img2 = Image.FromFile(Path.Combine(imgpath2, fileExt1));
@@ -65,7 +65,7 @@ namespace EVTAVIA.Controllers {
                                     fileExt1 = ".jpg";
                                 }
                                 DateTime date = System.DateTime.Now;
-                                fileExt1 = date.ToString("yyyyMMddHHmmssms") + fileExt1;
+                                fileExt1 = date.ToString("yyyyMMddHHmmssfff") + fileExt1;
                                 files[i].SaveAs(Path.Combine(imgpath1, fileExt1));
 
                                 Image img2 = Image.FromFile(Path.Combine(imgpath2, fileExt1));
@@ -92,7 +92,7 @@ namespace EVTAVIA.Controllers {
                                     }
                                     DateTime date = System.DateTime.Now;
                                     //拼成完整的文件名 
-                                    fileExt = date.ToString("yyyyMMddHHmmssms") + fileExt;
+                                    fileExt = date.ToString("yyyyMMddHHmmssfff") + fileExt;
                                     //这个是上传文件所存放的地方 
                                     files[i].SaveAs(Path.Combine(sealPath, fileExt));
                                     System.IO.FileStream fs = new System.IO.FileStream(Path.Combine(sealPath, fileExt), System.IO.FileMode.Open);
@@ -142,7 +142,7 @@ namespace EVTAVIA.Controllers {
                                 }
                                 DateTime date = System.DateTime.Now;
                                 //拼成完整的文件名 
-                                fileExt = date.ToString("yyyyMMddHHmmssms") + fileExt;
+                                fileExt = date.ToString("yyyyMMddHHmmssfff") + fileExt;
                                 //这个是上传文件所存放的地方 
                                 files[0].SaveAs(noticePath + "\\" + fileExt);
                                 string imgUrl = "/Upload/Notice/" + fileExt;
@@ -191,7 +191,7 @@ namespace EVTAVIA.Controllers {
             Bitmap newImage2 = Cut(newImage, x, y, width, height);//裁剪 
             string fileExt = filename.Substring(filename.LastIndexOf(".")); //扩展名 
             DateTime date = System.DateTime.Now;
-            fileExt = date.ToString("yyyyMMddHHmmssms") + fileExt;
+            fileExt = date.ToString("yyyyMMddHHmmssfff") + fileExt;
             string savefile = Server.MapPath("~/WeiXin/") + fileExt;
             string filepath1 = "/$NAME$/WeiXin/" + fileExt;
             newImage2.Save(savefile);//保存为新的文件，这样可以多次进行截取
@@ -313,7 +313,7 @@ namespace EVTAVIA.Controllers {
                 string dbname = DBName;
                 DateTime date = System.DateTime.Now;
                 //拼成完整的文件名 
-                fileExt = dbname + date.ToString("yyyyMMddHHmmssms") + fileExt;
+                fileExt = dbname + date.ToString("yyyyMMddHHmmssfff") + fileExt;
                 //这个是上传文件所存放的地方 
                 files[0].SaveAs(Path.Combine(path, fileExt));
                 System.IO.FileStream fs1 = new System.IO.FileStream(Path.Combine(path, fileExt), System.IO.FileMode.Open);
