@@ -41,7 +41,7 @@ namespace EVTAVIA.Controllers
                         {
                             return Json("无类别商品类别设置关联成功");
                         }
-                        return Json("无类别商品类别设置关联成功");
+                        return Json("无类别商品类别设置关联失败");
                     }
                     else
                     {
