@@ -34,7 +34,7 @@ namespace EVTAVIA.Models
         /// The database assigns Id on insert and AutoSync reads it back, so any value set before
         /// SubmitChanges is replaced.
         /// </summary>
-        [Column(IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.Always, Storage = "_Id")]
+        [Column(IsPrimaryKey = true, IsDbGenerated = true, DbType = "Int NOT NULL IDENTITY", AutoSync = AutoSync.Always, Storage = "_Id")]
         public int Id
         {
             get
