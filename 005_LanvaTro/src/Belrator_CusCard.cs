@@ -11,6 +11,7 @@ namespace LanvaTro
 	/// </summary>
 	public partial class Belrator_CusCard
 	{
+        private static readonly object BtypeCardCountLock = new object();
       
 
         /// <summary>
@@ -49,6 +50,8 @@ namespace LanvaTro
 
             // CREATE TABLE at 61 fails if BtypeCardCount already exists, so any earlier copy is
             // dropped first. A count of exactly "1" means the table is present.
+            lock (BtypeCardCountLock)
+            {
             string sqlstrz = "-1";
             string strSqlz = "Select Count(*) From sysobjects where name='BtypeCardCount'";
             sqlstrz = DbHelperSQL.sqltoname(strSqlz, 0);//如果有表，则delete表
@@ -105,7 +108,7 @@ namespace LanvaTro
                     // A and B it yields ",max(case Ptypename when 'A' then QTY else 0
                     // end)[A],max(case Ptypename when 'B' then QTY else 0 end)[B]". Tripled quotes
                     // become one quote inside @sql.
-                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+replace(Ptypename,'''','''''')+''' then QTY else 0 end)['+replace(Ptypename,']',']]')+']' ");
                     strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
                     // Doubled quotes become single quotes once @sql is executed, so deleted=''0''
                     // runs as deleted='0'. The group by columns must match the non-aggregated
@@ -141,7 +144,7 @@ namespace LanvaTro
                     // block above.
                     strSql.Append("    declare @sql varchar(8000); ");
                     strSql.Append("   SET @sql='select btype.fullname 客户名称, TelAndAddress 地址,LinkMan1 联系人 ,Tel1 电话 '  ");
-                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+replace(Ptypename,'''','''''')+''' then QTY else 0 end)['+replace(Ptypename,']',']]')+']' ");
                     strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
                     strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 " + sqlstr1 + " and btype.fullname!=''''        and btype.deleted=''0''  group by btype.fullname   ,TelAndAddress ,LinkMan1  ,Tel1      ' ");
                     strSql.Append("  exec(@sql); ");
@@ -158,9 +161,9 @@ namespace LanvaTro
                 case "QFBJII80":
                     strSql.Append("    declare @sql varchar(8000); ");
                     strSql.Append("   SET @sql='select btype.fullname 客户名称,  Address 地址,Person 联系人 ,Tel 电话 '  ");
-                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+replace(Ptypename,'''','''''')+''' then QTY else 0 end)['+replace(Ptypename,']',']]')+']' ");
                     strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
-                    strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1  " + sqlstr1 + "  and btype.fullname!='''''      and btype.deleted=''0'' group by btype.fullname , Address ,Person 联系人 ,Tel          ' ");
+                    strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1  " + sqlstr1 + "  and btype.fullname!=''''      and btype.deleted=''0'' group by btype.fullname , Address ,Person ,Tel          ' ");
                     strSql.Append("  exec(@sql); ");
                     break;
                 //掌柜宝进销存--横向表
@@ -186,7 +189,7 @@ namespace LanvaTro
                     strSql.Append("    declare @sql varchar(8000); ");
                     // In these editions the 电话 column is filled from Area.
                     strSql.Append("   SET @sql='select btype.fullname 客户名称,  TelAndAddress 地址,Person 联系人 ,Area 电话 '  ");
-                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+Ptypename+''' then QTY else 0 end)['+Ptypename+']' ");
+                    strSql.Append("   SELECT @sql=@sql+',max(case Ptypename when '''+replace(Ptypename,'''','''''')+''' then QTY else 0 end)['+replace(Ptypename,']',']]')+']' ");
                     strSql.Append("   from(SELECT DISTINCT Ptypename FROM BtypeCardCount) a ");
                     strSql.Append("   SET @sql=@sql+' from BtypeCardCount left join  btype on btype.typeid=BtypeCardCount.Btypeid   where 1=1 " + sqlstr1 + "  and btype.fullname!=''''   and btype.deleted=''0''  group by btype.fullname , TelAndAddress ,Person  ,Area          ' ");
                     strSql.Append("  exec(@sql); ");
@@ -201,6 +204,7 @@ namespace LanvaTro
             DataSet ds = DbHelperSQL.Query(strSql.ToString());
             DataTable dt = ds.Tables[0];
             return dt;
+            }
         }
 
 
