@@ -1078,14 +1078,14 @@ namespace LanvaTro
                 case "GMBV165":
                 case "CMBV145J":
                 case "CMNET148":
-                    strsql = "select btype.typeid TypeID_,TelAndAddress address,btype.parid,btype.sonnum sonnum,btype.usercode usercode,btype.fullname fullname,btype.FullName Area ,btype.comment comment from btype    where 1=1 and btype.deleted='0' and (sonnum!='0'  OR (sonnum ='0' AND  soncount='0'))  and btype.deleted='0'   ";
+                    strsql = "select btype.typeid TypeID_,TelAndAddress address,btype.parid,btype.sonnum sonnum,btype.usercode usercode,btype.fullname fullname,btype.FullName Area ,btype.comment comment from btype    where 1=1 and btype.deleted='0' and  btype.parid='" + SqlValue(parid) + "' and (sonnum!='0'  OR (sonnum ='0' AND  soncount='0'))  and btype.deleted='0'   ";
                     break;
                 case "FZSIIV54":
                 case "FZPJ55":
                 case "FZNetII66":
                 case "FZNetII64":
                 case "FZNetII81":
-                    strsql = "select btype.typeid TypeID_,Address,btype.parid,btype.sonnum sonnum,btype.usercode usercode,btype.fullname fullname,AreaType.Fullname Area ,btype.comment comment from btype left join  AreaType on AreaType.typeid=btype.Area  where 1=1 and btype.deleted='0' and (sonnum!='0'  OR (sonnum ='0' AND  soncount='0'))  and btype.deleted='0'   ";
+                    strsql = "select btype.typeid TypeID_,Address,btype.parid,btype.sonnum sonnum,btype.usercode usercode,btype.fullname fullname,AreaType.Fullname Area ,btype.comment comment from btype left join  AreaType on AreaType.typeid=btype.Area  where 1=1 and btype.deleted='0' and  btype.parid='" + SqlValue(parid) + "' and (sonnum!='0'  OR (sonnum ='0' AND  soncount='0'))  and btype.deleted='0'   ";
                     break;
 
                 default:
