@@ -83,7 +83,7 @@ namespace LanvaTro
             int flag = 0;
             // The image goes in through @image, with its bytes handed to DbHelperSQL.Write. The
             // text fields are written inline.
-            strSql = string.Format("  update  Belrator_CustomerSetType set TypeImage=@image,fullname='" + fullname + "',xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',comment='" + comment + "' where TypeId_='" + ptypeid + "' ");
+            strSql = "  update  Belrator_CustomerSetType set TypeImage=@image,fullname='" + fullname + "',xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',comment='" + comment + "' where TypeId_='" + ptypeid + "' ";
 
             flag = DbHelperSQL.Write(strSql, imageBytes);
             return flag;
@@ -98,7 +98,7 @@ namespace LanvaTro
             ptypeid = SafeSql(ptypeid);
             string strSql = "";
             int flag = 0;
-            strSql = string.Format("  update  Belrator_CustomerSetType set xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', fullname='" + fullname + "',comment='" + comment + "' where TypeId_='" + ptypeid + "' ");
+            strSql = "  update  Belrator_CustomerSetType set xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', fullname='" + fullname + "',comment='" + comment + "' where TypeId_='" + ptypeid + "' ";
 
             flag = DbHelperSQL.ExecuteSql(strSql);
             return flag;
@@ -114,7 +114,7 @@ namespace LanvaTro
             string strSql = "";
             int flag = 0;
             // New categories start with deleted '0'.
-            strSql = string.Format("  insert into Belrator_CustomerSetType (TypeId_,fullname,TypeImage,comment,deleted,xiwamaxtime) values ('" + TypeId_ + "','" + fullname + "',@image,'" + comment + "','0','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            strSql = "  insert into Belrator_CustomerSetType (TypeId_,fullname,TypeImage,comment,deleted,xiwamaxtime) values ('" + TypeId_ + "','" + fullname + "',@image,'" + comment + "','0','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
 
             flag = DbHelperSQL.Write(strSql, imageBytes);
             return flag;
@@ -127,7 +127,7 @@ namespace LanvaTro
             string strSql = "";
             int flag = 0;
             // TypeImage is left out, so the column takes its default.
-            strSql = string.Format("  insert into Belrator_CustomerSetType (TypeId_,fullname,comment,deleted,xiwamaxtime) values ('" + TypeId_ + "','" + fullname + "','" + comment + "','0','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            strSql = "  insert into Belrator_CustomerSetType (TypeId_,fullname,comment,deleted,xiwamaxtime) values ('" + TypeId_ + "','" + fullname + "','" + comment + "','0','" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
             flag = DbHelperSQL.ExecuteSql(strSql);
             return flag;
         }
@@ -140,7 +140,7 @@ namespace LanvaTro
             string strsql = "";
             // Removes only the category row. Belrator_CustomerUnionType rows that point at it are
             // not touched here.
-            strsql = string.Format("  DELETE FROM  Belrator_CustomerSetType  WHERE TypeId_='" + TypeId_ + "'");
+            strsql = "  DELETE FROM  Belrator_CustomerSetType  WHERE TypeId_='" + TypeId_ + "'";
             bool jg = DbHelperSQL.ExecuteSql(strsql) > 0 ? true : false;
             return jg;
         }
