@@ -722,7 +722,7 @@ namespace LanvaTro
                         }
                         else
                         {
-                            StrSql = "select distinct " + ASonnum + "  Asonnum,parid," + AUSerCode + "  Ausercode," + Atypeid + " AtypeId," + AFullName + "  Afullname,T.RState SZT  from ATYPE A left join Belrator_DealersARight T on T.RightID='" + Atypeid + "' and   t.etypeid='" + UserId + "' where A.deleted!='1' " + where;
+                            StrSql = "select distinct " + ASonnum + "  Asonnum,parid," + AUSerCode + "  Ausercode," + Atypeid + " AtypeId," + AFullName + "  Afullname,T.RState SZT  from ATYPE A left join Belrator_DealersARight T on T.RightID=" + Atypeid + " and   t.etypeid='" + UserId + "' where A.deleted!='1' " + where;
 
                         }
                     }
@@ -867,7 +867,7 @@ namespace LanvaTro
                             }
                             else if (typeId != "00000" && typeId.Length == 5)
                             {
-                                StrSql = " select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID  WHERE A.deleted!='1'   and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + typeId + "' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                                StrSql = " select Nparid parid,Ntypeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  isnull(T.RState,'0') SZT  from Ac_Items A left join Belrator_DealersARight T   on A.nTypeId=T.RightID and t.etypeid='" + UserId + "'  WHERE A.deleted!='1'   and (A.nTypeId LIKE '0000100003%' or A.nTypeId LIKE '0000100004%'  ) AND (A.nParId='" + typeId + "' or A.nParId='00001') or ( A.nParId='00004' and   A.nTypeId LIKE '0000400003%')   group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                             }
                             else if (typeId == "0000100007")
                             {
@@ -973,7 +973,7 @@ namespace LanvaTro
                                 else if (typeId.Length >= 5)
                                 {
                                     where = " and ( A.ParId='" + typeId + "' or A.parid='00006')  ";
-                                    where += " and A.typeid like '0000100003%' or A.typeid like '0000100004%' or A.typeid like '0000400006%' or A.typeid like '0000400007%' or A.typeid like '0000400008%'    ";
+                                    where += " and (A.typeid like '0000100003%' or A.typeid like '0000100004%' or A.typeid like '0000400006%' or A.typeid like '0000400007%' or A.typeid like '0000400008%')    ";
                                 }
                             }
                             else if (dt.Rows[0][0].ToString() == "07会计准则")
@@ -985,7 +985,7 @@ namespace LanvaTro
                                 else if (typeId.Length >= 5)
                                 {
                                     where = " and ( A.ParId='" + typeId + "' or A.parid='00006')  ";
-                                    where += " and  A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000700013%' or A.typeid like '0000700014%' or A.typeid like '0000700015%'   ";
+                                    where += " and  (A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000700013%' or A.typeid like '0000700014%' or A.typeid like '0000700015%')   ";
                                 }
                             }
                             else if(dt.Rows[0][0].ToString() == "2014会计准则")
@@ -997,7 +997,7 @@ namespace LanvaTro
                                 else if (typeId.Length >= 5)
                                 {
                                     where = " and ( A.ParId='" + typeId + "' or A.parid='00006')  ";
-                                    where += " and  A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000700013%' or A.typeid like '0000700014%' or A.typeid like '0000700015%'   ";
+                                    where += " and  (A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000700013%' or A.typeid like '0000700014%' or A.typeid like '0000700015%')   ";
                                 }
                             }
                             else
@@ -1009,7 +1009,7 @@ namespace LanvaTro
                                 else if (typeId.Length >= 5)
                                 {
                                     where = " and ( A.ParId='" + typeId + "' or A.parid='00006')  ";
-                                    where += " and  A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000600004%' or A.typeid like '0000600005%' or A.typeid like '0000600006%'    ";                                
+                                    where += " and  (A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000600004%' or A.typeid like '0000600005%' or A.typeid like '0000600006%')    ";                                
                                 }
                             }
                             
