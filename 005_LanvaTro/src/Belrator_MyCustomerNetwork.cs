@@ -60,7 +60,7 @@ namespace LanvaTro
         public DataTable GetCusName()
         {
             // The group by returns each CustomID/CustomName pair once.
-            string stringsql = " select '' CustomID,'' CustomName from Belrator_MyCustomerNetwork  union all select CustomID,CustomName from Belrator_MyCustomerNetwork group by CustomID,CustomName ";
+            string stringsql = " select '' CustomID,'' CustomName  union all select CustomID,CustomName from Belrator_MyCustomerNetwork group by CustomID,CustomName ";
             return DbHelperSQL.Query(stringsql).Tables[0];
         }
         /// <summary>
