@@ -355,7 +355,7 @@ namespace LanvaTro
                     Psonnum = "P.sonnum ";
                     pfullname = "fullname ";
                     Puser = "usercode";
-                    if (UserId == "00001")//默认全部
+                    if (UserId == "00001" || (UserId == "00000" && EditionName.StartsWith("FZ")))//默认全部
                     {
                         sql = "select " + Psonnum + " Psonnum," + Puser + " Pusercode," + Pcode + " PCode," + pfullname + " pfullname, PZT='2' from EMPLOYEE P left join Belrator_ERight T on T.RightID=" + Pcode + " and  t.etypeid='" + UserId + "' where p.deleted!='1' " + parstr;
                     }
@@ -1404,7 +1404,7 @@ namespace LanvaTro
                         }
                         else
                         {
-                            sql = "select distinct " + Psonnum + "  Asonnum,parid," + Puser + "  Ausercode," + Pcode + " AtypeId," + pfullname + "  Afullname,T.RState SZT  from ATYPE A left join Belrator_ARight T on T.RightID='" + Pcode + "' and   t.etypeid='" + UserId + "' where A.deleted!='1' " + parstr;
+                            sql = "select distinct " + Psonnum + "  Asonnum,parid," + Puser + "  Ausercode," + Pcode + " AtypeId," + pfullname + "  Afullname,T.RState SZT  from ATYPE A left join Belrator_ARight T on T.RightID=" + Pcode + " and   t.etypeid='" + UserId + "' where A.deleted!='1' " + parstr;
                         }
                     }
                     break;
@@ -1441,8 +1441,8 @@ namespace LanvaTro
                     }
                     else if ((typeId.Length >= 5) && (typeId.Length < 10))
                     {
-                        parstr += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'   )    ";
-                        parstr += " and (A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
+                        parstr += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'       ";
+                        parstr += " or A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
 
                     }
                     else if (!(typeId.Length < 10))
@@ -1559,8 +1559,8 @@ namespace LanvaTro
                     }
                     else if ((typeId.Length >= 5) && (typeId.Length < 10))
                     {
-                        parstr += " and ( A.typeid like '0000100004%' or A.typeid like '0000400003%'   )    ";
-                        parstr += " and (A.typeid like '0000100003%'  or A.TypeId LIKE '0000100007%')   ";
+                        parstr += " and ( A.typeid like '0000100004%' or A.typeid like '0000400003%'       ";
+                        parstr += " or A.typeid like '0000100003%'  or A.TypeId LIKE '0000100007%')   ";
 
                     }
                     else if (!(typeId.Length < 10))
@@ -1602,7 +1602,7 @@ namespace LanvaTro
                             }
                             else if (typeId != "00000" && typeId.Length == 5)
                             {
-                                sql = " select parid parid,typeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  '2' SZT  from atype A left join Belrator_ARight T   on A.TypeId=T.RightID  WHERE A.deleted!='1'   and (A.TypeId LIKE '0000100003%' or A.TypeId LIKE '0000100004%'  or A.TypeId LIKE '0000100009'   ) AND (A.ParId='" + typeId + "' or A.ParId='00001')     group by Nparid ,Ntypeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
+                                sql = " select parid parid,typeid AtypeId,A.sonnum  ASonnum,usercode Ausercode,A.fullname  AfullName,  '2' SZT  from atype A left join Belrator_ARight T   on A.TypeId=T.RightID  WHERE A.deleted!='1'   and (A.TypeId LIKE '0000100003%' or A.TypeId LIKE '0000100004%'  or A.TypeId LIKE '0000100009'   ) AND (A.ParId='" + typeId + "' or A.ParId='00001')     group by parid ,typeid ,A.sonnum  ,usercode ,A.fullname,T.RState";
                             }
                             else if (typeId == "0000100007")
                             {
@@ -1751,7 +1751,7 @@ namespace LanvaTro
                             else if (!(typeId.Length < 5))
                             {
                                 parstr = " and ( A.ParId='" + typeId + "' or A.parid='00006')  ";
-                                parstr += " and A.typeid like '0000100003%' or A.typeid like '0000100004%' or A.typeid like '0000400006%' or A.typeid like '0000400007%' or A.typeid like '0000400008%'    ";
+                                parstr += " and (A.typeid like '0000100003%' or A.typeid like '0000100004%' or A.typeid like '0000400006%' or A.typeid like '0000400007%' or A.typeid like '0000400008%')    ";
                             }
                         }
                         else if (TypeValues == "07会计准则")
@@ -1764,7 +1764,7 @@ namespace LanvaTro
                             else if (!(typeId.Length < 5))
                             {
                                 parstr = " and ( A.ParId='" + typeId + "' or A.parid='00006')  ";
-                                parstr += " and  A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000700013%' or A.typeid like '0000700014%' or A.typeid like '0000700015%'   ";
+                                parstr += " and  (A.typeid like '0000100001%' or A.typeid like '0000100002%' or A.typeid like '0000700013%' or A.typeid like '0000700014%' or A.typeid like '0000700015%')   ";
                             }
                         }
                         else if (TypeValues == "2014会计准则")
@@ -1776,12 +1776,12 @@ namespace LanvaTro
                             else if (typeId == "00001")
                             {
                                 parstr = " and ( A.ParId='" + typeId + "' or A.parid='00006' )  ";
-                                parstr += " and  A.typeid like '0000100001' or A.typeid like '0000100002' or A.typeid like '0000600004' or A.typeid like '0000600005' or A.typeid like '0000600006'  or A.typeid='0000700013' or A.typeid='0000700014' or A.typeid='0000700015'   ";
+                                parstr += " and  (A.typeid like '0000100001' or A.typeid like '0000100002' or A.typeid like '0000600004' or A.typeid like '0000600005' or A.typeid like '0000600006'  or A.typeid='0000700013' or A.typeid='0000700014' or A.typeid='0000700015')   ";
                             }
                             else if (typeId == "00007")
                             {
                                 parstr = " and ( A.ParId='" + typeId + "' or A.parid='00001' )  ";
-                                parstr += " and  A.typeid like '0000100001' or A.typeid like '0000100002' or A.typeid like '0000600004' or A.typeid like '0000600005' or A.typeid like '0000600006'  or A.typeid='0000700013' or A.typeid='0000700014' or A.typeid='0000700015'   ";
+                                parstr += " and  (A.typeid like '0000100001' or A.typeid like '0000100002' or A.typeid like '0000600004' or A.typeid like '0000600005' or A.typeid like '0000600006'  or A.typeid='0000700013' or A.typeid='0000700014' or A.typeid='0000700015')   ";
                             }
                             else if (!(typeId.Length < 5))
                             {
