@@ -400,7 +400,7 @@ namespace LanvaTro
                 case "ERPA8Top90":
                 case "ERPA8Top91":
                 case "ERPA8Top92":
-                    Sql2 = "update  Belrator_PtypeImage set Image=@image,xiwamaxtime='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' from ptype where Belrator_PtypeImage.PtypeID_=ptype.typeid  and  ptype.pusercode='" + SqlText(Usercode) + "' and Belrator_PtypeImage.NubCount='" + SqlText(nub) + "'";
+                    Sql2 = "update  Belrator_PtypeImage set Image=@image,xiwamaxtime='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' from ptype where Belrator_PtypeImage.PtypeID_=ptype.typeid  and  ptype.usercode='" + SqlText(Usercode) + "' and Belrator_PtypeImage.NubCount='" + SqlText(nub) + "'";
                     break;
                 case "FoodTopV81":
                 case "FoodTopV82":
@@ -591,7 +591,7 @@ namespace LanvaTro
             int i = 0;
             string Sql2 = "";
             Sql2 = @"  insert into Belrator_PtypeImage (PtypeID_,NubCount,Image,xiwamaxtime) values ('" + SqlText(ptypeid) + "','" + SqlText(nub) + "',@image,'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
-            Sql = string.Format(Sql2);
+            Sql = Sql2;
             i = DbHelperSQL.Write(Sql, imageBytes);
             return i;
         }
@@ -604,7 +604,7 @@ namespace LanvaTro
             int i = 0;
             string Sql2 = "";
             Sql2 = @"  update  Belrator_PtypeImage set Image=@image,xiwamaxtime='" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where PtypeID_='" + SqlText(ptypeid) + "'and NubCount='" + SqlText(nub) + "'";
-            Sql = string.Format(Sql2);
+            Sql = Sql2;
             i = DbHelperSQL.Write(Sql, imageBytes);
             return i;
         }
@@ -616,8 +616,8 @@ namespace LanvaTro
             string Sql = "";
             int i = 0;
             string Sql2 = "";
-            Sql2 = @"  update  Belrator_PtypeImage set NubCount='" + SqlText(nubcount) + "'  where PtypeID_='" + SqlText(ptypeid) + "'and nub='" + SqlText(nub) + "'";
-            Sql = string.Format(Sql2);
+            Sql2 = @"  update  Belrator_PtypeImage set NubCount='" + SqlText(nubcount) + "'  where PtypeID_='" + SqlText(ptypeid) + "'and NubCount='" + SqlText(nub) + "'";
+            Sql = Sql2;
             i = DbHelperSQL.ExecuteSql(Sql);
             return i;
         }
