@@ -123,7 +123,7 @@ namespace LanvaTro
                     strSql.Append("   employee.EFullName ,bx.BTypeID_,btype.Bfullname,limit.maxqty,limit.minqty,limit.UnitRate,wu.unitrate ,  ");
                     strSql.Append("   limit.IsDefault,limit.IsDefault,wu.IsDefault)ff group by ff.maxlimit,ff.minlimit,ff.BillDate,  ");
                     strSql.Append("  ff.LoginID,ff.LoginName,ff.BTypeID_  ,ff.Bfullname,ff.PTypeID_,ff.usercode,ff.sUserCode,ff.sFullName,  ");
-                    strSql.Append("   ff.pfullname,ff.KTypeID_,unitname,ff.Comment order by ff.qty desc ");
+                    strSql.Append("   ff.pfullname,ff.KTypeID_,unitname,ff.Comment order by qty desc ");
                     break;
                 case "FZSIIV54":
                 case "FZPJ55":
@@ -385,7 +385,7 @@ namespace LanvaTro
                                     sbstr.Append(" insert into Belrator_BRight(Etypeid,RightID,RState,xiwamaxtime) ");
                                     // xiwamaxtime is the local time when the script is built,
                                     // formatted "yyyy-MM-dd HH:mm:ss", not when it runs.
-                                    sbstr.Append(" VALUES('" + dtsj.Rows[j]["Etypeid"].ToString().Replace("'", "''") + "','" + dtsj.Rows[j]["RightID"].ToString().Replace("'", "''") + "','2','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');");
+                                    sbstr.Append(" VALUES('" + dtsj.Rows[j]["Etypeid"].ToString().Replace("'", "''") + "','" + dt.Rows[i]["TypeID_"].ToString().Replace("'", "''") + "','2','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "');");
                                 }
                             }
                         }
