@@ -362,6 +362,12 @@ namespace LanvaTro
                 case "FZNetII66":
                 case "FZNetII64":
                 case "FZNetII81":
+                case "FZNetII90":
+                case "FZNetII93":
+                case "FZSIIV30":
+                case "FZSIIV80":
+                case "FZBANV30":
+                case "CMBV88":
                     sql = " select pe.BillNumberID,pe.EtypeID,usercode usercode,fullname fullname,sonnum sonnum ,Parid,comment comment from Belrator_PromoEtype pe,employee where pe.EtypeID=employee.typeid and pe.BillNumberID=@billnumberid and type !=1";
 
                     break;
@@ -381,6 +387,7 @@ namespace LanvaTro
                 case "HHPuJI916":
                 case "HHPuJI120":
 
+                case "HH366系列92":
                     sql = " select pe.BillNumberID,pe.EtypeID, eusercode usercode,efullname fullname,esonnum sonnum ,Parid,ecomment comment from Belrator_PromoEtype pe,employee where pe.EtypeID=employee.etypeid AND pe.BillNumberID=@billnumberid and type !=1";
 
 
@@ -416,6 +423,7 @@ namespace LanvaTro
                 case "HHIIOrTop110":
                 case "HHIIOrTop120":
 
+                case "HH366系列92":
                     sql = " SELECT PS.BillNumberID,PS.KtypeID typeid,ksonnum sonnum,kfullname fullname ,kusercode usercode,parid  FROM Belrator_PromoStock PS,Stock WHERE PS.KtypeID=STOCK.ktypeid AND PS.BillNumberID=@billnumberid  and PS.type !=1";
 
                     break;
@@ -473,6 +481,12 @@ namespace LanvaTro
                 case "FZNetII66":
                 case "FZNetII64":
                 case "FZNetII81":
+                case "FZNetII90":
+                case "FZNetII93":
+                case "FZSIIV30":
+                case "FZSIIV80":
+                case "FZBANV30":
+                case "CMBV88":
                     sql = " SELECT PS.BillNumberID,PS.KtypeID typeid,sonnum,fullname,usercode,parid  FROM Belrator_PromoStock PS,Stock WHERE PS.KtypeID=STOCK.typeid AND PS.BillNumberID=@billnumberid and PS.type !=1";
 
                     break;
@@ -507,6 +521,7 @@ namespace LanvaTro
                 case "HHIIOrTop120":
                 case "HHPuJI120":
                 case "HHPuJI916":
+                case "HH366系列92":
                     sql = "  select pb.BillNumberID,pb.BtypeID,bUserCode UserCode,bFullName FullName from Belrator_PromoBtype pb,Btype where pb.BtypeID=btype.btypeId  and pb.BillNumberID=@billnumberid  and type !=1";
 
 
@@ -565,6 +580,12 @@ namespace LanvaTro
                 case "FZNetII66":
                 case "FZNetII64":
                 case "FZNetII81":
+                case "FZNetII90":
+                case "FZNetII93":
+                case "FZSIIV30":
+                case "FZSIIV80":
+                case "FZBANV30":
+                case "CMBV88":
                     sql = "  select pb.BillNumberID,pb.BtypeID,UserCode,FullName from Belrator_PromoBtype pb,Btype where pb.BtypeID=btype.typeId  and pb.BillNumberID=@billnumberid and type !=1";
 
                     break;
@@ -600,6 +621,7 @@ namespace LanvaTro
                 case "HHIIOrTop120":
                 case "HHPuJI916":
                 case "HHPuJI120":
+                case "HH366系列92":
                     sql = " select pp.BillNumberID,pp.PtypeID,PType.pUserCode UserCode,PType.pFullName FullName,pp.comment comment,pp .unitname,pp.unitid,pp.qty,unit.UnitRate  from Belrator_PromoPtype pp left join PType on PType.PtypeID=pp.PtypeID "
                        + " left join (Select A.PTypeID as PTypeID_,B.UnitID_,OrdID+1 as UnitNum, B.FullName as UnitName, C.URate as UnitRate,'0' as RateType,IsBase as IsDefault,C.Comment as Comment From "
                        + "PType A,Belrator_Units B,xw_PtypeUnit C where A.PTypeID = C.PTypeID And B.FullName = LTrim(RTrim(C.Unit1)) "
@@ -661,10 +683,16 @@ namespace LanvaTro
                 case "FZNetII66":
                 case "FZNetII64":
                 case "FZNetII81":
-                    // Only IsDefault=1 rows of Belrator_PTypeUnits are joined. UnitRate is
-                    // therefore null when the promotion's unit is not the product's default unit.
+                case "FZNetII90":
+                case "FZNetII93":
+                case "FZSIIV30":
+                case "FZSIIV80":
+                case "FZBANV30":
+                case "CMBV88":
+                    // Every unit row of Belrator_PTypeUnits is joined, so UnitRate is the rate
+                    // of the promotion's unit, default or not.
                     sql = "  select pp.BillNumberID,pp.unitid, pp.PtypeID,PType.UserCode,PType.FullName  ,pp.comment,pp .unitname,pp.unitid ,pp.qty,unit.UnitRate from Belrator_PromoPtype pp left join PType on typeId=pp.PtypeID  left join (Select PTypeID_,UnitID_,UnitNum,UnitName,UnitRate,RateType,IsDefault,"
-                        + " Comment From Belrator_PTypeUnits where IsDefault=1)unit on unit.PTypeID_ =typeId and pp.unitid=unit.UnitID_ where pp.BillNumberid=@billnumberid order by UserCode ";
+                        + " Comment From Belrator_PTypeUnits)unit on unit.PTypeID_ =typeId and pp.unitid=unit.UnitID_ where pp.BillNumberid=@billnumberid order by UserCode ";
 
 
                     break;
