@@ -386,7 +386,7 @@ namespace LanvaTro
                         // exists, and those stay unwritten. If one customer has several such rows,
                         // each is applied in turn and the last one read decides what btype ends up
                         // holding.
-                        sql = " select c.loginid,c.phone,btype.btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,c.BtypeName ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment  from btype,Belrator_UpdateCustomer c where btype.btypeid=c.btypeid and c.Uploadzt='0' and c.Checkzt='1' and (c.BtypeName!='' or  c.BtypeName is not null)";
+                        sql = " select c.loginid,c.phone,btype.btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,c.BtypeName ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment  from btype,Belrator_UpdateCustomer c where btype.btypeid=c.btypeid and c.Uploadzt='0' and c.Checkzt='1' and (c.BtypeName!='' and  c.BtypeName is not null)";
                         dtb = DbHelperSQL.Query(sql).Tables[0];
                         if (dtb.Rows.Count > 0)
                         {
@@ -397,10 +397,10 @@ namespace LanvaTro
                                 // UpdateReason to bcomment.
                                 sql = " update btype set bfullname=@BtypeName,bname=@BtypeName,mophone=@phone,  person=@Person,Telandaddress=@Mobile, Area=@newaddress,R_WARNUP=@ARCredit,DefInput=@ETypeID1,bcomment=@comment  where  btypeid=@btypeid ";
 
-                                // Marks every request row of this customer as written, whatever
-                                // its Checkzt, not only the approved row read above. The same
+                                // Marks the approved request rows of this customer as written,
+                                // leaving pending ones for a later call. The same
                                 // statement follows the btype update in every branch below.
-                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid ";
+                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid and Checkzt='1' ";
                                 // b is overwritten on every row, so the method's result reflects
                                 // only the last row's batch. The Belrator_Customer,
                                 // Belrator_Latitude and route writes below are not checked and
@@ -462,7 +462,7 @@ namespace LanvaTro
                         // etypeid comes from the route row in belrator_btypelode matched by
                         // LineID, while ETypeID1 is the salesperson carried on the request. When
                         // no route matches, etypeid is DBNull and reaches SQL as an empty string.
-                        sql = " select  c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null)";
+                        sql = " select  c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID ,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null)";
                         dtb = DbHelperSQL.Query(sql).Tables[0];
                         if (dtb.Rows.Count > 0)
                         {
@@ -470,7 +470,7 @@ namespace LanvaTro
                             {
                                 sql = " update btype set  Tel1=@phone, fullname=@BtypeName,  linkman1=@Person,LinkMobile1=@Mobile, TelAndAddress=@newaddress, etypeid=@etypeid1, comment=@comment, ARLimit=@ARCredit where  typeid=@btypeid ";
 
-                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid ";
+                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid and Checkzt='1' ";
                                 // Deleting before inserting keeps a single btype_credit row for
                                 // this customer under StypeId '00001', holding the new credit
                                 // limit. The insert names no columns, so it depends on
@@ -521,7 +521,7 @@ namespace LanvaTro
                         break;
 
                     case "CMBV13":
-                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment,pricetype   from btype, Belrator_UpdateCustomer c  left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid  and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null)";
+                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment,pricetype   from btype, Belrator_UpdateCustomer c  left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid  and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null)";
                         dtb = DbHelperSQL.Query(sql).Tables[0];
                         if (dtb.Rows.Count > 0)
                         {
@@ -569,7 +569,7 @@ namespace LanvaTro
                                 // untouched; the other CMB editions also set mobile from phone.
                                 sql = " update btype set fullname=@BtypeName, person=@Person,Area=@Mobile, TelAndAddress=@newaddress, etypeid=@etypeid1, comment=@comment, ARLimit=@ARCredit" + preprice + " where  typeid=@btypeid ";
 
-                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid ";
+                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid and Checkzt='1' ";
                                 List<SqlParameter> parameters = new List<SqlParameter>(RowParameters(dtb.Rows[i], "BtypeName", "Person", "Mobile", "newaddress", "etypeid1", "comment", "ARCredit", "btypeid"));
                                 parameters.Add(new SqlParameter("@preprice", pricemodel));
                                 b = DbHelperSQL.ExecuteSql(sql, parameters.ToArray()) > 0 ? true : false;
@@ -600,7 +600,7 @@ namespace LanvaTro
                     case "GMBV165":
                     case "CMBV145J":
                     case "CMNET148":
-                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment,pricetype   from btype, Belrator_UpdateCustomer c  left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid  and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null)";
+                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment,pricetype   from btype, Belrator_UpdateCustomer c  left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid  and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null)";
                         dtb = DbHelperSQL.Query(sql).Tables[0];
                         if (dtb.Rows.Count > 0)
                         {
@@ -636,7 +636,7 @@ namespace LanvaTro
                                 }
                                 sql = " update btype set mobile=@phone, fullname=@BtypeName, person=@Person,Area=@Mobile, TelAndAddress=@newaddress, etypeid=@etypeid1, comment=@comment, ARLimit=@ARCredit,preprice=@preprice where  typeid=@btypeid ";
 
-                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid ";
+                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid and Checkzt='1' ";
                                 List<SqlParameter> parameters = new List<SqlParameter>(RowParameters(dtb.Rows[i], "phone", "BtypeName", "Person", "Mobile", "newaddress", "etypeid1", "comment", "ARCredit", "btypeid"));
                                 parameters.Add(new SqlParameter("@preprice", pricemodel));
                                 b = DbHelperSQL.ExecuteSql(sql, parameters.ToArray()) > 0 ? true : false;
@@ -661,7 +661,8 @@ namespace LanvaTro
                     case "QFBJII74":
                     case "QFBJII90":
                     case "QFBJII80":
-                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null)";
+                    case "FoodTop64":
+                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid ,c.ETypeID ETypeID1,c.ARCredit,c.UpdateReason comment  from btype,Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null)";
                         dtb = DbHelperSQL.Query(sql).Tables[0];
                         if (dtb.Rows.Count > 0)
                         {
@@ -672,7 +673,7 @@ namespace LanvaTro
                                 // written into both LinkPhone and Tel.
                                 sql = " declare @TG  INT  exec Gp_XW_BaseUpdateTag 'B',@TG OUT;update btype set  Updatetag=@TG, fullname=@BtypeName,  person=@Person, LinkPhone=@Mobile,Tel=@Mobile,  Address=@newaddress where  typeid=@btypeid ";
 
-                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid ";
+                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid and Checkzt='1' ";
                                 b = DbHelperSQL.ExecuteSql(sql, RowParameters(dtb.Rows[i], "BtypeName", "Person", "Mobile", "newaddress", "btypeid")) > 0 ? true : false;
                                 sql = " update Belrator_Customer set Address=@newaddress where  TypeID_=@btypeid  ";
                                 DbHelperSQL.ExecuteSql(sql, RowParameters(dtb.Rows[i], "newaddress", "btypeid"));
@@ -693,15 +694,15 @@ namespace LanvaTro
                     case "FZNetII81":
                         // The FZ select reads no ETypeID1, ARCredit or comment, so the
                         // salesperson, credit limit and reason are not applied for these editions.
-                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid    from btype, Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' or  c.BtypeName is not null)";
+                        sql = " select c.loginid,c.phone,c.BtypeName,btype.typeid btypeid,c.newaddress,c.Person,c.Mobile,c.Longitude,c.Latitude,c.LineID,belrator_btypelode.etypeid    from btype, Belrator_UpdateCustomer c left join belrator_btypelode on belrator_btypelode.num=c.LineID where btype.typeid=c.btypeid and c.Checkzt='1' and c.Uploadzt='0' and (c.BtypeName!='' and  c.BtypeName is not null)";
                         dtb = DbHelperSQL.Query(sql).Tables[0];
                         if (dtb.Rows.Count > 0)
                         {
                             for (int i = 0; i < dtb.Rows.Count; i++)
                             {
-                                sql = " update btype set  tel1=@phone,fullname=@BtypeName,person=@Person,tel1=@Mobile,  Address=@newaddress where  typeid=@btypeid ";
+                                sql = " update btype set  tel1=@phone,fullname=@BtypeName,person=@Person,  Address=@newaddress where  typeid=@btypeid ";
 
-                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid ";
+                                sql += " update Belrator_UpdateCustomer set Uploadzt='1',date='" + System.DateTime.Now.ToString("yyyy-MM-dd") + "' where btypeid=@btypeid and Checkzt='1' ";
                                 b = DbHelperSQL.ExecuteSql(sql, RowParameters(dtb.Rows[i], "phone", "BtypeName", "Person", "Mobile", "newaddress", "btypeid")) > 0 ? true : false;
                                 sql = " update Belrator_Customer set Address=@newaddress where  TypeID_=@btypeid  ";
                                 DbHelperSQL.ExecuteSql(sql, RowParameters(dtb.Rows[i], "newaddress", "btypeid"));
