@@ -78,10 +78,10 @@ namespace LanvaTro
             strSql.AppendLine(" Insert Into Belrator_DealersUserLimit(TypeID_,Sort,SortName,LimitType,LimitName,LimitValue,Comment,xiwamaxtime)   Select Distinct A.LoginID,B.Sort,B.SortName,B.LimitType,B.LimitName,B.LimitValue,B.Comment,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'   From Belrator_DealersUser A,Belrator_DealersUserLimitType B where B.IsUsed='0'  ");
             // Accounts whose TypeID_ is 'Admin' get no rows from this insert.
             strSql.AppendLine("    and A.TypeID_<>'Admin';");
-            // This sets LimitValue=1 on every row of the account returned by the subquery, which
+            // This sets LimitValue=1 on every row of each account returned by the subquery, which
             // must have SysType=1 and be neither deleted nor stopped. With no such account, no row
             // changes.
-            strSql.AppendLine(" UPDATE Belrator_DealersUserLimit  SET xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', LimitValue=1 WHERE typeid_=(SELECT LoginID FROM dbo.Belrator_DealersUser WHERE SysType=1 and deleted='0' and isstop='0'); ");
+            strSql.AppendLine(" UPDATE Belrator_DealersUserLimit  SET xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', LimitValue=1 WHERE typeid_ in (SELECT LoginID FROM dbo.Belrator_DealersUser WHERE SysType=1 and deleted='0' and isstop='0'); ");
             bb = DbHelperSQL.ExecuteSql(strSql.ToString()) >= 0;
             //添加企业管理员限量表End 
 
@@ -422,7 +422,7 @@ namespace LanvaTro
             strSql.AppendLine(" Update Belrator_UserLimitType Set IsUsed='1' where LimitType In (Select LimitType From Belrator_UserLimit Group by LimitType);");
             strSql.AppendLine(" Insert Into Belrator_UserLimit(TypeID_,Sort,SortName,LimitType,LimitName,LimitValue,Comment,xiwamaxtime,SortNum)   Select Distinct A.LoginID,B.Sort,B.SortName,B.LimitType,B.LimitName,B.LimitValue,B.Comment,'" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "',B.SortNum   From Belrator_User A,Belrator_UserLimitType B where B.IsUsed='0' and A.deleted='0' AND A.isstop='0' and A.TypeID_<>'Admin';");
             // Every SysType=1 operator gets full rights, whatever their deleted or isstop flags,
-            // unlike the single active account in the dealer step. This is placed after all
+            // unlike the active accounts in the dealer step. This is placed after all
             // inserts so the rows just added are included.
             strSql.AppendLine(" UPDATE Belrator_UserLimit  SET xiwamaxtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "', LimitValue=1 WHERE typeid_ in (SELECT LoginID FROM dbo.Belrator_User WHERE SysType=1); ");
             bb = DbHelperSQL.ExecuteSql(strSql.ToString()) >= 0;
