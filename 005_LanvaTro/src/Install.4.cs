@@ -337,7 +337,7 @@ namespace LanvaTro
             StringBuilder strSql = new StringBuilder();
             //用来存储分中对应的本地数据库列表
             strSql.Append(" IF Not exists (Select * From dbo.sysobjects where ");
-            strSql.Append(" id = object_id(N'[dbo].[ Belrator_ZT]') And xtype='U')");
+            strSql.Append(" id = object_id(N'[dbo].[Belrator_ZT]') And xtype='U')");
             strSql.Append(" Begin ");
             strSql.Append(" CREATE TABLE [Belrator_ZT] (  ");
             strSql.Append(" [Nub]  [int] IDENTITY (1, 1) NOT NULL ,   ");
@@ -375,7 +375,7 @@ namespace LanvaTro
             StringBuilder strSql = new StringBuilder();
             //用来存储分中对应的本地数据库列表
             strSql.Append(" IF Not exists (Select * From dbo.sysobjects where ");
-            strSql.Append(" id = object_id(N'[dbo].[ Belrator_ZT]') And xtype='U')");
+            strSql.Append(" id = object_id(N'[dbo].[Belrator_ZT]') And xtype='U')");
             strSql.Append(" Begin ");
             strSql.Append(" CREATE TABLE [Belrator_ZT] (  ");
             strSql.Append(" [Nub]  [int] IDENTITY (1, 1) NOT NULL ,   ");
@@ -396,8 +396,9 @@ namespace LanvaTro
             strSql.Append(" End  ");
             DbHelperSQL.ExecuteSqltestNew(strSql.ToString());
 
+            strSql = new StringBuilder();
             strSql.Append(" IF Not exists (Select * From dbo.sysobjects where ");
-            strSql.Append(" id = object_id(N'[dbo].[ Belrator_ZT]') And xtype='U')");
+            strSql.Append(" id = object_id(N'[dbo].[Belrator_ZT]') And xtype='U')");
             strSql.Append(" Begin ");
             strSql.Append(" CREATE TABLE [Belrator_ZT] (  ");
             strSql.Append(" [Nub]  [int] IDENTITY (1, 1) NOT NULL ,   ");
@@ -672,7 +673,7 @@ namespace LanvaTro
             strSql = new StringBuilder();
             //用来存储分中对应的本地数据库列表
             strSql.Append(" IF Not exists (Select * From dbo.sysobjects where ");
-            strSql.Append(" id = object_id(N'[dbo].[ Belrator_ZT]') And xtype='U')");
+            strSql.Append(" id = object_id(N'[dbo].[Belrator_ZT]') And xtype='U')");
             strSql.Append(" Begin ");
             strSql.Append(" CREATE TABLE [Belrator_ZT] (  ");
             strSql.Append(" [Nub]  [int] IDENTITY (1, 1) NOT NULL ,   ");
@@ -713,8 +714,8 @@ namespace LanvaTro
             strSql.Append("  [virtual] [varchar](500) NULL, ");
             strSql.Append("  [WXSerUrl] [varchar](500) NULL ");
             strSql.Append(" ) ");
-            strSql.Append("   insert into  WltSystemData.dbo.Belrator_UserPCInfo (Compary,Industry,Area,Person,Mobile,PCUrl,PCPort,Comment,WXSerUrl, virtual) ");
-            strSql.Append("  SELECT Compary,Industry,Area,Person,Mobile,PCUrl,PCPort,Comment,WXSerUrl,virtual   FROM master.dbo.Belrator_UserPCInfo  ");
+            strSql.Append("   insert into  WltSystemData.dbo.Belrator_UserPCInfo (SysID,Compary,Industry,Area,Person,Mobile,PCUrl,PCPort,Comment,WXSerUrl, virtual) ");
+            strSql.Append("  SELECT SysID,Compary,Industry,Area,Person,Mobile,PCUrl,PCPort,Comment,WXSerUrl,virtual   FROM master.dbo.Belrator_UserPCInfo  ");
             strSql.Append("    ORDER BY SysID ");
             strSql.Append(" End ");
             DbHelperSQL.ExecuteSqltestNew(strSql.ToString());
