@@ -762,7 +762,7 @@ namespace LanvaTro
 
                 stb = new StringBuilder();
                 stb.Append(" IF Not exists (Select * From dbo.sysobjects where ");
-                stb.Append(" id = object_id(N'[dbo].[ Belrator_PtypeImage]') And xtype='U')");
+                stb.Append(" id = object_id(N'[dbo].[Belrator_PtypeImage]') And xtype='U')");
                 stb.Append(" Begin ");
                 stb.Append(" CREATE TABLE [Belrator_PtypeImage] (  ");
                 stb.Append(" [Nub]  [int] IDENTITY (1, 1) NOT NULL ,   ");
@@ -881,6 +881,8 @@ namespace LanvaTro
 
                 //=============================拍照类型表========================\\
                 stb = new StringBuilder();
+                stb.Append(" IF NOT EXISTS (SELECT * FROM sysobjects WHERE id=OBJECT_ID('Belrator_ImageType')) ");
+                stb.Append(" Begin ");
                 stb.Append(" CREATE TABLE Belrator_ImageType( ");
                 stb.Append(" [Num] [int] IDENTITY (1, 1) NOT NULL ,  ");
                 stb.Append(" [SysType] INT DEFAULT 0 ,  ");
@@ -897,8 +899,8 @@ namespace LanvaTro
                 //加载自带数据
                 stb.Append("  insert into Belrator_ImageType(SysType,TypelId ,Typeusercode,Typename,COMMENT ,deleted ,isstop ) ");
                 // The row with SysType 1 and TypelId '99999' is the one seeded as a system type.
-                // The others are SysType 0. The seed rows are in the same batch as an unguarded
-                // CREATE.
+                // The others are SysType 0. The seed rows go in only in the run that creates the
+                // table.
                 stb.Append(" SELECT '1','99999','qdpz','签到拍照','系统类型','0','0'; ");
                 stb.Append("  insert into Belrator_ImageType(SysType,TypelId ,Typeusercode,Typename,COMMENT ,deleted ,isstop ) ");
                 stb.Append(" values('0','00001','hjcl','货架陈列','','0','0'); ");
@@ -914,6 +916,7 @@ namespace LanvaTro
                 stb.Append(" values('0','00006','pop','POP','','0','0'); ");
                 stb.Append("  insert into Belrator_ImageType(SysType,TypelId ,Typeusercode,Typename,COMMENT ,deleted ,isstop ) ");
                 stb.Append(" values('0','00000','lssj','历史数据','','0','0'); ");
+                stb.Append(" End ");
 
                 DbHelperSQL.ExecuteSql(stb.ToString());
 
@@ -1129,7 +1132,7 @@ namespace LanvaTro
                 stb.Append(" End  ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
                 stb = new StringBuilder();
-                stb.Append(" if  exists(select 1 from syscolumns  where id=object_id('belrator_billindex') and name='BillImage') ");
+                stb.Append(" if  exists(select 1 from syscolumns  where id=object_id('belrator_billindex') and name='BillImage' and xtype<>34) ");
                 stb.Append(" Begin  ");
                 stb.Append(" alter table belrator_billindex drop column BillImage");
                 stb.Append(" End  ");
@@ -1141,7 +1144,7 @@ namespace LanvaTro
                 stb.Append(" End  ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
                 stb = new StringBuilder();
-                stb.Append(" if  exists(select 1 from syscolumns  where id=object_id('belrator_billindex') and name='BillImage2') ");
+                stb.Append(" if  exists(select 1 from syscolumns  where id=object_id('belrator_billindex') and name='BillImage2' and xtype<>34) ");
                 stb.Append(" Begin  ");
                 stb.Append(" alter table belrator_billindex drop column BillImage2");
                 stb.Append(" End  ");
@@ -1153,7 +1156,7 @@ namespace LanvaTro
                 stb.Append(" End  ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
                 stb = new StringBuilder();
-                stb.Append(" if  exists(select 1 from syscolumns  where id=object_id('belrator_billindex') and name='BillImage3') ");
+                stb.Append(" if  exists(select 1 from syscolumns  where id=object_id('belrator_billindex') and name='BillImage3' and xtype<>34) ");
                 stb.Append(" Begin  ");
                 stb.Append(" alter table belrator_billindex drop column BillImage3");
                 stb.Append(" End  ");
@@ -2203,9 +2206,9 @@ namespace LanvaTro
                 stb.Append("    begin");
                 stb.Append("     if not exists(select * from syscolumns where id = object_id('PromoStock') and name = 'TypeUseruuID')");
                 stb.Append("        begin");
-                stb.Append("            alter table promoptype add TypeUseruuID varchar(200);");
-                stb.Append("            alter table promoptype add inserttime varchar(200);");
-                stb.Append("            alter table promoptype add BillType varchar(200);");
+                stb.Append("            alter table PromoStock add TypeUseruuID varchar(200);");
+                stb.Append("            alter table PromoStock add inserttime varchar(200);");
+                stb.Append("            alter table PromoStock add BillType varchar(200);");
                 stb.Append("       end");
                 stb.Append("   end ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
@@ -2214,9 +2217,9 @@ namespace LanvaTro
                 stb.Append("    begin");
                 stb.Append("     if not exists(select * from syscolumns where id = object_id('PromoBtype') and name = 'TypeUseruuID')");
                 stb.Append("        begin");
-                stb.Append("            alter table promoptype add TypeUseruuID varchar(200);");
-                stb.Append("            alter table promoptype add inserttime varchar(200);");
-                stb.Append("            alter table promoptype add BillType varchar(200);");
+                stb.Append("            alter table PromoBtype add TypeUseruuID varchar(200);");
+                stb.Append("            alter table PromoBtype add inserttime varchar(200);");
+                stb.Append("            alter table PromoBtype add BillType varchar(200);");
                 stb.Append("       end");
                 stb.Append("   end ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
@@ -2225,9 +2228,9 @@ namespace LanvaTro
                 stb.Append("    begin");
                 stb.Append("     if not exists(select * from syscolumns where id = object_id('PromoEtype') and name = 'TypeUseruuID')");
                 stb.Append("        begin");
-                stb.Append("            alter table promoptype add TypeUseruuID varchar(200);");
-                stb.Append("            alter table promoptype add inserttime varchar(200);");
-                stb.Append("            alter table promoptype add BillType varchar(200);");
+                stb.Append("            alter table PromoEtype add TypeUseruuID varchar(200);");
+                stb.Append("            alter table PromoEtype add inserttime varchar(200);");
+                stb.Append("            alter table PromoEtype add BillType varchar(200);");
                 stb.Append("       end");
                 stb.Append("   end ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
@@ -2236,9 +2239,9 @@ namespace LanvaTro
                 stb.Append("    begin");
                 stb.Append("     if not exists(select * from syscolumns where id = object_id('PromoPtype_List') and name = 'TypeUseruuID')");
                 stb.Append("        begin");
-                stb.Append("            alter table promoptype add TypeUseruuID varchar(200);");
-                stb.Append("            alter table promoptype add inserttime varchar(200);");
-                stb.Append("            alter table promoptype add BillType varchar(200);");
+                stb.Append("            alter table PromoPtype_List add TypeUseruuID varchar(200);");
+                stb.Append("            alter table PromoPtype_List add inserttime varchar(200);");
+                stb.Append("            alter table PromoPtype_List add BillType varchar(200);");
                 stb.Append("       end");
                 stb.Append("   end ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
@@ -2332,6 +2335,7 @@ namespace LanvaTro
                 }
                 stb = new StringBuilder();
                 stb.Append(" IF NOT EXISTS (SELECT * FROM sysobjects WHERE id=OBJECT_ID('Belrator_UserKaoQinTime')) ");
+                stb.Append(" Begin ");
                 stb.Append(" CREATE TABLE Belrator_UserKaoQinTime( ");
                 stb.Append(" [TimeID][int] IDENTITY(1, 1) NOT NULL, ");
                 stb.Append(" [TeamID][varchar](100) DEFAULT '', ");
@@ -2351,6 +2355,7 @@ namespace LanvaTro
                 // KaoqinEndTime become its time slot '01'.
                 stb.Append(" SELECT TeamID,'01','默认时段',KaoqinBeginTime,KaoqinEndTime ");
                 stb.Append(" FROM Belrator_UserKaoQinSet ");
+                stb.Append(" End ");
                 DbHelperSQL.ExecuteSql(stb.ToString());
 
                 stb = new StringBuilder();
