@@ -169,7 +169,7 @@ namespace LanvaTro
             string LoginId = "";
             if (EditionName == "HHIIOrTop101" || EditionName == "HHIIOrTop125" || EditionName == "HHIIOrTop126" || EditionName == "HHIIOrTop102" || EditionName == "HHIIOrTop103" || EditionName == "HHIIOrTop105" || EditionName == "HHIIOrTop106"
              || EditionName == "HHIIOrTopOnline103" || EditionName == "HHIIOrTop107" || EditionName == "HHIIOrTop110" || EditionName == "HHIIOrTop120" || EditionName == "HHPuJI120"
-             || EditionName == "HHPuJI916" || EditionName == "HHIIOrTopOnline100" || EditionName == "FZSIIV54" || EditionName == "FZPJ55" || EditionName == "FZNetII66" || EditionName == "FZNetII81" || EditionName == "FoodTop64" || EditionName == "FoodTopV81"
+             || EditionName == "HHPuJI916" || EditionName == "HHIIOrTopOnline100" || EditionName == "FZSIIV54" || EditionName == "FZPJ55" || EditionName == "FZNetII66" || EditionName == "FZNetII64" || EditionName == "FZNetII81" || EditionName == "FoodTop64" || EditionName == "FoodTopV81"
                  || EditionName == "FoodTopV82" || EditionName == "FoodTopV85" || EditionName == "FoodTopV94" || EditionName == "SYLSV90" || EditionName == "QFBJII74" || EditionName == "QFBJII90" || EditionName == "QFBJII80")
             {
                 LoginId = "00000";
