@@ -400,8 +400,8 @@ namespace LanvaTro
                 {
                     //创建系统数据
                     SqlParameter[] parameters = {
-			            new SqlParameter("@SysType", '0'),
-                        new SqlParameter("@XiWaMaxNum", '0')
+			            new SqlParameter("@SysType", "0"),
+                        new SqlParameter("@XiWaMaxNum", "0")
 			        };
                     Dictionary<string, object> htpara = new Dictionary<string, object>();
                     // pr_Belrator_Updateunitsprice is installed by the loop above (slot 32), so
@@ -413,7 +413,7 @@ namespace LanvaTro
                 {
                     //创建系统数据
                     SqlParameter[] parameters = {
-			            new SqlParameter("@SysType", '0')		
+			            new SqlParameter("@SysType", "0")		
 			        };
                     Dictionary<string, object> htpara = new Dictionary<string, object>();
                     DbHelperSQL.IsRunProcedure("pr_Belrator_Updateunitsprice", parameters);
