@@ -87,9 +87,8 @@ namespace LanvaTro
             strSql.Append(" End ");
 
             i = DbHelperSQL.ExecuteSql(strSql.ToString());
-            // Returns true only when more than one row was affected. A table with exactly one row
-            // reports false even though it was updated.
-            return i > 1 ? true : false;
+            // Returns true when at least one row was affected.
+            return i > 0 ? true : false;
 
         }
 
