@@ -400,31 +400,31 @@ namespace LanvaTro.财贸
                     // unit number. Each update touches only the price type with the PriceName
                     // given in that statement.
                     sb.Append("  and Belrator_PTypePrice.PriceType = C.PriceType  AND a.nUnit=b.UnitNum ");
-                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice1';");
+                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='TradePrice1';");
 
                     sb.Append("  Update Belrator_PTypePrice Set Price=A.TradePrice2 ");
                     sb.Append("  From T_Jxc_PtypeUnit A,Belrator_PTypeUnits B,Belrator_PriceType C  ");
                     sb.Append("  Where A.pTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_  ");
                     sb.Append("  and Belrator_PTypePrice.PriceType = C.PriceType  AND a.nUnit=b.UnitNum ");
-                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice2';");
+                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='TradePrice2';");
 
                     sb.Append("  Update Belrator_PTypePrice Set Price=A.TradePrice3 ");
                     sb.Append("  From T_Jxc_PtypeUnit A,Belrator_PTypeUnits B,Belrator_PriceType C  ");
                     sb.Append("  Where A.pTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_  ");
                     sb.Append("  and Belrator_PTypePrice.PriceType = C.PriceType  AND a.nUnit=b.UnitNum ");
-                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice3';");
+                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='TradePrice3';");
 
                     sb.Append("  Update Belrator_PTypePrice Set Price=A.TradePrice4 ");
                     sb.Append("  From T_Jxc_PtypeUnit A,Belrator_PTypeUnits B,Belrator_PriceType C  ");
                     sb.Append("  Where A.pTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_  ");
                     sb.Append("  and Belrator_PTypePrice.PriceType = C.PriceType  AND a.nUnit=b.UnitNum ");
-                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice4';");
+                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='TradePrice4';");
 
                     sb.Append("  Update Belrator_PTypePrice Set Price=A.TradePrice5 ");
                     sb.Append("  From T_Jxc_PtypeUnit A,Belrator_PTypeUnits B,Belrator_PriceType C  ");
                     sb.Append("  Where A.pTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_  ");
                     sb.Append("  and Belrator_PTypePrice.PriceType = C.PriceType  AND a.nUnit=b.UnitNum ");
-                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice5';");
+                    sb.Append("  and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='TradePrice5';");
 
                     sb.Append("  Update Belrator_PTypePrice Set Price=A.RetailPrice ");
                     sb.Append("  From T_Jxc_PtypeUnit A,Belrator_PTypeUnits B,Belrator_PriceType C  ");
