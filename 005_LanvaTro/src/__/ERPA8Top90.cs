@@ -286,7 +286,7 @@ namespace LanvaTro.分销
                             {
                                 if (getshoupt.Rows[h]["RState"].ToString() == "2")
                                 {
-                                    DataTable IfShouPtype = InstallContent.GetIfWltKtype(getshoupt.Rows[h]["Etypeid"].ToString(), BasicAtable.Rows[i]["TypeID_"].ToString());
+                                    DataTable IfShouPtype = InstallContent.GetIfWltAtype(getshoupt.Rows[h]["Etypeid"].ToString(), BasicAtable.Rows[i]["TypeID_"].ToString());
                                     if (IfShouPtype.Rows.Count > 0)
                                     {
                                         //继续
@@ -327,7 +327,7 @@ namespace LanvaTro.分销
             // Kid is stored as ROWINDEX and STypeID_ is left empty. Only rows with DELETED='0' are
             // copied.
             strSql.Append(" insert into Belrator_Stock( STypeID_,TypeID_,ParID,leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,DELETED,ROWINDEX)  ");
-            strSql.Append("   select '' STypeID_,typeId,ParID,leveal,Sonnum,Soncount,UserCode,FullName,PyCode,Comment,DELETED,Kid  from Stock WHERE DELETED='0'    ");
+            strSql.Append("   select '' STypeID_,typeId,ParID,leveal,Sonnum,Soncount,UserCode,FullName,PyCode,Comment,DELETED,Kid  from Stock WHERE DELETED='0' and not exists (select TypeID_ from Belrator_Stock b where b.TypeID_=Stock.typeId)    ");
 
             result = DbHelperSQL.ExecuteSql(strSql.ToString());
             if (result < 0)
@@ -337,7 +337,7 @@ namespace LanvaTro.分销
             strSql.Length = 0;
             // rowindex is stored empty and STypeID_ is left empty.
             strSql.Append(" insert into Belrator_atype( STypeID_,TypeID_,ParID,leveal,Sonnum,Soncount,UserCode,FullName,NamePy,Comment,total,total00,DELETED,ROWINDEX)  ");
-            strSql.Append("   select '' STypeID_,typeId,ParID,leveal,Sonnum,Soncount,UserCode,FullName,PyCode,Comment,total,total00, deleted,'' rowindex  from atype where deleted='0'    ");
+            strSql.Append("   select '' STypeID_,typeId,ParID,leveal,Sonnum,Soncount,UserCode,FullName,PyCode,Comment,total,total00, deleted,'' rowindex  from atype where deleted='0' and not exists (select TypeID_ from Belrator_atype b where b.TypeID_=atype.typeId)    ");
             result = DbHelperSQL.ExecuteSql(strSql.ToString());
             if (result < 0)
             {
@@ -443,7 +443,7 @@ namespace LanvaTro.分销
                 strSql.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
                 strSql.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
                 strSql.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-                strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice" + i + "';");
+                strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PreSalePrice" + i + "';");
 
                 result = DbHelperSQL.ExecuteSql(strSql.ToString());
 
@@ -469,7 +469,7 @@ namespace LanvaTro.分销
             strSql.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
             strSql.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
             strSql.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-            strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='MinSalePrice';");
+            strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='LowSalePrice';");
             result = DbHelperSQL.ExecuteSql(strSql.ToString());
 
             if (result < 0)
