@@ -176,12 +176,12 @@ namespace LanvaTro.分销
                 strsql.Length = 0;
                 // The stored price is the base price scaled by the unit rate. For example,
                 // PrePrice1 = 10 and UnitRate = 12 give 120. Only rows whose price type is named
-                // PrePrice{k} are touched.
+                // PreSalePrice{k} are touched.
                 strsql.Append(" Update Belrator_PTypePrice Set Price=A.PrePrice" + k + "*B.UnitRate");
                 strsql.Append(" From PType A,Belrator_PTypeUnits B,Belrator_PriceType C");
                 strsql.Append(" Where Belrator_PTypePrice.PriceType = C.PriceType and");
                 strsql.Append(" Belrator_PTypePrice.PTypeID_=B.PTypeID_ and");
-                strsql.Append(" Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice" + k + "'");
+                strsql.Append(" Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PreSalePrice" + k + "'");
                 strsql.Append(" and A.TypeID=B.PTypeID_ ;");
                 resultcount = DbHelperSQL.ExecuteSql(strsql.ToString());
                 if (resultcount < 0)
@@ -238,8 +238,8 @@ namespace LanvaTro.分销
             #endregion
 
             #region 基础表
-            // Customers, staff, warehouses, departments and stock are all read inside this branch,
-            // so when BasicInfoType[1] is false none of them load. Indexes 1 to 5 and 8 are read,
+            // Customers, staff, warehouses, departments and stock each have their own flag, so
+            // they load whatever BasicInfoType[1] says. Indexes 1 to 5 and 8 are read,
             // so the array needs at least nine entries.
             if (BasicInfoType[1])
             {
@@ -309,6 +309,7 @@ namespace LanvaTro.分销
                       " From  PType A,Belrator_PTypeUnits B where A.Entrycode<>'' and A.TypeID=B.PTypeID_ And B.UnitNum='1';";
                 result = SQLiteFill.SQLiteDataFill(sql, "PTypeBarCode", connectstr);
                 if (!result) { return false; }
+            }
             #endregion
 
             #region 客户表
@@ -373,9 +374,8 @@ namespace LanvaTro.分销
                 result = SQLiteFill.SQLiteDataFill(sql, "GoodsStocks", connectstr);
                 if (!result) { return false; }
             }                        
-            }
             
-            // Holds the last fill's outcome. When BasicInfoType[1] is false, this is the AType
+            // Holds the last fill's outcome. When no flag is set, this is the AType
             // result.
             return result;
         }
