@@ -16,7 +16,12 @@ namespace LanvaTro.分销
             bool bFlag = false;
             StringBuilder strSql = new StringBuilder();
 
-            strSql.Append("delete deom from Belrator_PriceType;");
+            strSql.Append("delete from Belrator_PriceType;");
+            iret = DbHelperSQL.ExecuteSql(strSql.ToString());
+            if (iret <0)
+            {
+                return bFlag;
+            }
 
             //预售进价
             strSql.Length = 0;
@@ -149,7 +154,7 @@ namespace LanvaTro.分销
 			strSql.Length = 0;
 			strSql.Append(" Insert Into Belrator_Units(UnitID_,UserCode,FullName)");
 			strSql.Append(" Select NewID() as UnitID_,'' as UserCode,LTrim(RTrim(Unit2)) AS FullName From PType");
-			strSql.Append(" Where Unit1 Is Not Null and LTrim(RTrim(Unit1)) Not In");
+			strSql.Append(" Where Unit2 Is Not Null and LTrim(RTrim(Unit2)) Not In");
 			strSql.Append(" (Select Distinct FullName From Belrator_Units)");
 			strSql.Append(" Group By LTrim(RTrim(Unit2));");
 			iret = DbHelperSQL.ExecuteSql(strSql.ToString());
@@ -235,7 +240,7 @@ namespace LanvaTro.分销
 				strSql.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
 				strSql.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
 				strSql.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-				strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice" + I + "';");
+				strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PreSalePrice" + I + "';");
                 iret = DbHelperSQL.ExecuteSql(strSql.ToString());
                 if (iret < 0)
                 {
@@ -260,7 +265,7 @@ namespace LanvaTro.分销
 			strSql.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
 			strSql.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
 			strSql.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-			strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='MinSalePrice';");
+			strSql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='LowSalePrice';");
             // The retail, top and low sale price updates run as one batch.
             iret = DbHelperSQL.ExecuteSql(strSql.ToString());
             if (iret < 0)
