@@ -217,7 +217,7 @@ namespace LanvaTro.分销
                sql.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
                sql.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
                sql.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-               sql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice" + i + "';");
+               sql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PreSalePrice" + i + "';");
                num = DbHelperSQL.ExecuteSql(sql.ToString());
                if (num < 0)
                {
@@ -239,7 +239,7 @@ namespace LanvaTro.分销
            sql.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
            sql.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
            sql.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-           sql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='MinSalePrice';");
+           sql.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='LowSalePrice';");
            num = DbHelperSQL.ExecuteSql(sql.ToString());
            if (num < 0)
            {
@@ -372,6 +372,7 @@ namespace LanvaTro.分销
                {
                    return false;
                }
+           }
                #region  储存往来单位或供应商
                if (BasicInfoType[2])
                {
@@ -448,7 +449,6 @@ namespace LanvaTro.分销
                    }
                }
                #endregion
-           }
            #endregion
            // Every failure has already returned false, so reaching this point returns true.
            return bbb;
