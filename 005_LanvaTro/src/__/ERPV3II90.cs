@@ -281,7 +281,7 @@ namespace LanvaTro.分销
                             {
                                 if (hj.Rows[n]["RState"].ToString() == "2")
                                 {
-                                    DataTable existing = install.GetIfWltKtype(hj.Rows[n]["Etypeid"].ToString(), atype.Rows[i]["TypeID_"].ToString());
+                                    DataTable existing = install.GetIfWltAtype(hj.Rows[n]["Etypeid"].ToString(), atype.Rows[i]["TypeID_"].ToString());
                                     if (existing.Rows.Count > 0)
                                     {
                                     }
@@ -636,7 +636,7 @@ namespace LanvaTro.分销
             strb.Append(" From PType_Price A,Belrator_PTypeUnits B,Belrator_PriceType C");
             strb.Append(" Where A.PTypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_");
             strb.Append(" and Belrator_PTypePrice.PriceType = C.PriceType");
-            strb.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='MinSalePrice';");
+            strb.Append(" and Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName In ('MinSalePrice','LowSalePrice');");
             resu = Maticsoft.DBUtility.DbHelperSQL.ExecuteSql(strb.ToString());
             if (resu < 0)
             {
@@ -726,7 +726,7 @@ namespace LanvaTro.分销
                 }
                 else
                 {
-                    for (int i = 0; i < intdb / 1000; i++)
+                    for (int i = 0; i < (intdb + 999) / 1000; i++)
                     {
                         Int32 intdb1 = i * 1000;
 
@@ -758,7 +758,7 @@ namespace LanvaTro.分销
                 }
                 else
                 {
-                    for (int i = 0; i < intpricedb / 1000; i++)
+                    for (int i = 0; i < (intpricedb + 999) / 1000; i++)
                     {
                         Int32 intdb2 = i * 1000;
 
