@@ -193,7 +193,7 @@ namespace LanvaTro.辉煌
                 StrSql.Append(" From PType A,Belrator_PTypeUnits B,Belrator_PriceType C");
                 StrSql.Append(" Where Belrator_PTypePrice.PriceType = C.PriceType and");
                 StrSql.Append(" Belrator_PTypePrice.UnitID_=B.UnitID_ And C.PriceName='PrePrice" + i + "'");
-                StrSql.Append(" and A.TypeID=B.PTypeID_ ;");
+                StrSql.Append(" and A.TypeID=B.PTypeID_ and Belrator_PTypePrice.PTypeID_=B.PTypeID_ ;");
                 Result = DbHelperSQL.ExecuteSql(StrSql.ToString());
                 if (Result < 0)
                 {
@@ -221,7 +221,7 @@ namespace LanvaTro.辉煌
             {
                 return ReturnValue;
             }
-            return ReturnValue;
+            return true;
         }
 
 
