@@ -3040,7 +3040,7 @@ namespace LanvaTro
                         }
                         else if (abc[0] == "admin")
                         {
-                            strWhere = strWhere + " usercode = '" + SqlEscape(abc[0]) + "' or";
+                            strWhere = strWhere + " eusercode = '" + SqlEscape(abc[0]) + "' or";
                         }
                         else
                         {
