@@ -1,5 +1,5 @@
 -- The edition list SetIntercalate reads (SQLiteConnectionString): the product families of the edition classes
--- (005_LanvaTro/src/__) and the editions Install.Belrator_PriceType's switch names. Made into the SQLite file on first use.
+-- (005_LanvaTro/src/财贸, 分销, 服装, 食品 and 辉煌) and the editions Install.Belrator_PriceType's switch names. Made into the SQLite file on first use.
 create table EditionType(Num integer, Sort text, UserCode text, FullName text, Deleted text, Say text, COMMENT text);
 create table EditionList(Num integer, Sort text, Name text, TypeNum integer, Edition text, FullName text, DBVer text, Deleted text, Say text, xu integer, COMMENT text);
 insert into EditionType values(1,'1','ERP','分销','0','','');
