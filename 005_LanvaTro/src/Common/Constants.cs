@@ -27,7 +27,7 @@ namespace EVTAVIA
 
     public static class Return
     {
-        /// <summary>The reply the service gives elsewhere when the CodeWord check fails (AndroidWebSevice.13.asmx.cs).</summary>
+        /// <summary>The reply the service gives elsewhere when the CodeWord check fails (AndroidWebSevice.PhotosAndDocuments.asmx.cs).</summary>
         public const string NotCodeWord = "2267";
         public const string KeepSyetem = "系统维护中";
     }
@@ -36,7 +36,7 @@ namespace EVTAVIA
     {
         public const string _Successful = "1";
         public const string _UnIdentification = "0";
-        /// <summary>The reply the service gives elsewhere when the CodeWord check fails (AndroidWebSevice.13.asmx.cs).</summary>
+        /// <summary>The reply the service gives elsewhere when the CodeWord check fails (AndroidWebSevice.PhotosAndDocuments.asmx.cs).</summary>
         public const string _CodeWordError = "2267";
     }
 

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-// DES helpers of the code-word check and of the encrypted replies (AndroidWebSevice.9.asmx.cs), both through
+// DES helpers of the code-word check and of the encrypted replies (AndroidWebSevice.DailyAndTodayReports.asmx.cs), both through
 // DBUtility.String.DESEncrypt: the check with the key its caller gives, the replies with the DESKey setting.
 namespace Utils
 {
