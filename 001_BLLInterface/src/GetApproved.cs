@@ -73,7 +73,7 @@ namespace BLL.Interface
                         string Audstate = "";
                         // Only the exact text "完成" is reported as approved. Every other state,
                         // including an empty one, is reported as waiting.
-                        if (StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["auditstate"])) == "完成")
+                        if (StringPlus.ToStr(dt.Rows[i]["auditstate"]) == "完成")
                         {
                             Audstate = "审核通过";
                         }
@@ -85,11 +85,11 @@ namespace BLL.Interface
                         // did not return, so every column named here must exist in the result.
                         li.Add(new GetDataList
                         {
-                            BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
+                            BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
                             Audstate = Audstate,
-                            ETypeid = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"])),
-                            EFullName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"])),
-                            AuditReson = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AuditReson"]))
+                            ETypeid = StringPlus.ToStr(dt.Rows[i]["BCheckedName"]),
+                            EFullName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"]),
+                            AuditReson = StringPlus.ToStr(dt.Rows[i]["AuditReson"])
                         });
                     }
                     return li;
@@ -171,8 +171,8 @@ namespace BLL.Interface
                                     {
                                     li.Add(new Split
                                     {
-                                        BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                        FullName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"]))
+                                        BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                        FullName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"])
                                     });
                                     break;
                                     }
@@ -180,8 +180,8 @@ namespace BLL.Interface
                                     {
                                     li.Add(new Split
                                     {
-                                        BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                        FullName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"]))
+                                        BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                        FullName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"])
                                     });
                                     break;
                                     }
@@ -191,8 +191,8 @@ namespace BLL.Interface
                                     {
                                         li.Add(new Split
                                         {
-                                            BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                            FullName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AuditeeFullName"]))
+                                            BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                            FullName = StringPlus.ToStr(dt.Rows[i]["AuditeeFullName"])
                                         });
                                         break;
                                     }
@@ -208,7 +208,7 @@ namespace BLL.Interface
                                         li.Add(new Split
                                         {
                                             BillDate = AuditDate,
-                                            FullName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"]))
+                                            FullName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"])
                                         });
                                         break;
                                     }
@@ -281,8 +281,8 @@ namespace BLL.Interface
                         // Reason is filled from the AuditReson column and Auditing from Comment.
                         li.Add(new Andits
                         {
-                            Reason = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AuditReson"])),
-                            Auditing = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Comment"]))
+                            Reason = StringPlus.ToStr(dt.Rows[i]["AuditReson"]),
+                            Auditing = StringPlus.ToStr(dt.Rows[i]["Comment"])
                         });
                     }
                     return li;
@@ -406,44 +406,44 @@ namespace BLL.Interface
                             {
                                 case "737573B1C7154F701F0359EDDAD76E3A":
                                     {
-                                        var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])));
+                                        var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(dt.Rows[i]["BillTypeID"]));
                             li.Add(new NoApproved
                             {
-                                BillNumberID = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillNumberID"])),
-                                BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                BillCode = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillCode"])),
-                                BillTypeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])),
+                                BillNumberID = StringPlus.ToStr(dt.Rows[i]["BillNumberID"]),
+                                BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                BillCode = StringPlus.ToStr(dt.Rows[i]["BillCode"]),
+                                BillTypeName = StringPlus.ToStr(dt.Rows[i]["BillTypeID"]),
                                 BillType = BillType,
-                                Totalmoney = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Totalmoney"])),
-                                Efullname = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BUserName"])),
-                                CheckeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"])),
-                                BType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BType"])),
-                                Zhaiyao = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Zhaiyao"])),
-                                Comment = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Comment"])),
-                                DealBTypeId = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["DealBTypeId"])),
-                                AudType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"]))
+                                Totalmoney = StringPlus.ToStr(dt.Rows[i]["Totalmoney"]),
+                                Efullname = StringPlus.ToStr(dt.Rows[i]["BUserName"]),
+                                CheckeName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"]),
+                                BType = StringPlus.ToStr(dt.Rows[i]["BType"]),
+                                Zhaiyao = StringPlus.ToStr(dt.Rows[i]["Zhaiyao"]),
+                                Comment = StringPlus.ToStr(dt.Rows[i]["Comment"]),
+                                DealBTypeId = StringPlus.ToStr(dt.Rows[i]["DealBTypeId"]),
+                                AudType = StringPlus.ToStr(dt.Rows[i]["AudType"])
                             });
                             break;
 
                                     }
                                 case "5BCE8F18879A4ADC96F1153CC4FC7B61":
                                     {
-                              var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])));
+                              var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(dt.Rows[i]["BillTypeID"]));
                             li.Add(new NoApproved
                             {
-                                BillNumberID = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillNumberID"])),
-                                BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                BillCode = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillCode"])),
-                                BillTypeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])),
+                                BillNumberID = StringPlus.ToStr(dt.Rows[i]["BillNumberID"]),
+                                BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                BillCode = StringPlus.ToStr(dt.Rows[i]["BillCode"]),
+                                BillTypeName = StringPlus.ToStr(dt.Rows[i]["BillTypeID"]),
                                 BillType = BillType,
-                                Totalmoney = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Totalmoney"])),
-                                Efullname = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BUserName"])),
-                                CheckeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"])),
-                                BType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BType"])),
-                                Zhaiyao = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Zhaiyao"])),
-                                Comment = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Comment"])),
-                                DealBTypeId = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["DealBTypeId"])),
-                                AudType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"]))
+                                Totalmoney = StringPlus.ToStr(dt.Rows[i]["Totalmoney"]),
+                                Efullname = StringPlus.ToStr(dt.Rows[i]["BUserName"]),
+                                CheckeName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"]),
+                                BType = StringPlus.ToStr(dt.Rows[i]["BType"]),
+                                Zhaiyao = StringPlus.ToStr(dt.Rows[i]["Zhaiyao"]),
+                                Comment = StringPlus.ToStr(dt.Rows[i]["Comment"]),
+                                DealBTypeId = StringPlus.ToStr(dt.Rows[i]["DealBTypeId"]),
+                                AudType = StringPlus.ToStr(dt.Rows[i]["AudType"])
                             });
                             break;
 
@@ -452,35 +452,35 @@ namespace BLL.Interface
                                 // Comment.
                                 case "A8ADA1E43C5C457B8477164672BB5F13":
                                     {
-                              var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])));
-                            AudType1 = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"]));
+                              var BillType = DBUtility.Billtype.GetBillType(editionname, StringPlus.ToStr(dt.Rows[i]["BillTypeID"]));
+                            AudType1 = StringPlus.ToStr(dt.Rows[i]["AudType"]);
                             string AudType = "";
-                            if (StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"])) == "未审核")
+                            if (StringPlus.ToStr(dt.Rows[i]["AudType"]) == "未审核")
                             {
                                 AudType = AudType1;
                             }
-                            else if (StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"])) == "部分审核")
+                            else if (StringPlus.ToStr(dt.Rows[i]["AudType"]) == "部分审核")
                             {
                                 AudType = AudType1;
                             }
-                            else if (StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"])) == "完成")
+                            else if (StringPlus.ToStr(dt.Rows[i]["AudType"]) == "完成")
                             {
                                 AudType = AudType1;
                             }
                             li.Add(new NoApproved
                             {
-                                BillNumberID = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillNumberID"])),
-                                BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                BillCode = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillCode"])),
-                                BillTypeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])),
+                                BillNumberID = StringPlus.ToStr(dt.Rows[i]["BillNumberID"]),
+                                BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                BillCode = StringPlus.ToStr(dt.Rows[i]["BillCode"]),
+                                BillTypeName = StringPlus.ToStr(dt.Rows[i]["BillTypeID"]),
                                 BillType = BillType,
-                                Zhaiyao = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Zhaiyao"])),
-                                Comment = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AuditReson"])),
-                                Totalmoney = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Totalmoney"])),
-                                Efullname = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BUserName"])),
-                                CheckeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"])),
-                                BType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BType"])),
-                                DealBTypeId = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["DealBTypeId"])),
+                                Zhaiyao = StringPlus.ToStr(dt.Rows[i]["Zhaiyao"]),
+                                Comment = StringPlus.ToStr(dt.Rows[i]["AuditReson"]),
+                                Totalmoney = StringPlus.ToStr(dt.Rows[i]["Totalmoney"]),
+                                Efullname = StringPlus.ToStr(dt.Rows[i]["BUserName"]),
+                                CheckeName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"]),
+                                BType = StringPlus.ToStr(dt.Rows[i]["BType"]),
+                                DealBTypeId = StringPlus.ToStr(dt.Rows[i]["DealBTypeId"]),
                                 AudType = AudType
                             });
                             break;
@@ -491,23 +491,23 @@ namespace BLL.Interface
                                 // called outside the try block below.
                                 case "9F332B0E855834EFEEBB6C816B465C20":
                                     {
-                              var BillType = DBUtility.Billtype.GetBillTypeCM(editionname, StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])), StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillIndexType"])));
+                              var BillType = DBUtility.Billtype.GetBillTypeCM(editionname, StringPlus.ToStr(dt.Rows[i]["BillTypeID"]), StringPlus.ToStr(dt.Rows[i]["BillIndexType"]));
                             try
                             {
                                 li.Add(new NoApproved
                                 {
-                                    BillNumberID = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillNumberID"])),
-                                    BillDate = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillDate"])),
-                                    BillCode = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillCode"])),
-                                    BillTypeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])),
+                                    BillNumberID = StringPlus.ToStr(dt.Rows[i]["BillNumberID"]),
+                                    BillDate = StringPlus.ToStr(dt.Rows[i]["BillDate"]),
+                                    BillCode = StringPlus.ToStr(dt.Rows[i]["BillCode"]),
+                                    BillTypeName = StringPlus.ToStr(dt.Rows[i]["BillTypeID"]),
                                     BillType = BillType,
-                                    Totalmoney = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Totalmoney"])),
-                                    DealBTypeId = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["DealBTypeId"])),
-                                    BillIndexType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BillTypeID"])),
-                                    AudType = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["AudType"])),
-                                    CheckeName = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BCheckedName"])),
-                                    Zhaiyao = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["Zhaiyao"])),
-                                    Efullname = StringPlus.ToStr(StringPlus.ToStr(dt.Rows[i]["BUserName"]))
+                                    Totalmoney = StringPlus.ToStr(dt.Rows[i]["Totalmoney"]),
+                                    DealBTypeId = StringPlus.ToStr(dt.Rows[i]["DealBTypeId"]),
+                                    BillIndexType = StringPlus.ToStr(dt.Rows[i]["BillTypeID"]),
+                                    AudType = StringPlus.ToStr(dt.Rows[i]["AudType"]),
+                                    CheckeName = StringPlus.ToStr(dt.Rows[i]["BCheckedName"]),
+                                    Zhaiyao = StringPlus.ToStr(dt.Rows[i]["Zhaiyao"]),
+                                    Efullname = StringPlus.ToStr(dt.Rows[i]["BUserName"])
                                 });
                             }
                             catch
