@@ -37,15 +37,15 @@ namespace LanvaTro
                 // Both branches call the same procedure with @SysType; only the listed editions
                 // also pass @XiWaMaxNum. The call runs before any column is added in this method,
                 // against the schema as it stood, and its result is not checked.
-                param[0] = new SqlParameter("@SysType", (object)"0");
-                param[1] = new SqlParameter("@XiWaMaxNum", (object)"0");
+                param[0] = new SqlParameter("@SysType", "0");
+                param[1] = new SqlParameter("@XiWaMaxNum", "0");
                 var outDic = new Dictionary<string, object>();
                 DbHelperSQL.IsRunProcedure("pr_Belrator_Updateunitsprice", param);
             }
             else
             {
                 IDataParameter[] param = new IDataParameter[1];
-                param[0] = new SqlParameter("@SysType", (object)"0");
+                param[0] = new SqlParameter("@SysType", "0");
                 var outDic = new Dictionary<string, object>();
                 DbHelperSQL.IsRunProcedure("pr_Belrator_Updateunitsprice", param);
             }
