@@ -391,7 +391,7 @@ namespace BLL.Interface
                 // below reads Zhaiyao from each row.
                 if ((dt.Columns.Contains("Zhaiyao") ? 1 : 0) == EmbeddedResource.ReadInt(500))
                 {
-                    DataColumn dcNew = dt.Columns.Add("Zhaiyao", typeof(string));
+                    dt.Columns.Add("Zhaiyao", typeof(string));
                 }
                     #region 筛选审核状态
                     // Every row from the start index up to the row count is visited. There is no

@@ -43,107 +43,107 @@ namespace BLL.Interface
             // added here and must come from the query.
             if (Atypeid.Columns.Contains("BTypeID_") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("BTypeID_", typeof(string));
+                Atypeid.Columns.Add("BTypeID_", typeof(string));
             }
             if (Atypeid.Columns.Contains("ETypeID_") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("ETypeID_", typeof(string));
+                Atypeid.Columns.Add("ETypeID_", typeof(string));
             }
             if (Atypeid.Columns.Contains("KTypeID_") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("KTypeID_", typeof(string));
+                Atypeid.Columns.Add("KTypeID_", typeof(string));
             }
             if (Atypeid.Columns.Contains("AtypeID") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("AtypeID", typeof(string));
+                Atypeid.Columns.Add("AtypeID", typeof(string));
             }
             if (Atypeid.Columns.Contains("AtypeName") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("AtypeName", typeof(string));
+                Atypeid.Columns.Add("AtypeName", typeof(string));
             }
             if (Atypeid.Columns.Contains("AtypeUserCode") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("AtypeUserCode", typeof(string));
+                Atypeid.Columns.Add("AtypeUserCode", typeof(string));
             }
             if (Atypeid.Columns.Contains("AtypeTotal") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("AtypeTotal", typeof(string));
+                Atypeid.Columns.Add("AtypeTotal", typeof(string));
             }
             if (Atypeid.Columns.Contains("KTypeID2_") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("KTypeID2_", typeof(string));
+                Atypeid.Columns.Add("KTypeID2_", typeof(string));
             }
             if (Atypeid.Columns.Contains("KTypeName2") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("KTypeName2", typeof(string));
+                Atypeid.Columns.Add("KTypeName2", typeof(string));
             }
 
             if (Atypeid.Columns.Contains("DTypeID_") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("DTypeID_", typeof(string));
+                Atypeid.Columns.Add("DTypeID_", typeof(string));
             }
 
             if (Atypeid.Columns.Contains("CheckName") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("CheckName", typeof(string));
+                Atypeid.Columns.Add("CheckName", typeof(string));
             }
             if (Atypeid.Columns.Contains("CheckID") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("CheckID", typeof(string));
+                Atypeid.Columns.Add("CheckID", typeof(string));
             }
             if (Atypeid.Columns.Contains("Commnet") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("Commnet", typeof(string));
+                Atypeid.Columns.Add("Commnet", typeof(string));
             }
             if (Atypeid.Columns.Contains("BillID") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("BillID", typeof(string));
+                Atypeid.Columns.Add("BillID", typeof(string));
             }
             if (Atypeid.Columns.Contains("STypeID") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("STypeID", typeof(string));
+                Atypeid.Columns.Add("STypeID", typeof(string));
             }
             if (Atypeid.Columns.Contains("STypeName") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("STypeName", typeof(string));
+                Atypeid.Columns.Add("STypeName", typeof(string));
             }
             if (Atypeid.Columns.Contains("ToDate") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("ToDate", typeof(string));
+                Atypeid.Columns.Add("ToDate", typeof(string));
             }
             if (Atypeid.Columns.Contains("PayMoneyAccount") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("PayMoneyAccount", typeof(string));
+                Atypeid.Columns.Add("PayMoneyAccount", typeof(string));
             }
             // BillImage and PayATypeID_ must both exist before the loop. The image is read from
             // the first, and the decoded path is written into the second.
             if (Atypeid.Columns.Contains("BillImage") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("BillImage", typeof(string));
+                Atypeid.Columns.Add("BillImage", typeof(string));
             }
             if (Atypeid.Columns.Contains("PayATypeID_") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("PayATypeID_", typeof(string));
+                Atypeid.Columns.Add("PayATypeID_", typeof(string));
             }
             if (Atypeid.Columns.Contains("isUsed") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("isUsed", typeof(string));
+                Atypeid.Columns.Add("isUsed", typeof(string));
             }
             if (Atypeid.Columns.Contains("PreferenceMoney") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("PreferenceMoney", typeof(string));
+                Atypeid.Columns.Add("PreferenceMoney", typeof(string));
             }
             if (Atypeid.Columns.Contains("VipCardID") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("VipCardID", typeof(string));
+                Atypeid.Columns.Add("VipCardID", typeof(string));
             }
             if (Atypeid.Columns.Contains("VipCardNO") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("VipCardNO", typeof(string));
+                Atypeid.Columns.Add("VipCardNO", typeof(string));
             }
             if (Atypeid.Columns.Contains("PassTotal") == false)
             {
-                DataColumn Exception = Atypeid.Columns.Add("PassTotal", typeof(string));
+                Atypeid.Columns.Add("PassTotal", typeof(string));
             }
             // The row count is taken once. The loop never adds or removes rows.
             var Loop = Atypeid.Rows.Count;

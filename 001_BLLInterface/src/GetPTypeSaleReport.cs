@@ -53,7 +53,7 @@ namespace BLL.Interface
             // instead of throwing ArgumentException when the interface version does not return it.
             if (dt.Columns.IndexOf("来往单位") == -1)
             {
-                DataColumn dataColumn1 = dt.Columns.Add("来往单位", typeof(string));
+                dt.Columns.Add("来往单位", typeof(string));
             }
             if (dt.Columns.IndexOf("商品规格") == -1)
             {
@@ -61,19 +61,19 @@ namespace BLL.Interface
             }
             if (dt.Columns.IndexOf("品牌") == -1)
             {
-                DataColumn dataColumn3 = dt.Columns.Add("品牌", typeof(string));
+                dt.Columns.Add("品牌", typeof(string));
             }
             if (dt.Columns.IndexOf("颜色") == -1)
             {
-                DataColumn dataColumn4 = dt.Columns.Add("颜色", typeof(string));
+                dt.Columns.Add("颜色", typeof(string));
             }
             if (dt.Columns.IndexOf("员工") == -1)
             {
-                DataColumn dataColumn5 = dt.Columns.Add("员工", typeof(string));
+                dt.Columns.Add("员工", typeof(string));
             }
             if (dt.Columns.IndexOf("地办") == -1)
             {
-                DataColumn dataColumn6 = dt.Columns.Add("地办", typeof(string));
+                dt.Columns.Add("地办", typeof(string));
             }
             int row_id = dt.Rows.Count;
             // Convert.ToInt32 throws FormatException when CountNub is not a whole number, and it
@@ -216,7 +216,7 @@ namespace BLL.Interface
             // the interface or the read throws ArgumentException.
             if (dt.Columns.IndexOf("地办") == -1)
             {
-                DataColumn dataColumn6 = dt.Columns.Add("地办", typeof(string));
+                dt.Columns.Add("地办", typeof(string));
             }
             int row_id = dt.Rows.Count;
             int countnub = Convert.ToInt32(CountNub);

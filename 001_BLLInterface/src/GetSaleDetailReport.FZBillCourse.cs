@@ -37,27 +37,27 @@ namespace BLL.Interface
             // which ToString turns into an empty string.
             if (dt.Columns.Contains("供应商名称") == false)
             {
-                DataColumn Dcsupply = dt.Columns.Add("供应商名称", typeof(string));
+                dt.Columns.Add("供应商名称", typeof(string));
             }
             if (dt.Columns.Contains("COMMENT") == false)
             {
-                DataColumn Dcsupply = dt.Columns.Add("COMMENT", typeof(string));
+                dt.Columns.Add("COMMENT", typeof(string));
             }
             if (dt.Columns.Contains("InputName3") == false)
             {
-                DataColumn Dcsupply = dt.Columns.Add("InputName3", typeof(string));
+                dt.Columns.Add("InputName3", typeof(string));
             }
             if (dt.Columns.Contains("InputName4") == false)
             {
-                DataColumn Dcsupply = dt.Columns.Add("InputName4", typeof(string));
+                dt.Columns.Add("InputName4", typeof(string));
             }
             if (dt.Columns.Contains("InputNO4") == false)
             {
-                DataColumn Dcsupply = dt.Columns.Add("InputNO4", typeof(string));
+                dt.Columns.Add("InputNO4", typeof(string));
             }
             if (dt.Columns.Contains("InputNO3") == false)
             {
-                DataColumn Dcsupply = dt.Columns.Add("InputNO3", typeof(string));
+                dt.Columns.Add("InputNO3", typeof(string));
             }
 
             int dtcount = dt.Rows.Count;

@@ -33,7 +33,7 @@ namespace BLL.Interface
             }
             if (dt.Columns.Contains(DataBaseInfo.ProductName) == false)
             {
-                DataColumn dc = dt.Columns.Add(DataBaseInfo.ProductName, typeof(string));
+                dt.Columns.Add(DataBaseInfo.ProductName, typeof(string));
             }
 
             int rscout = dt.Rows.Count;

@@ -26,15 +26,15 @@ namespace BLL.Interface
             // and BTypeName, must come from the source.
             if (!dt.Columns.Contains("SizeID"))
             {
-                DataColumn dc = dt.Columns.Add("SizeID", typeof(string));
+                dt.Columns.Add("SizeID", typeof(string));
             }
             if (!dt.Columns.Contains("PDfullname"))
             {
-                DataColumn dc = dt.Columns.Add("PDfullname", typeof(string));
+                dt.Columns.Add("PDfullname", typeof(string));
             }
             if (!dt.Columns.Contains("SizeName"))
             {
-                DataColumn dc = dt.Columns.Add("SizeName", typeof(string));
+                dt.Columns.Add("SizeName", typeof(string));
             }
             if (!dt.Columns.Contains("SizeID"))
             {
@@ -42,11 +42,11 @@ namespace BLL.Interface
             }
             if (!dt.Columns.Contains("PArea"))
             {
-                DataColumn dc = dt.Columns.Add("PArea", typeof(string));
+                dt.Columns.Add("PArea", typeof(string));
             }
             if (!dt.Columns.Contains("ColorName"))
             {
-                DataColumn dc = dt.Columns.Add("ColorName", typeof(string));
+                dt.Columns.Add("ColorName", typeof(string));
             }
             if (!dt.Columns.Contains("ColorID"))
             {
@@ -58,11 +58,11 @@ namespace BLL.Interface
             }
             if (!dt.Columns.Contains("PType"))
             {
-                DataColumn dc = dt.Columns.Add("PType", typeof(string));
+                dt.Columns.Add("PType", typeof(string));
             }
             if (!dt.Columns.Contains("BillCode"))
             {
-                DataColumn dc = dt.Columns.Add("BillCode", typeof(string));
+                dt.Columns.Add("BillCode", typeof(string));
             }
             if (!dt.Columns.Contains("BillName"))
             {
@@ -70,15 +70,15 @@ namespace BLL.Interface
             }
             if (!dt.Columns.Contains("SaleBillCode"))
             {
-                DataColumn dc = dt.Columns.Add("SaleBillCode", typeof(string));
+                dt.Columns.Add("SaleBillCode", typeof(string));
             }
             if (!dt.Columns.Contains("EArea"))
             {
-                DataColumn dc = dt.Columns.Add("EArea", typeof(string));
+                dt.Columns.Add("EArea", typeof(string));
             }
             if (!dt.Columns.Contains("客户类别"))
             {
-                DataColumn dc = dt.Columns.Add("客户类别", typeof(string));
+                dt.Columns.Add("客户类别", typeof(string));
             }
             if (!dt.Columns.Contains("EtypeID"))
             {
@@ -86,27 +86,27 @@ namespace BLL.Interface
             }
             if (!dt.Columns.Contains("EUserCode"))
             {
-                DataColumn dc = dt.Columns.Add("EUserCode", typeof(string));
+                dt.Columns.Add("EUserCode", typeof(string));
             }
             if (!dt.Columns.Contains("EfullName"))
             {
-                DataColumn dc = dt.Columns.Add("EfullName", typeof(string));
+                dt.Columns.Add("EfullName", typeof(string));
             }
             if (!dt.Columns.Contains("Area"))
             {
-                DataColumn dc = dt.Columns.Add("Area", typeof(string));
+                dt.Columns.Add("Area", typeof(string));
             }
             if (!dt.Columns.Contains("STtypeId"))
             {
-                DataColumn dc = dt.Columns.Add("STtypeId", typeof(string));
+                dt.Columns.Add("STtypeId", typeof(string));
             }
             if (!dt.Columns.Contains("STUserCode"))
             {
-                DataColumn dc = dt.Columns.Add("STUserCode", typeof(string));
+                dt.Columns.Add("STUserCode", typeof(string));
             }
             if (!dt.Columns.Contains("STFullName"))
             {
-                DataColumn dc = dt.Columns.Add("STFullName", typeof(string));
+                dt.Columns.Add("STFullName", typeof(string));
             }
             if (!dt.Columns.Contains("MTotal"))
             {
@@ -114,11 +114,11 @@ namespace BLL.Interface
             }
             if (!dt.Columns.Contains("MlRate"))
             {
-                DataColumn dc = dt.Columns.Add("MlRate", typeof(string));
+                dt.Columns.Add("MlRate", typeof(string));
             }
             if (!dt.Columns.Contains("sUnitQty"))
             {
-                DataColumn dc = dt.Columns.Add("sUnitQty", typeof(string));
+                dt.Columns.Add("sUnitQty", typeof(string));
             }
             #endregion
             int nub = Convert.ToInt32(dt.Rows.Count);

@@ -40,11 +40,11 @@ namespace BLL.Interface
             }
             if (Table.Columns.Contains(DBFied.SalesOrders.YPTotalFCMore1) == false)
             {
-                DataColumn newYPTotal = Table.Columns.Add(DBFied.SalesOrders.YPTotalFCMore1, typeof(String));
+                Table.Columns.Add(DBFied.SalesOrders.YPTotalFCMore1, typeof(String));
             }
             if (Table.Columns.Contains(DBFied.SalesOrders.YRTotalFCMore1) == false)
             {
-                DataColumn newYRTotal = Table.Columns.Add(DBFied.SalesOrders.YRTotalFCMore1, typeof(String));
+                Table.Columns.Add(DBFied.SalesOrders.YRTotalFCMore1, typeof(String));
             }
             // A null page number converts to 0; text that is not a number throws.
             int NewCountNub = Convert.ToInt32(CountNub);

@@ -260,7 +260,7 @@ namespace BLL.Interface
             // "BillTypeName" column, so each table can pass through here only once. The new column
             // starts as DBNull in every row, and a row whose code matches no branch below keeps
             // DBNull.
-            DataColumn dc = dt.Columns.Add("BillTypeName", typeof(string));
+            dt.Columns.Add("BillTypeName", typeof(string));
             foreach (DataRow item in dt.Rows)
             {
                 // The switch is re-evaluated for every row even though EditionName does not

@@ -38,7 +38,7 @@ namespace BLL.Interface
             }
             if (getXNStockAreaReport.Columns.Contains("KTypeID_") == false)
             {
-                DataColumn KTypeIDColumn = getXNStockAreaReport.Columns.Add("KTypeID_", typeof(string));
+                getXNStockAreaReport.Columns.Add("KTypeID_", typeof(string));
             }
             if (getXNStockAreaReport.Columns.Contains("KTypeName") == false)
             {

@@ -45,7 +45,7 @@ namespace EVTAVIA
                 while (i < arrayPropertyInfo.Length)
                 {
                     PropertyInfo propertyInfo = arrayPropertyInfo[i];
-                    DataColumn dataColumn = result.Columns.Add(propertyInfo.Name, Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType);
+                    result.Columns.Add(propertyInfo.Name, Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType);
                     i++;
                 }
 
