@@ -87,9 +87,9 @@ namespace BLL.Interface
             strSql.Append(";select @@ROWCOUNT;");
 
             //添加公告并推送给接收人
-            object obeNuseroo = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString());
+            object insertedRows = SQLDBManger.getDbHelper(DbName).GetSingle(strSql.ToString());
 
-            if (obeNuseroo == null)
+            if (insertedRows == null)
             {
                 return 0;
             }
@@ -128,7 +128,7 @@ namespace BLL.Interface
                 // This runs as a separate call after the notice insert has returned.
                 SQLDBManger.getDbHelper(DbName).ExcueNoQuery(PigeonSQL);
 
-                return Convert.ToInt32(obeNuseroo);
+                return Convert.ToInt32(insertedRows);
             }
         }
 

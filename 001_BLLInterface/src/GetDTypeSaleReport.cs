@@ -98,19 +98,19 @@ namespace BLL.Interface
             }
 
             //获取页数
-            int second = Convert.ToInt32(CountNub);
+            int page = Convert.ToInt32(CountNub);
             int beginIndex;
             int endIndex;
             // Pages hold ten rows and CountNub is one-based; page 1 covers rows 0 to 9.
-            if (second == 1)
+            if (page == 1)
             {
                 beginIndex = 0;
                 endIndex = 10;
             }
             else
             {
-                beginIndex = 10 * (second - 1) - 0 - 0;
-                endIndex = 10 * second - 0 - 0;
+                beginIndex = 10 * (page - 1);
+                endIndex = 10 * page;
             }
 
             // A start past the row count yields an empty page. A start equal to it also yields
@@ -212,7 +212,7 @@ namespace BLL.Interface
             ,Years,Month,Days,Hour,Min,Sec,DateWeek,IsStop) VALUES(1009,0,'部门类别','0001','部门类别'
             ,getdate(),Year(getdate()),month(getdate()),day(getdate()),hour(getdate()),Minute(getdate())
             ,second(getdate()),DATENAME(weekday,getdate()),0)");
-                int number00 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
             }
 
             // Only the 中檀 edition creates BorrowPTPServer and inserts the NGposBoyatype record,
@@ -224,24 +224,24 @@ namespace BLL.Interface
                 str1.Append(@"CREATE TABLE BorrowPTPServer ( BorrowPTPServerID int identity(1, 1) primary key not null
                             , BorrowPTPID varchar(50), BTypeID varchar(50) , PTypeID varchar(50)
                             ,Quantity numeric(32, 8))");
-                int number01 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
 
                 str1 = new StringBuilder();
                 str1.Append(@"IF NOT EXISTS (SELECT 1 FROM NGposBoyatype WHERE BoyaCode = '波1') Insert INTO NGposBoyatype(BoyaCode,BoyaName,Odds,Center,Remark,DateTime,Years
                             ,Month, Days, Hour, Min, Sec, DateWeek, IsStop) VALUES('波1', '诧别'
                             , 1, '饭碗中心', '波1诧别', getdate(), Year(getdate()), month(getdate())
                             , day(getdate()), hour(getdate()), Minute(getdate()), second(getdate()), DATENAME(weekday, getdate()), 0)");
-                int number02 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExcueNoQuery(str1.ToString());
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExcueNoQuery(str1.ToString());
             }
             else
             {
                 str1 = new StringBuilder();
                 str1.Append(@"");
-                int number03 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExecuteSql(str1.ToString());
 
                 str1 = new StringBuilder();
                 str1.Append(@"");
-                int number04 = DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExcueNoQuery(str1.ToString());
+                DBUtility.DBManager.SQLDBManger.getDbHelper(DbName).ExcueNoQuery(str1.ToString());
             }
         }
         #endregion
