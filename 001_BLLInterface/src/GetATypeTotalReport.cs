@@ -47,8 +47,8 @@ namespace BLL.Interface
             }
             else
             {
-                Beginint = 20 * (Pagecount - 1) + 1 - 1;
-                Endint = 20 * Pagecount + 1 - 1;
+                Beginint = 20 * (Pagecount - 1);
+                Endint = 20 * Pagecount;
 
             }
 
@@ -144,8 +144,8 @@ namespace BLL.Interface
             }
             else
             {
-                Beginint = 20 * (Pagecount - 1) + 1 - 1;
-                Endint = 20 * Pagecount + 1 - 1;
+                Beginint = 20 * (Pagecount - 1);
+                Endint = 20 * Pagecount;
 
             }
 

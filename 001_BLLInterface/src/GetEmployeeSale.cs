@@ -82,8 +82,8 @@ namespace BLL.Interface
 
                 // Pages are 1-based and 10 rows long, e.g. CountNub 3 gives rows 20 to 29; -1
                 // means every row.
-                forBeginNub = 10 * (CountNub1 - 1) + 0;
-                forEndNub = 10 * CountNub1 + 0;      
+                forBeginNub = 10 * (CountNub1 - 1);
+                forEndNub = 10 * CountNub1;      
             }
             // A page starting past the last row yields an empty list rather than an index error.
             if (forBeginNub > forLength) return list;

@@ -68,7 +68,7 @@ namespace BLL.Interface
             if (num == 0)
             {
                 // CountNub 0 takes the first page, rows 0 to 399.
-                startRowNub = 1 - 1;
+                startRowNub = 0;
                 endRowNub = 400;
             }
             else

@@ -105,7 +105,7 @@ namespace BLL.Interface
             {
                 // Pages are 1-based with ten rows each. For example, page 3 gives start 20 and end
                 // 30.
-                start = 10 * (pageSize - 1) + 1 - 1;
+                start = 10 * (pageSize - 1);
                 end = 10 * pageSize;
             }
 

@@ -96,8 +96,8 @@ namespace BLL.Interface
                 // Zero-based window [pageIndex, pageEnd). With CountNub 20 and j 3 this is rows 40
                 // to 59. The window is taken by position in the returned table, even though
                 // CountNub and j are also passed to the interface.
-                pageIndex = pageSize * (j - 1) + 1 - 1;
-                pageEnd = pageSize * j + 1 - 1;
+                pageIndex = pageSize * (j - 1);
+                pageEnd = pageSize * j;
             }
             // A start equal to rowsCount passes this check but still yields no rows, because the
             // loop does not run.
@@ -227,8 +227,8 @@ namespace BLL.Interface
             else
             {
                 // Same window as the summary: with CountNub 20 and j 3, rows 40 to 59.
-                pageIndex = pageSize * (j - 1) + 1 - 1;
-                pageEnd = pageSize * j + 1 - 1;
+                pageIndex = pageSize * (j - 1);
+                pageEnd = pageSize * j;
             }
             if (pageIndex > rowsCount)
             {

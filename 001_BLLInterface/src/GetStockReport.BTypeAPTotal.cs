@@ -69,16 +69,16 @@ namespace BLL.Interface
             // from row 0 up to at most 10000 rows.
             if (CountNubInt == 0)
             {
-                StartIndex = 10 * (1 - 1);
+                StartIndex = 0;
                 EndIndex = 10000;
             }
             else
             {
                 // A nonzero CountNub is treated as a 1-based page number with 10 rows per page;
                 // the (1 - 1) terms add nothing. For example, "3" gives StartIndex 20.
-                StartIndex = 10 * (CountNubInt-1) + 0 * (1 - 1);
+                StartIndex = 10 * (CountNubInt-1);
                 // For "3", EndIndex is 30 (exclusive), so rows 20 to 29 are returned.
-                EndIndex = 10 * CountNubInt - 1 * (1 - 1) - 0;
+                EndIndex = 10 * CountNubInt;
             }
 
             //判断返回次数

@@ -89,7 +89,7 @@ namespace BLL.Interface
             {
                 // Pages start at 1 and hold fifteen rows. For example, page 2 gives rows 15 to 29
                 // (endIndex 30 is exclusive).
-                startIndex = 15 * (page - 1) + 1 - 1;
+                startIndex = 15 * (page - 1);
                 endIndex = 15 * page;
             }
 

@@ -93,8 +93,8 @@ namespace BLL.Interface
             {
                 // Pages hold 30 rows. For example, CountNub 3 gives rows 60 to 89, with iEnd
                 // exclusive.
-                iBegin = 30 * (iCount - 1) + 0 + 0;
-                iEnd = 30 * iCount - 0 - 0;
+                iBegin = 30 * (iCount - 1);
+                iEnd = 30 * iCount;
             }
             
 

@@ -74,8 +74,8 @@ namespace BLL.Interface
             {
                 // The page covers rows from firstResult up to maxResult, and the end is cut to the
                 // row count.
-                firstResult = limintnum * (ExportPage - 1) + pagenum + 0;
-                maxResult = (limintnum * ExportPage) + 0;
+                firstResult = limintnum * (ExportPage - 1) + pagenum;
+                maxResult = limintnum * ExportPage;
                
             }
             // A start beyond the row count returns null, while a start equal to it returns an

@@ -39,7 +39,7 @@ namespace BLL.Interface
             }
             else
             {
-                start = 20 * (CountNub_Int - 1) + 1 - 1;
+                start = 20 * (CountNub_Int - 1);
                 end = 20 * CountNub_Int;
             }
             if (start > count)

@@ -86,8 +86,8 @@ namespace BLL.Interface
             {
                 // Page n (1-based) covers rows 10*(n-1) up to, but not including, 10*n. Page 3
                 // gives rows 20 to 29, and a page number of 0 is served as page 1.
-                From = 10 * (Count - 1) + 1 - 1;
-                To = 10 * Count - 1 + 1;
+                From = 10 * (Count - 1);
+                To = 10 * Count;
             }
             // A page that starts past the last row returns an empty list. When From equals Rows,
             // the loop below adds nothing either.

@@ -73,7 +73,7 @@ namespace BLL.Interface
                 else
                 {
                     startNub = 200 * (intCount - 1);
-                    endNub = 200 * intCount + 0;
+                    endNub = 200 * intCount;
                 }
                 // When startNub is greater than the row count, the method returns the empty list
                 // at once. When it equals the row count, the loop below runs zero times, so the
@@ -188,7 +188,7 @@ namespace BLL.Interface
                 else
                 {
                     startNub = 200 * (intCount - 1);
-                    endNub = 200 * intCount + 0;
+                    endNub = 200 * intCount;
                 }
                 if (startNub > zcount)
                 {
@@ -271,7 +271,7 @@ namespace BLL.Interface
                 else
                 {
                     startNub = 200 * (intCount - 1);
-                    endNub = 200 * intCount + 0;
+                    endNub = 200 * intCount;
                 }
                 if (startNub > zcount)
                 {
@@ -336,7 +336,7 @@ namespace BLL.Interface
                 else
                 {
                     startNub = 200 * (intCount - 1);
-                    endNub = 200 * intCount + 0;
+                    endNub = 200 * intCount;
                 }
                 if (startNub > zcount)
                 {
@@ -451,7 +451,7 @@ namespace BLL.Interface
                 else
                 {
                     startNub = 200 * (intCount - 1);
-                    endNub = 200 * intCount + 0;
+                    endNub = 200 * intCount;
                 }
                 if (startNub > zcount)
                 {
