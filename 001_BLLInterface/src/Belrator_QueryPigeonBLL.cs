@@ -69,7 +69,7 @@ namespace BLL.Interface
             DataTable dtImages = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName).GetPtypeImages(DbName, Ptypeid);
             // The count includes rows marked deleted. The loop skips them, but they still take up
             // positions in the range.
-            int count = Convert.ToInt32(dtImages.Rows.Count);//获取总数量
+            int count = dtImages.Rows.Count;//获取总数量
             // A null page converts to 0, which means no paging. Non-numeric text throws
             // FormatException.
             int nubCount = Convert.ToInt32(CountNub);//页码

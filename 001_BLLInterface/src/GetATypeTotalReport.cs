@@ -33,7 +33,7 @@ namespace BLL.Interface
             BillInfoTable = smallVersion.GetATypeTotalReport(DbName, SortID, STypeID_, ATypeID_, ANum, UserID,HasDraft);
 
 
-            int AllGroupCount = int.Parse(BillInfoTable.Rows.Count.ToString());
+            int AllGroupCount = BillInfoTable.Rows.Count;
             // CountNub is the page number and must parse as an integer, or int.Parse throws.
             int Pagecount = int.Parse(CountNub);
 
@@ -130,7 +130,7 @@ namespace BLL.Interface
                 BillInfoTable.Columns.Add(Account_dBill.InBalance, typeof(string));
 
             }
-            int AllGroupCount = int.Parse(BillInfoTable.Rows.Count.ToString());
+            int AllGroupCount = BillInfoTable.Rows.Count;
             // Paging follows the same 20-rows-per-page rule as GetList.
             int Pagecount = int.Parse(CountNub);
 
@@ -160,7 +160,7 @@ namespace BLL.Interface
 
 
             double balance = 0.00;
-            if (int.Parse(Bal.Rows.Count.ToString()) > 0)
+            if (Bal.Rows.Count > 0)
             {
                 balance = double.Parse(Bal.Rows[0]["Total"].ToString() == "" ? "0" : Bal.Rows[0]["Total"].ToString()) ;
                 
@@ -174,7 +174,7 @@ namespace BLL.Interface
             double SumIn = 0;
             // Unlike the row loop below, these sums cover every row of the result, not just the
             // current page. SumIncrease and SumReduce are therefore the same on every page.
-            for (int i = 0; i < int.Parse(BillInfoTable.Rows.Count.ToString()); i++)
+            for (int i = 0; i < BillInfoTable.Rows.Count; i++)
             {
                 // Blank cells are skipped because double.Parse rejects an empty string.
                 if (BillInfoTable.Rows[i][Account_dBill.OutBalance].ToString() != "")

@@ -376,7 +376,7 @@ namespace BLL.Interface
             // other page gets bounds that grow linearly with the page number, using factors and
             // offsets also read from EmbeddedResource. The same scheme repeats in the three
             // statistics methods with their own resource entries.
-            int BusinessBillNI = Convert.ToInt32(dt.Rows.Count);
+            int BusinessBillNI = dt.Rows.Count;
             int CountNubList = Convert.ToInt32(CountNub);
             int CountMin, CountMax;
             if (CountNubList == EmbeddedResource.ReadInt(2480))
@@ -518,7 +518,7 @@ namespace BLL.Interface
                  ETypeId, KTypeId, stypeId,
                 STypeID_, j, UserId, NotZero).Tables[0];
 
-            int ProcurementGoodsStat = Convert.ToInt32(dt.Rows.Count);
+            int ProcurementGoodsStat = dt.Rows.Count;
             // Same paging rules as GetList, with its own EmbeddedResource entries. Null CountNub
             // becomes 0, and non-numeric text throws FormatException.
             int CountNubList = Convert.ToInt32(CountNub);
@@ -605,7 +605,7 @@ namespace BLL.Interface
             dt = bpi.GetProcurementSupplierStat(DbName, stypeId, StartDate, EndDate,
               KTypeId, PTypeId, ETypeId, BTypeId, DTypeId, j, UserId, NotZero).Tables[0];
 
-            int ProcurementNub = Convert.ToInt32(dt.Rows.Count);
+            int ProcurementNub = dt.Rows.Count;
             // Null CountNub becomes 0, and non-numeric text throws FormatException.
             int CountNubList = Convert.ToInt32(CountNub);
             int CountMin, CountMax;
@@ -780,7 +780,7 @@ namespace BLL.Interface
             }
 
 
-            int PurchaseDetailStat = Convert.ToInt32(dt.Rows.Count);
+            int PurchaseDetailStat = dt.Rows.Count;
             // Null CountNub becomes 0, and non-numeric text throws FormatException.
             int CountNubList = Convert.ToInt32(CountNub);
             int CountMin, CountMax;

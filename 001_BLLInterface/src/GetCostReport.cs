@@ -21,7 +21,7 @@ namespace BLL.Interface
             DataTable dt = new DataTable();
             dt = null;
             dt = DBHelperMgr.GetDatatable(face.GetCostReport(DbName, STypeid, StartTime, EndTime, Etypeid_, ATypeID_, loginid, NotZero, HasDraft));
-            int AllCount = Convert.ToInt32(dt.Rows.Count);
+            int AllCount = dt.Rows.Count;
             // CountNub is the page number, counted from 1; non-numeric text throws FormatException
             // here.
             int ReCount = Convert.ToInt32(CountNub);

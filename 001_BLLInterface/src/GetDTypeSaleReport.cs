@@ -57,7 +57,7 @@ namespace BLL.Interface
                 , EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, j, UserId, "", "", DTypeID_, "", NotZero);
 
 
-            int num = Convert.ToInt32(dtable.Rows.Count);
+            int num = dtable.Rows.Count;
 
             //补齐缺失的列
             if (!dtable.Columns.Contains("HK"))

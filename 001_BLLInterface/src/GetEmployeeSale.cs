@@ -50,7 +50,7 @@ namespace BLL.Interface
             List<GetEmployeeSalee> list = new List<GetEmployeeSalee>();
             DataTable dt = new DataTable();
             dt = m_interface.GetEmployeeSale(DbName, SortID, STypeID_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, UserId, "", "", "", j, "", NotZero, DepartmentID_);
-            int forLength = Convert.ToInt32(dt.Rows.Count);
+            int forLength = dt.Rows.Count;
             // These columns are only added when absent, so rows from the interface keep their own
             // values and added columns hold DBNull.
             if (!dt.Columns.Contains("UserName"))
@@ -94,7 +94,7 @@ namespace BLL.Interface
             // the same sums.
             if (forLength > 0)
             {
-                for (int r = 0; r < Convert.ToInt32(dt.Rows.Count); r++)
+                for (int r = 0; r < dt.Rows.Count; r++)
                 {
                     if (!string.IsNullOrEmpty(dt.Rows[r]["Total"].ToString().Trim()))
                     {

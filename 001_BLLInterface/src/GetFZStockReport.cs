@@ -41,7 +41,7 @@ namespace BLL.Interface
             // read them.
             table = DBUtility.DbHelperSQLAX.odp(ill.GetFZStockAreaReportList(DbName, LoginID, STypeID_, KTypeID_, PTypeID_, j, ref Kdt, ref Pdt));
 
-            int Count = Convert.ToInt32(table.Rows.Count);
+            int Count = table.Rows.Count;
             int CountPageNub = Convert.ToInt32(CountNub);
             int k, l;
 
@@ -77,9 +77,9 @@ namespace BLL.Interface
             // Keys and Names become comma-separated lists of every KTypeID_ and KTypeName in Pdt.
             // The same lists are set on every product of the page. The guard keeps them empty when
             // Pdt has no rows, since trimming the last comma from an empty string would throw.
-            if (Convert.ToInt32(Pdt.Rows.Count) > 0)
+            if (Pdt.Rows.Count > 0)
             {
-                for (int r = 0; r < Convert.ToInt32(Pdt.Rows.Count); r += 1)
+                for (int r = 0; r < Pdt.Rows.Count; r += 1)
                 {
                     Keys = Keys + DBUtility.TypeConverter.ObjectToString(Pdt.Rows[r]["KTypeID_"]) + ",";
                     Names = Names + DBUtility.TypeConverter.ObjectToString(Pdt.Rows[r]["KTypeName"]) + ",";
@@ -95,7 +95,7 @@ namespace BLL.Interface
                 // For each product this scans all of Kdt and keeps the rows whose PTypeID_ string
                 // equals this product's. A product with no matching rows gets an empty Detail
                 // list.
-                for (int q = 0; q < Convert.ToInt32(Kdt.Rows.Count); q += 1)
+                for (int q = 0; q < Kdt.Rows.Count; q += 1)
                 {
                     if (nn == DBUtility.TypeConverter.ObjectToString(Kdt.Rows[q]["PTypeID_"]))
                     {

@@ -23,7 +23,7 @@ namespace BLL.Interface
 
             dt = mi.GetPTypeInfoList(DbName, LoginID, Condition, ParID, KTypeID);
 
-            int num_dt = Convert.ToInt32(dt.Rows.Count);
+            int num_dt = dt.Rows.Count;
             // CountNub is the one-based page number; a non-numeric value throws FormatException
             // here.
             int countnub = Convert.ToInt32(CountNub);
@@ -81,7 +81,7 @@ namespace BLL.Interface
             // Units are not paged; every row for the product is returned.
             dt = mi.GetPTypeUnitList(DbName, LoginID, PTypeID);
 
-            int num_dt = Convert.ToInt32(dt.Rows.Count);
+            int num_dt = dt.Rows.Count;
             for (int i = 0; i < num_dt; i += 1)
             {
                 list.Add(new GetPTypeUnitListReport
@@ -106,7 +106,7 @@ namespace BLL.Interface
 
             dt = mi.GetPTypePriceList(DbName, LoginID,PTypeID, UnitID);
 
-            int num_dt = Convert.ToInt32(dt.Rows.Count);
+            int num_dt = dt.Rows.Count;
             for (int i = 0; i < num_dt; i += 1)
             {
                 list.Add(new GetPTypePriceListReport

@@ -121,7 +121,7 @@ namespace BLL.Interface
                 dt.Columns.Add("sUnitQty", typeof(string));
             }
             #endregion
-            int nub = Convert.ToInt32(dt.Rows.Count);
+            int nub = dt.Rows.Count;
             
             // A null CountNub converts to 0, and a non-numeric one throws FormatException.
             int pagenub = Convert.ToInt32(CountNub);
@@ -159,7 +159,7 @@ namespace BLL.Interface
                 double ss0 = 0;
                 double ss1 = 0;
                 double ss3 = 0;
-                for (int i = 0; i <  Convert.ToInt32(dt.Rows.Count); i++)
+                for (int i = 0; i <  dt.Rows.Count; i++)
                 {
 
                     // Blank cells, including the DBNull values in columns added above, are skipped

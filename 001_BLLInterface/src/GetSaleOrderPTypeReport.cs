@@ -83,7 +83,7 @@ namespace BLL.Interface
             // a missing column throws when the row is read.
             dt = FastJSON.JSON.ToDataTable(PI.GetSaleOrderPTypeSumReport(DbName, LoginID, BeginDate, EndDate,JHBeginDate,JHEndDate,
             STypeID_, KTypeID_, BTypeID_, ETypeID_, PTypeID_, CountNub, NotZero, j));
-            int rowsCount = Convert.ToInt32(dt.Rows.Count);
+            int rowsCount = dt.Rows.Count;
             int pageSize = CountNub;
             int pageIndex, pageEnd;
             if (pageSize == 0)
@@ -216,7 +216,7 @@ namespace BLL.Interface
             DataTable dt = new DataTable();
             dt = FastJSON.JSON.ToDataTable(PI.GetSaleOrderPTypeDetailReport(DbName, LoginID, BeginDate, EndDate, JHBeginDate, JHEndDate,
             STypeID_, KTypeID_, BTypeID_, ETypeID_, PTypeID_, CountNub, NotZero, j));
-            int rowsCount = Convert.ToInt32(dt.Rows.Count);
+            int rowsCount = dt.Rows.Count;
             int pageSize = CountNub;
             int pageIndex, pageEnd;
             if (pageSize == 0)

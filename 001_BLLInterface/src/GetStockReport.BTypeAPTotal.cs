@@ -58,7 +58,7 @@ namespace BLL.Interface
             }
 
             //获取总条数
-            int TotalNum = Convert.ToInt32(dt.Rows.Count);
+            int TotalNum = dt.Rows.Count;
 
             //获取CountNub
             int CountNubInt = Convert.ToInt32(CountNub);

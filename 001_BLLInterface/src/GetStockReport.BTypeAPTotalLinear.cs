@@ -27,7 +27,7 @@ namespace BLL.Interface
             DataTable Table = new DataTable();
             // j is passed twice, once as a number and once as text.
             Table = JsonString_DataSet(_BasePhoneInterface.GetBTypeAPTotalLinerReport(DbName, stypeid_,  BTypeID_,  j, UserId, j.ToString()));
-            int Table_Num = Convert.ToInt32(Table.Rows.Count);
+            int Table_Num = Table.Rows.Count;
             // The YP and YR columns are added empty when absent, so the lookups by name below do
             // not throw; the sums then skip them and page rows get empty strings.
             if (Table.Columns.Contains(DBFied.SalesOrders.YPTotalFCMore1) == false)

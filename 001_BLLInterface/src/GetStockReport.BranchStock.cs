@@ -86,7 +86,7 @@ namespace BLL.Interface
                 ds.Columns.Add(ColumnNameLookup.getWord(4797), typeof(string));
             }
             #endregion
-            int Rows = Convert.ToInt32(ds.Rows.Count);
+            int Rows = ds.Rows.Count;
             // A null CountNub converts to 0, while non-numeric text throws FormatException and
             // out-of-range text throws OverflowException.
             int CountNubs = Convert.ToInt32(CountNub);

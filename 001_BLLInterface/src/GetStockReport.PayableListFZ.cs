@@ -61,7 +61,7 @@ namespace BLL.Interface
             {
                 tableResult.Columns.Add("OtherMoney", typeof(decimal));
             }                        
-            var totalnum = Convert.ToInt32(tableResult.Rows.Count);
+            var totalnum = tableResult.Rows.Count;
             var ExportPage = StringManager.StringToId(CountNub);
             int firstResult;
             int maxResult;

@@ -94,7 +94,7 @@ namespace EVTAVIA
 
                     command = uploadlist.ToDataTable(UploadObject.UPbillList);
 
-                    int result = Convert.ToInt32(command.Rows.Count);
+                    int result = command.Rows.Count;
                     string ChineseStrTopath = UploadObject.Upbillindex.BtypeName.Replace("\\", "");
                     ChineseStrTopath = ChineseStrTopath.Replace("/", "");
                     ChineseStrTopath = ChineseStrTopath.Replace("<", "");
@@ -126,7 +126,7 @@ namespace EVTAVIA
 
                                 System.Data.DataTable typedt = uploadlist.GetImageTypeById(UploadObject.EditionName, UploadObject.DbName, Convert.ToInt32(command.Rows[i]["ITypeID"]));
 
-                                if (Convert.ToInt32(typedt.Rows.Count) == 1)
+                                if (typedt.Rows.Count == 1)
                                 {
                                     filepath = Convert.ToString(typedt.Rows[0]["Path"]);
                                 }
