@@ -29,8 +29,7 @@ namespace BLL.Interface
            
             List<ATypeTotalReport> mList = new List<ATypeTotalReport>();
 
-            DataTable BillInfoTable = new DataTable();
-            BillInfoTable = smallVersion.GetATypeTotalReport(DbName, SortID, STypeID_, ATypeID_, ANum, UserID,HasDraft);
+            DataTable BillInfoTable = smallVersion.GetATypeTotalReport(DbName, SortID, STypeID_, ATypeID_, ANum, UserID,HasDraft);
 
 
             int AllGroupCount = BillInfoTable.Rows.Count;

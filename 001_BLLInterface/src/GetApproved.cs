@@ -29,8 +29,7 @@ namespace BLL.Interface
             // queries in this method go through it.
             DBUtility.PhoneInterface.BasePhoneInterface bpi = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             var li = new List<GetDataList>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
             // The edition-specific mapping is tried first. When it yields nothing, the caller's
             // bill type id is used unchanged. The same fallback appears in every method of this
             // class.
@@ -124,8 +123,7 @@ namespace BLL.Interface
         {
             DBUtility.PhoneInterface.BasePhoneInterface bpi = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(name);
             var li = new List<Split>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
             var billtypeid = DBUtility.Billtype.GetBillTypeid(BillIndexType, name);
                 if (StringPlus.ToStr(billtypeid) == "")
                 {
@@ -241,8 +239,7 @@ namespace BLL.Interface
         {
             DBUtility.PhoneInterface.BasePhoneInterface bpi = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             var li = new List<Andits>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
             var billtypeid = DBUtility.Billtype.GetBillTypeid(BillIndexType, editionname);
                 if (StringPlus.ToStr(billtypeid) == "")
                 {
@@ -368,8 +365,7 @@ namespace BLL.Interface
         {
             DBUtility.PhoneInterface.BasePhoneInterface bpi = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             var li = new List<NoApproved>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
             var billtypeid = DBUtility.Billtype.GetBillTypeid(BillTypeID, editionname);
                 if (StringPlus.ToStr(billtypeid) == "")
                 {

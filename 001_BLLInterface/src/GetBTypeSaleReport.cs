@@ -20,8 +20,7 @@ namespace BLL.Interface
             // EditionName selects which data-access implementation builds the report table.
             DBUtility.PhoneInterface.BasePhoneInterface OB = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<BTypeSaleReport> tmpList = new List<BTypeSaleReport>();
-            DataTable dt = new DataTable();
-            dt = OB.GetBTypeSaleReport(DbName, sortid, STypeID_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, j, UserId, "10", "10", DTypeID_, "10", NotZero, ClassLinear);
+            DataTable dt = OB.GetBTypeSaleReport(DbName, sortid, STypeID_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, j, UserId, "10", "10", DTypeID_, "10", NotZero, ClassLinear);
 
             // 記錄數
             int num = dt.Rows.Count;

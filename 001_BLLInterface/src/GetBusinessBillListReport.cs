@@ -187,8 +187,7 @@ namespace BLL.Interface
             // different queries per edition.
             BasePhoneInterface bpi = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<BusinessBillListReport> list = new List<BusinessBillListReport>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
             // Maps the caller's bill type through DBUtility.Billtype for this edition. The result
             // is trimmed here, so the mapping has to return a string rather than null.
             string BillTypeNUb = DBUtility.Billtype.GetBillTypeid(BillTypeID, EditionName);

@@ -25,8 +25,7 @@ namespace BLL.Interface
             // The edition name selects which phone interface runs the report query.
             BasePhoneInterface pif = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<BusinessBillReport> lists = new List<BusinessBillReport>();
-            DataTable Atypeid = new DataTable();
-            Atypeid = null;
+            DataTable Atypeid = null;
             // If the bill type id does not resolve for this edition, the raw BillTypeID is passed
             // to the query unchanged.
             string AtypeID = DBUtility.Billtype.GetBillTypeid(BillTypeID, EditionName);

@@ -82,8 +82,7 @@ namespace BLL.Interface
         {
             BasePhoneInterface ph = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<BusinessInReport> list = new List<BusinessInReport>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
 
 
             //--根据BillType类型---

@@ -18,9 +18,7 @@ namespace BLL.Interface
             // gets its own statement.
             BasePhoneInterface face = PhoneInterfaceManger.getPhoneInterfaceVersion(editionname);
             List<GetCostReportt> list = new List<GetCostReportt>();
-            DataTable dt = new DataTable();
-            dt = null;
-            dt = DBHelperMgr.GetDatatable(face.GetCostReport(DbName, STypeid, StartTime, EndTime, Etypeid_, ATypeID_, loginid, NotZero, HasDraft));
+            DataTable dt = DBHelperMgr.GetDatatable(face.GetCostReport(DbName, STypeid, StartTime, EndTime, Etypeid_, ATypeID_, loginid, NotZero, HasDraft));
             int AllCount = dt.Rows.Count;
             // CountNub is the page number, counted from 1; non-numeric text throws FormatException
             // here.

@@ -48,8 +48,7 @@ namespace BLL.Interface
         {
             BasePhoneInterface m_interface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<GetEmployeeSalee> list = new List<GetEmployeeSalee>();
-            DataTable dt = new DataTable();
-            dt = m_interface.GetEmployeeSale(DbName, SortID, STypeID_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, UserId, "", "", "", j, "", NotZero, DepartmentID_);
+            DataTable dt = m_interface.GetEmployeeSale(DbName, SortID, STypeID_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, UserId, "", "", "", j, "", NotZero, DepartmentID_);
             int forLength = dt.Rows.Count;
             // These columns are only added when absent, so rows from the interface keep their own
             // values and added columns hold DBNull.

@@ -29,8 +29,7 @@ namespace BLL.Interface
             List<yaohuoSaleDetailReport> modellist = new List<yaohuoSaleDetailReport>();
 
             // This empty table is replaced by the query result on the next line.
-            DataTable dt = new DataTable();
-            dt = BEM.GetFZFZGetBillCourse(DbName, BeginDate, EndDate, State, EtypeID_, BillCode, KtypeID_, KtypeID2_, PtypeID_, SaveBeginDate, SaveEnddate, LoginID, StypeID_);
+            DataTable dt = BEM.GetFZFZGetBillCourse(DbName, BeginDate, EndDate, State, EtypeID_, BillCode, KtypeID_, KtypeID2_, PtypeID_, SaveBeginDate, SaveEnddate, LoginID, StypeID_);
 
             // The row mapping below reads COMMENT, InputName3, InputName4, InputNO3 and InputNO4
             // by name, so each must exist or the indexer throws. An added column holds DBNull,

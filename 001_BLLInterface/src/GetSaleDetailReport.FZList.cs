@@ -18,8 +18,7 @@ namespace BLL.Interface
             #region
             BasePhoneInterface BPI = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<SaleDetailReport> list = new List<SaleDetailReport>();
-            DataTable dt = new DataTable();
-            dt = BPI.GetFZSaleDetailReport(DbName, sortid, stypeid_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, UserId, "", "", "");
+            DataTable dt = BPI.GetFZSaleDetailReport(DbName, sortid, stypeid_, BeginDate, EndDate, KTypeID_, PTypeID_, ETypeID, BTypeID_, UserId, "", "", "");
             // The row mapping below reads each of these columns by name, and DataRow throws for a
             // column the table lacks; adding them as string columns lets results without them map
             // to empty fields. Columns read below but not added here, such as Total, Qty, Price

@@ -35,8 +35,7 @@ namespace BLL.Interface
         {
             DBUtility.PhoneInterface.BasePhoneInterface bui = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<SaleDetailReport> sl = new List<SaleDetailReport>();
-            DataTable eud = new DataTable();
-            eud = bui.GetSaleDetaillxReport(DbName, sortid,
+            DataTable eud = bui.GetSaleDetaillxReport(DbName, sortid,
              stypeid_, BeginDate, EndDate, KTypeID_, PTypeID_,
              ETypeID, BTypeID_,
               UserId, "0", "0", "0");

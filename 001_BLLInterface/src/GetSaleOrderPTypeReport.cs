@@ -213,8 +213,7 @@ namespace BLL.Interface
         {
             DBUtility.PhoneInterface.BasePhoneInterface PI = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<GetSaleOrderPTypeDetailReport> modelList = new List<GetSaleOrderPTypeDetailReport>();
-            DataTable dt = new DataTable();
-            dt = FastJSON.JSON.ToDataTable(PI.GetSaleOrderPTypeDetailReport(DbName, LoginID, BeginDate, EndDate, JHBeginDate, JHEndDate,
+            DataTable dt = FastJSON.JSON.ToDataTable(PI.GetSaleOrderPTypeDetailReport(DbName, LoginID, BeginDate, EndDate, JHBeginDate, JHEndDate,
             STypeID_, KTypeID_, BTypeID_, ETypeID_, PTypeID_, CountNub, NotZero, j));
             int rowsCount = dt.Rows.Count;
             int pageSize = CountNub;

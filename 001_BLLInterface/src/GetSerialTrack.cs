@@ -131,8 +131,7 @@ namespace BLL.Interface
         {
             BasePhoneInterface p = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<SerialTrack> sts = new List<SerialTrack>();
-            DataTable dt = new DataTable();
-            dt = JsonConvert.DeserializeObject<DataTable>(p.GetSerialTrackOnLine(DbName, STypeID_, PTypeSerial));
+            DataTable dt = JsonConvert.DeserializeObject<DataTable>(p.GetSerialTrackOnLine(DbName, STypeID_, PTypeSerial));
             for (int ix = dt.Rows.Count, i = 0; i < ix; i++)
             {
                 sts.Add(new SerialTrack
@@ -158,8 +157,7 @@ namespace BLL.Interface
         {
             BasePhoneInterface p = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<SerialStock> sts = new List<SerialStock>();
-            DataTable dt = new DataTable();
-            dt = JsonConvert.DeserializeObject<DataTable>(p.GetSerialStock(DbName, STypeID_, KtypeId, PtypeId));
+            DataTable dt = JsonConvert.DeserializeObject<DataTable>(p.GetSerialStock(DbName, STypeID_, KtypeId, PtypeId));
             int ix = dt.Rows.Count;
             // Only SSFullName may be missing from the back-end result. The column is added so the
             // row lookup below does not throw, and the added cells are DBNull, which become an
@@ -194,8 +192,7 @@ namespace BLL.Interface
             BasePhoneInterface p = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             List<Serials> sers = new List<Serials>();
 
-            DataTable dt = new DataTable();
-            dt = JsonConvert.DeserializeObject<DataTable>(p.GetSerial(DbName, STypeID_, KtypeId, Serial));
+            DataTable dt = JsonConvert.DeserializeObject<DataTable>(p.GetSerial(DbName, STypeID_, KtypeId, Serial));
             int iCount = dt.Rows.Count;
             for (int ix = iCount, i = 0; i < ix; i++)
             {

@@ -38,8 +38,7 @@ namespace BLL.Interface
             // The edition lookup matches the stock report; the begin and end date strings go to
             // the data access exactly as received.
             DBUtility.PhoneInterface.BasePhoneInterface BasePhoneInterface = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable dt = new DataTable();
-            dt = BasePhoneInterface.GetSaleTotalReport(DbName, stypeid, BeginDate, EndDate);
+            DataTable dt = BasePhoneInterface.GetSaleTotalReport(DbName, stypeid, BeginDate, EndDate);
             for (int i = 0; i < dt.Rows.Count; i = i + 6)
             {
                 listGetSaleTotalReports.Add(new GetSaleTotalReports() { SaleProfit = Convert.ToDouble(dt.Rows[i][2]) + "", PayTotal = Convert.ToDouble(dt.Rows[i + 1][2]) + "", CollectionTotal = Convert.ToDouble(dt.Rows[i + 2][2]) + "", SaleTotal = Convert.ToDouble(dt.Rows[i + 3][2]) + "", SaleQty = Convert.ToDouble(dt.Rows[i + 4][2]) + "", SaleCount = Convert.ToDouble(dt.Rows[i + 5][2]) + "", });

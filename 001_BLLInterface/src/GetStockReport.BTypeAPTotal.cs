@@ -32,8 +32,7 @@ namespace BLL.Interface
             BasePhoneInterface PhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
 
             //获取返回数据集
-            DataTable dt = new DataTable();
-            dt = PhoneInterface.GetBTypeAPTotalReport(DbName,STypeID_,BTypeID_,j,CountNub,UserId,BNum);
+            DataTable dt = PhoneInterface.GetBTypeAPTotalReport(DbName,STypeID_,BTypeID_,j,CountNub,UserId,BNum);
             //在数据里面新加一列供应前端判断
             if (dt.Columns.Contains("ARTotal") == false)
             {

@@ -20,8 +20,7 @@ namespace BLL.Interface
             // The backend is chosen by the client's EditionName, so the returned columns can
             // differ by version.
             DBUtility.PhoneInterface.BasePhoneInterface phoneinterface = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable dt = new DataTable();
-            dt = ConvertUtil.ToDataTable(phoneinterface.GetLinearList(EditionName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, DbName,NotZero));
+            DataTable dt = ConvertUtil.ToDataTable(phoneinterface.GetLinearList(EditionName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, DbName,NotZero));
             // Each column is retyped to string only if that backend returned it.
             if (dt.Columns.Contains(StringUtil.Track.GetAssignMemberName(k => k.PTypeName)))
             {

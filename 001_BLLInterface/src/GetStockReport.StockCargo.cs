@@ -21,8 +21,7 @@ namespace BLL.Interface
         {
             List<GetStockCargo> list_ = new List<GetStockCargo>();
             var BasePhoneInterface = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable SelDt = new DataTable();
-            SelDt = GetDataTable(BasePhoneInterface.GetStockCargoReport(DbName, KTypeID_, LoginID, CargoID));
+            DataTable SelDt = GetDataTable(BasePhoneInterface.GetStockCargoReport(DbName, KTypeID_, LoginID, CargoID));
             int count = SelDt.Rows.Count;
             // int.Parse throws if CountNub is null or not a whole number.
             int CountInt = int.Parse(CountNub);

@@ -33,8 +33,7 @@ namespace BLL.Interface
             List<StockReport> list = new List<StockReport>();
             //获取版本接口
             DBUtility.PhoneInterface.BasePhoneInterface PhoneInterface = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable dt = new DataTable();
-            dt = PhoneInterface.GetStockReport(DbName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, NotZero, classLinear);
+            DataTable dt = PhoneInterface.GetStockReport(DbName, SortID, KTypeID_, PTypeID_, STypeID_, j, UserId, NotZero, classLinear);
             // The table from the version interface may lack these columns. Adding them as empty
             // string columns lets the reads below return "" instead of throwing.
             if (dt.Columns.Contains("PStandard") == false)

@@ -124,8 +124,7 @@ namespace BLL.Interface
         public DataTable GetXuyifang(string EditionName, string ename, string edate, string CountNub, string DbName)
         {
             DBUtility.PhoneInterface.BasePhoneInterface baseVersion = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable Xuyifang = new DataTable();
-            Xuyifang = baseVersion.GetXuyifang(ename, edate, DbName);
+            DataTable Xuyifang = baseVersion.GetXuyifang(ename, edate, DbName);
 
             int mycounts = Xuyifang.Rows.Count;
             int CountNub1 = int.Parse(CountNub);
@@ -160,8 +159,7 @@ namespace BLL.Interface
         public DataTable GetWeifang(string EditionName, string ename, string edate, string CountNub, string DbName)
         {
             DBUtility.PhoneInterface.BasePhoneInterface baseVersion = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable Weifang = new DataTable();
-            Weifang = baseVersion.GetWeifang(ename, edate, DbName);
+            DataTable Weifang = baseVersion.GetWeifang(ename, edate, DbName);
 
             int mycounts = Weifang.Rows.Count;
             int CountNub1 = int.Parse(CountNub);

@@ -29,8 +29,7 @@ namespace BLL.Interface
             //begin = （N-1）*M+1
             //End   = N*M
             List<StockDetailReport> reportList = new List<StockDetailReport>();
-            DataTable dt = new DataTable();
-            dt = null;
+            DataTable dt = null;
             // The back-end version is chosen by EditionName.
             DBUtility.PhoneInterface.BasePhoneInterface PInterfaceMethod =DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             string Read_Type = this.NumberToChinese(5);

@@ -16,8 +16,7 @@ namespace BLL.Interface
             List<GetPhotoListData> model = new List<GetPhotoListData>();
             // The edition name picks which data layer runs the photo query.
             var BupLoadImage = DBUtility.PhoneInterface.PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
-            DataTable dt = new DataTable();
-            dt = BupLoadImage.GetPhotoList(DbName, bdate, edate, imagetype, userid, btypeid, sortid);
+            DataTable dt = BupLoadImage.GetPhotoList(DbName, bdate, edate, imagetype, userid, btypeid, sortid);
             //共有条数
             int PIndex = dt.Rows.Count;
 

@@ -112,8 +112,7 @@ namespace EVTAVIA
                 {
                     Model.Belrator_BillIndex_List List_Model = new Model.Belrator_BillIndex_List();
                     BLL.Interface.Belrator_BillIndex_List List_Bll = new BLL.Interface.Belrator_BillIndex_List();
-                    DataTable Datatable = new DataTable();
-                    Datatable = ToDataTable(root.BillList);
+                    DataTable Datatable = ToDataTable(root.BillList);
                     //插入明细表
                     int ListCount = Datatable.Rows.Count;
                     for (int i = 0; i < ListCount; i = i + 1)

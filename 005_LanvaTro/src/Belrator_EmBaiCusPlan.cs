@@ -176,8 +176,7 @@ namespace LanvaTro
             }
 
 
-            DataTable cmdtable = new DataTable();
-            cmdtable = DbHelperSQL.Query(strSql.ToString()).Tables[0];
+            DataTable cmdtable = DbHelperSQL.Query(strSql.ToString()).Tables[0];
                return cmdtable;
           
           

@@ -194,8 +194,7 @@ namespace LanvaTro.分销
                 }
             }
 
-            DataTable BasicBtable = new DataTable();
-            BasicBtable = GetBtype();//获取往来单位
+            DataTable BasicBtable = GetBtype();//获取往来单位
             if (BasicBtable.Rows.Count > 0)
             {
                 for (int i = 0; i < BasicBtable.Rows.Count; i++)
@@ -232,8 +231,7 @@ namespace LanvaTro.分销
                 }
             }
 
-            DataTable BasicKtable = new DataTable();
-            BasicKtable = GetKtype();//获取仓库
+            DataTable BasicKtable = GetKtype();//获取仓库
             if (BasicKtable.Rows.Count > 0)
             {
                 for (int i = 0; i < BasicKtable.Rows.Count; i++)
@@ -271,8 +269,7 @@ namespace LanvaTro.分销
             }
 
 
-            DataTable BasicAtable = new DataTable();
-            BasicAtable = GetAtype();//获取部门
+            DataTable BasicAtable = GetAtype();//获取部门
             if (BasicAtable.Rows.Count > 0)
             {
                 for (int i = 0; i < BasicAtable.Rows.Count; i++)
