@@ -90,7 +90,7 @@ namespace BLL.Interface
 
             }
             // Begin equal to Num passes this check and returns an empty list, while Begin above
-            // Num returns null, so callers must handle both.
+            // Num, or below 0 as page 0 gives, returns null, so callers must handle both.
             if (Begin > Num || Begin < 0)          //如果第条数大于共有多少条则返回空
             {
                 return null;
