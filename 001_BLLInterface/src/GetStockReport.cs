@@ -54,20 +54,20 @@ namespace BLL.Interface
             int BeginNub;
             int EndNub;
             if (intCountNub == 0) //如果为0 那么所有的返回
-            { BeginNub = 0; EndNub = 0; }
+            { BeginNub = 1; EndNub = RowsCount; }
             else
             {
-                // With a page number of 3 this gives a start of 9 and an end of 12; a page number
-                // of 0 skips this and leaves both at 0.
+                // With a page number of 3 this gives a start of 9 and an end of 12, both counted
+                // from 1; a page number of 0 covers every row instead.
                 BeginNub = 4 * (intCountNub - 1) + 1;
                 EndNub = 4 * intCountNub;
             }
-            // A start of 0 never exceeds the row count, so a page number of 0 always goes on to
-            // build the list.
+            // With a page number of 0, only an empty table stops here, and its list is empty
+            // either way.
             if (BeginNub > RowsCount)//不超过读取数据的总行数
             { return reportList; }
             if (EndNub > RowsCount) { EndNub = RowsCount; }//超过
-            for (int i = (intCountNub == 0 ? 0 : BeginNub - 1); i < (intCountNub == 0 ? RowsCount : EndNub); i = i + 1)
+            for (int i = BeginNub - 1; i < EndNub; i = i + 1)
             {
                 string BillType = "";
                 BillType = DBUtility.Billtype.GetBillType(EditionName, dt.Rows[i]["BillTypeID"].ToString());
