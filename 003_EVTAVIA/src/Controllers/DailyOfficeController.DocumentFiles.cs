@@ -116,8 +116,6 @@ namespace EVTAVIA.Controllers
 
                 file.Delete();
 
-                res.success = true;
-                res.error = null;
                 return new EmptyResult();
 
             }

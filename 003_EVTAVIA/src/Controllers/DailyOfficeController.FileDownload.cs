@@ -167,11 +167,9 @@ namespace EVTAVIA.Controllers
                     StreamReader sr = new StreamReader(fs, Encoding.Default);
                     byte[] bytes = new byte[fs.Length];
                     fs.Read(bytes, 0, (Int32)fs.Length);
-                    string str = ASCIIEncoding.Default.GetString(bytes);
-                    byte[] myByte = bytes;
                     Response.Clear();
                     Response.BufferOutput = true;
-                    Response.OutputStream.Write(myByte, 0, myByte.Length);
+                    Response.OutputStream.Write(bytes, 0, bytes.Length);
                     Response.End();
                     fs.Close();
                 }
