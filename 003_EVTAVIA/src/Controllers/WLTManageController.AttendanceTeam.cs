@@ -301,25 +301,19 @@ namespace EVTAVIA.Controllers
                                        AD_ACCOUNT));
                                     resql.Append(string.Format("delete from WF_Material_Doc_AttendanceRecord where AD_ACCOUNT ='{0}' and cast(createdat as date) =cast(getdate() as date) and type ='2'; ",
                                         AD_ACCOUNT));
-                                    resql.Append(string.Format("insert into WF_Material_Doc_Attendance(GROUPID,AD_ACCOUNT,type,state,CREATEDBY,CREATEDAT,Latitude,Longitude) "
-                                                            + " values('{0}','{1}','{2}',      '{3}','{4}',getdate(),'{5}','{6}');",
-                                        GROUPID, AD_ACCOUNT, type, state, rebuildId,latitude, longitude));
-                                    resql.Append(string.Format("insert into WF_Material_Doc_AttendanceRecord(state,type,AD_ACCOUNT,createdby,createdat,Latitude,Longitude) values ('{0}','{1}','{2}','{3}',getdate(),'{4}','{5}' ); ",
-                                        state, type, AD_ACCOUNT, rebuildId,latitude,longitude));
-                                    resql.AppendLine("");
                                 }
                                 else
                                 {
                                     //当天存在上班打卡为防止第二次上班打卡
                                     resql.Append(string.Format("delete from WF_Material_Doc_AttendanceRecord where AD_ACCOUNT ='{0}' and cast(createdat as date) =cast(getdate() as date) and state ='{1}' ; ",
                                         AD_ACCOUNT,1));
-                                    resql.Append(string.Format("insert into WF_Material_Doc_Attendance(GROUPID,AD_ACCOUNT,type,state,CREATEDBY,CREATEDAT,Latitude,Longitude) "
-                                                            + " values('{0}','{1}','{2}',      '{3}','{4}',getdate(),'{5}','{6}');",
-                                        GROUPID, AD_ACCOUNT, type, state, rebuildId, latitude, longitude));
-                                    resql.Append(string.Format("insert into WF_Material_Doc_AttendanceRecord(state,type,AD_ACCOUNT,createdby,createdat,Latitude,Longitude) values ('{0}','{1}','{2}','{3}',getdate(),'{4}','{5}' ); ",
-                                        state, type, AD_ACCOUNT, rebuildId, latitude, longitude));
-                                    resql.AppendLine("");
                                 }
+                                resql.Append(string.Format("insert into WF_Material_Doc_Attendance(GROUPID,AD_ACCOUNT,type,state,CREATEDBY,CREATEDAT,Latitude,Longitude) "
+                                                        + " values('{0}','{1}','{2}',      '{3}','{4}',getdate(),'{5}','{6}');",
+                                    GROUPID, AD_ACCOUNT, type, state, rebuildId,latitude, longitude));
+                                resql.Append(string.Format("insert into WF_Material_Doc_AttendanceRecord(state,type,AD_ACCOUNT,createdby,createdat,Latitude,Longitude) values ('{0}','{1}','{2}','{3}',getdate(),'{4}','{5}' ); ",
+                                    state, type, AD_ACCOUNT, rebuildId,latitude,longitude));
+                                resql.AppendLine("");
                                 #endregion
                             }
                         }
