@@ -36,9 +36,11 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
-        public void NextBillNumberIsAnEmptyListWhenTheDatabaseIsDown()
+        public void NextBillNumberCarriesTheDataErrorWhenTheDatabaseIsDown()
         {
-            Assert.Equal("[]", new AndroidWebSevice().GetBillCodeFromGrasp(Body("\"LoginID\":\"00001\",\"nWork\":\"XS\",\"BillType\":\"11\",\"BillDate\":\"2026-01-01\"")));
+            string reply = new AndroidWebSevice().GetBillCodeFromGrasp(Body("\"LoginID\":\"00001\",\"nWork\":\"XS\",\"BillType\":\"11\",\"BillDate\":\"2026-01-01\""));
+            Assert.StartsWith("[{\"ReturnType\":\"\",\"ReturnValue\":\"\",\"ReturnMsg\":\"", reply);
+            Assert.DoesNotContain("\"ReturnMsg\":\"\"", reply);
         }
 
         [Fact]

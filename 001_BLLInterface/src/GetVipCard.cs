@@ -502,8 +502,8 @@ namespace BLL.Interface
             List<GetGetBillCode> sp = new List<GetGetBillCode>();
             BasePhoneInterface db = PhoneInterfaceManger.getPhoneInterfaceVersion(EditionName);
             string BillIDType = Billtype.GetBillTypeid(BillType, EditionName);
-            // This empty table stays in place when the data access call throws. The loop then adds
-            // nothing, and the caller gets an empty list.
+            // This empty table stays in place when the data access call throws. The catch then
+            // returns one model that carries the error text.
             DataTable dt = new DataTable();
             string MsgNub = "";
             try
@@ -515,8 +515,9 @@ namespace BLL.Interface
             catch (Exception exc)
             {
                 // The exception is caught rather than rethrown, so a failed bill-code request does
-                // not throw out of this method.
+                // not throw out of this method; its message reaches the caller in ReturnMsg.
                 MsgNub = exc.Message;
+                sp.Add(new GetGetBillCode() { ReturnType = "", ReturnValue = "", ReturnMsg = MsgNub });
             }  
             // Columns are read by position: column 0 becomes ReturnType and column 1 becomes
             // ReturnValue. Any table from the data access therefore needs at least two columns in
