@@ -27,9 +27,9 @@ namespace EVTAVIA.Controllers
                     DataTable dt = WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).GetCommoditiesByGroup(Request["wl-user"], DBName);
                     if (dt.Rows.Count > 0)
                     {
-                        err += "拆零管理-燃气表+" + (Request["wl-org"] ?? string.Empty).Replace("'", "''");
-                        //避免重复绑定
-                        int res = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExcueNoQuery(err);
+                        err += "update t_WLTCommodityRights set OrgNo = '' where OrgNo = @org and RightsType = @type";
+                        //避免重复绑定: the organisation's earlier binding of this right is cleared before this group is bound
+                        int res = global::DBUtility.DBManager.SQLDBManger.getDbHelper(DBName).ExecuteSql(err, new System.Data.SqlClient.SqlParameter("@org", Request["wl-org"] ?? string.Empty), new System.Data.SqlClient.SqlParameter("@type", ((int)CustomRights.FastCommoditiesGroupSetting).ToString()));
                         for (int i = 0; i < dt.Rows.Count; i++)
                         {
                             if (WEBEditionNameManger.getPhoneInterfaceVersion(EditionName).UpdateWLTCommoditiesRights(EditionName, dt.Rows[i]["CommoditiesID"].ToString(), ((int)CustomRights.FastCommoditiesGroupSetting).ToString(), Request["wl-org"], DBName) > 0)
