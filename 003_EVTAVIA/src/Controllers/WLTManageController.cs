@@ -45,6 +45,7 @@ namespace EVTAVIA.Controllers
             string kcids = "";
             string sfids = "";
             string dprids = "";
+            string dprshow = "";
             // Each row holds one setting code in szff and its value in szz. Codes not listed here
             // are ignored. If a code repeats, the last row read wins.
             for (int i = 0; i < dtuserconfig.Rows.Count; i++)
@@ -119,6 +120,10 @@ namespace EVTAVIA.Controllers
                 {
                     dprids = dtuserconfig.Rows[i]["szz"].ToString();
                 }
+                if (dtuserconfig.Rows[i]["szff"].ToString() == "16.2")
+                {
+                    dprshow = dtuserconfig.Rows[i]["szz"].ToString();
+                }
             }
             //获取默认的js
             string defaultJs = " ";
@@ -189,7 +194,7 @@ namespace EVTAVIA.Controllers
             {
                 if (dprids.Split(',')[i] != "")
                 {
-                    defaultJs += "$('#qyuserid2').block(" + ToJsValue(dprids.Split(',')[i]) + "," + ToJsValue(ypshow.Split(',')[i]) + "); \r\n ";
+                    defaultJs += "$('#qyuserid2').block(" + ToJsValue(dprids.Split(',')[i]) + "," + ToJsValue(dprshow.Split(',')[i]) + "); \r\n ";
                 }
             }
             //根据虚拟盘点ID与显示状态获取当前的需要的人员
