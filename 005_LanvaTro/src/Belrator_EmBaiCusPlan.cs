@@ -10,6 +10,8 @@ namespace LanvaTro
 	/// </summary>
 	public class Belrator_EmBaiCusPlan
 	{
+        // GetXuyifanglicheng builds, reads and drops the one table BaiLicheng, so its calls run one at a time.
+        private static readonly object BaiLichengLock = new object();
         /// <summary>
         /// 转义SQL字符串中的单引号
         /// </summary>
@@ -121,6 +123,7 @@ namespace LanvaTro
                 case "ERPA8Top91":
                 case "ERPA8Top92":
                 case "ERPV3IITop815":
+                case "ERPV3IITop82":
                 case "ERPA8Top82":
                     strSql.Append("   select billindex.BillId,billindex.ETypeid,LoginName,billindex.BillDate,d.UserCode,d.FullName,list.Customerid,list.CustomerName,typee.fullname typename,btype.TelAndAddress Address,AreaType.name area,list.sort,list.num   FROm Belrator_EmBaiCusPlan billindex     ");
                     strSql.Append("    left join Belrator_EmBaiCusPlan_list list on list.BillId=billindex.BillId ");
@@ -261,7 +264,7 @@ namespace LanvaTro
                 case "FZNetII64":
                 case "FZNetII81":
                 
-                    strSql.Append("  SELECT distinct a.billdate,a.name,a.ETypeid,a.ETypeName,a.billid, F.counts   TOTALCOUNT,isnull(b.num,'0')    FINISHCOUNT,  case when c.UnNum is null then  F.counts else c.UnNum end AS WEICOUNT,  COUNT(DISTINCT D.BtypeID) WAICOUNT   FROM Belrator_EmBaiCusPlan  A LEFT JOIN (   SELECT cc.ETypeid,d.num Num,cc.BillDate   from  (SELECT a.etypeid,COUNT(*) num,a.BillDate FROM Belrator_EmBaiCusPlan a, Belrator_EmBaiCusPlan_list b WHERE   a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1'))  and SUBSTRING(a.billdate,1,11) between '" + date + "' and '" + endtime + "'   GROUP BY a.etypeid,a.BillDate)  cc,  (SELECT a.etypeid, COUNT(*) num,a.BillDate FROM (SELECT a.etypeid, b.Customerid,a.BillDate FROM Belrator_EmBaiCusPlan a,  Belrator_EmBaiCusPlan_list b WHERE a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1') )  and SUBSTRING(a.billdate,1,11) between '" + date + "' and  '" + endtime + "' ) a,  (SELECT  EmployeeID,BtypeID,COUNT(*) Num,SUBSTRING(Time,1,11) datetime FROM Belrator_Signing WHERE BtypeID!='' and obligate2!='1' and  SUBSTRING(Time,1,11) between '" + date + "' and '" + endtime + "'  group BY EmployeeID,BtypeID,SUBSTRING(Time,1,11) ) b   WHERE a.ETypeid=b.EmployeeID AND a.Customerid=b.BtypeID and b.datetime=a.BillDate  GROUP BY a.etypeid,a.BillDate ) d WHERE cc.etypeid=d.etypeid and cc.BillDate =d.BillDate )   B on a.ETypeid=b.ETypeid   left join (  SELECT cc.ETypeid,(cc.num-d.num) UnNum,cc.BillDate  from  (SELECT a.etypeid,COUNT(*) num,a.BillDate   FROM Belrator_EmBaiCusPlan a, Belrator_EmBaiCusPlan_list b WHERE a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1') ) and SUBSTRING(a.billdate,1,11)    between '" + date + "' and '" + endtime + "'   GROUP BY a.etypeid,a.BillDate ) cc,   (SELECT a.etypeid, COUNT(*) num,a.billdate FROM  (SELECT a.etypeid,b.Customerid,a.BillDate  FROM Belrator_EmBaiCusPlan a, Belrator_EmBaiCusPlan_list b WHERE   a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1') ) and  SUBSTRING(a.billdate,1,11) between '" + date + "' and '" + endtime + "' ) a,  (SELECT  EmployeeID,BtypeID,COUNT(*) Num,SUBSTRING(Time,1,11) datetime FROM  Belrator_Signing WHERE BtypeID!='' and obligate2!='1' and SUBSTRING(Time,1,11) between '" + date + "' and '" + endtime + "'  group BY EmployeeID,  BtypeID,SUBSTRING(Time,1,11) ) b  WHERE a.ETypeid=b.EmployeeID AND a.Customerid=b.BtypeID and b.datetime=a.BillDate GROUP BY a.etypeid,a.BillDate) d WHERE   cc.etypeid=d.etypeid   and cc.BillDate =d.BillDate    )c on c.ETypeid=a.ETypeid and c.BillDate=a.BillDate       LEFT JOIN       (      select distinct  S.EmployeeID,S.BtypeID,SUBSTRING(s.Time,1,11) datetime   from Belrator_Signing s where obligate2!='1' and   SUBSTRING(s.Time,1,11) between '" + date + "' and '" + endtime + "'   AND S.BtypeID!='' AND S.BtypeID NOT IN    (select distinct l.customerid billdate  from Belrator_EmBaiCusPlan_list l,Belrator_EmBaiCusPlan p  where     l.billid=p.billid and ((p.deleted!='1' and p.isstop!='1') ) and SUBSTRING(p.billdate,1,11) between '" + date + "' and '" + endtime + "'  ))D ON D.EmployeeID=    A.ETypeid  and d.datetime=a.BillDate     LEFT JOIN (select distinct P.ETypeid, SUBSTRING(p.billdate,1,11) billdate,count(l.Customerid) counts from Belrator_EmBaiCusPlan_list l,    Belrator_EmBaiCusPlan p    where l.billid=p.billid and ((p.deleted!='1' and p.isstop!='1') )  and SUBSTRING(p.billdate,1,11) between  '" + date + "' and    '" + endtime + "' group by p.ETypeid, p.BillDate      )F ON F.ETypeid=A.ETypeid and f.billdate=a.BillDate  left join employee on employee.typeid =a.ETypeid where    SUBSTRING(a.billdate,1,11) between'" + date + "'and '" + endtime + "'    " + empname + "  group by A.ETypeid,a.billdate,c.UnNum,a.ETypeName,b.num ,a.BillDate,a.billid,a.name, F.counts   ");
+                    strSql.Append("  SELECT distinct a.billdate,a.name,a.ETypeid,a.ETypeName,a.billid, F.counts   TOTALCOUNT,isnull(b.num,'0')    FINISHCOUNT,  case when c.UnNum is null then  F.counts else c.UnNum end AS WEICOUNT,  COUNT(DISTINCT D.BtypeID) WAICOUNT   FROM Belrator_EmBaiCusPlan  A LEFT JOIN (   SELECT cc.ETypeid,d.num Num,cc.BillDate   from  (SELECT a.etypeid,COUNT(*) num,a.BillDate FROM Belrator_EmBaiCusPlan a, Belrator_EmBaiCusPlan_list b WHERE   a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1'))  and SUBSTRING(a.billdate,1,11) between '" + date + "' and '" + endtime + "'   GROUP BY a.etypeid,a.BillDate)  cc,  (SELECT a.etypeid, COUNT(*) num,a.BillDate FROM (SELECT a.etypeid, b.Customerid,a.BillDate FROM Belrator_EmBaiCusPlan a,  Belrator_EmBaiCusPlan_list b WHERE a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1') )  and SUBSTRING(a.billdate,1,11) between '" + date + "' and  '" + endtime + "' ) a,  (SELECT  EmployeeID,BtypeID,COUNT(*) Num,SUBSTRING(Time,1,11) datetime FROM Belrator_Signing WHERE BtypeID!='' and obligate2!='1' and  SUBSTRING(Time,1,11) between '" + date + "' and '" + endtime + "'  group BY EmployeeID,BtypeID,SUBSTRING(Time,1,11) ) b   WHERE a.ETypeid=b.EmployeeID AND a.Customerid=b.BtypeID and b.datetime=a.BillDate  GROUP BY a.etypeid,a.BillDate ) d WHERE cc.etypeid=d.etypeid and cc.BillDate =d.BillDate )   B on a.ETypeid=b.ETypeid  and a.BillDate=b.BillDate   left join (  SELECT cc.ETypeid,(cc.num-d.num) UnNum,cc.BillDate  from  (SELECT a.etypeid,COUNT(*) num,a.BillDate   FROM Belrator_EmBaiCusPlan a, Belrator_EmBaiCusPlan_list b WHERE a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1') ) and SUBSTRING(a.billdate,1,11)    between '" + date + "' and '" + endtime + "'   GROUP BY a.etypeid,a.BillDate ) cc,   (SELECT a.etypeid, COUNT(*) num,a.billdate FROM  (SELECT a.etypeid,b.Customerid,a.BillDate  FROM Belrator_EmBaiCusPlan a, Belrator_EmBaiCusPlan_list b WHERE   a.billid=b.billid and ((a.deleted!='1' and a.isstop!='1') ) and  SUBSTRING(a.billdate,1,11) between '" + date + "' and '" + endtime + "' ) a,  (SELECT  EmployeeID,BtypeID,COUNT(*) Num,SUBSTRING(Time,1,11) datetime FROM  Belrator_Signing WHERE BtypeID!='' and obligate2!='1' and SUBSTRING(Time,1,11) between '" + date + "' and '" + endtime + "'  group BY EmployeeID,  BtypeID,SUBSTRING(Time,1,11) ) b  WHERE a.ETypeid=b.EmployeeID AND a.Customerid=b.BtypeID and b.datetime=a.BillDate GROUP BY a.etypeid,a.BillDate) d WHERE   cc.etypeid=d.etypeid   and cc.BillDate =d.BillDate    )c on c.ETypeid=a.ETypeid and c.BillDate=a.BillDate       LEFT JOIN       (      select distinct  S.EmployeeID,S.BtypeID,SUBSTRING(s.Time,1,11) datetime   from Belrator_Signing s where obligate2!='1' and   SUBSTRING(s.Time,1,11) between '" + date + "' and '" + endtime + "'   AND S.BtypeID!='' AND S.BtypeID NOT IN    (select distinct l.customerid billdate  from Belrator_EmBaiCusPlan_list l,Belrator_EmBaiCusPlan p  where     l.billid=p.billid and ((p.deleted!='1' and p.isstop!='1') ) and SUBSTRING(p.billdate,1,11) between '" + date + "' and '" + endtime + "'  ))D ON D.EmployeeID=    A.ETypeid  and d.datetime=a.BillDate     LEFT JOIN (select distinct P.ETypeid, SUBSTRING(p.billdate,1,11) billdate,count(l.Customerid) counts from Belrator_EmBaiCusPlan_list l,    Belrator_EmBaiCusPlan p    where l.billid=p.billid and ((p.deleted!='1' and p.isstop!='1') )  and SUBSTRING(p.billdate,1,11) between  '" + date + "' and    '" + endtime + "' group by p.ETypeid, p.BillDate      )F ON F.ETypeid=A.ETypeid and f.billdate=a.BillDate  left join employee on employee.typeid =a.ETypeid where    SUBSTRING(a.billdate,1,11) between'" + date + "'and '" + endtime + "'    " + empname + "  group by A.ETypeid,a.billdate,c.UnNum,a.ETypeName,b.num ,a.BillDate,a.billid,a.name, F.counts   ");
                     break;
                 case "HHIIOrTop101":
                 case "HHIIOrTop125":
@@ -1127,6 +1130,8 @@ namespace LanvaTro
           edate = EscapeSqlValue(edate);
           DataTable table = new DataTable();
           string sql = "";
+          lock (BaiLichengLock)
+          {
           switch (EditionType)
           {
               case "CMBV111":
@@ -1326,7 +1331,7 @@ namespace LanvaTro
                   strSql.Append(" [EmployeeID] [nvarchar](150),");
                   strSql.Append(" [BtypeID] [nvarchar](150),");
                   strSql.Append(" [FullName] [nvarchar](150),");
-                  strSql.Append(" [Address] [numeric](18, 4) default '0');");
+                  strSql.Append(" [Address] [nvarchar](150));");
                   int num = DbHelperSQL.ExecuteSql(strSql.ToString());
                   //插入数据
                   strSql = new StringBuilder();
@@ -1392,6 +1397,7 @@ namespace LanvaTro
                   strSql2.Append(" drop table BaiLicheng;");
                   bool flagq2 = DbHelperSQL.ExecuteSql(strSql2.ToString()) > 0;
                   break;
+          }
           }
           return table;
       }
