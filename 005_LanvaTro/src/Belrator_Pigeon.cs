@@ -58,9 +58,9 @@ namespace LanvaTro
         {
             StringBuilder strSql = new StringBuilder();
             // Rows with deleted='1' are the ones GetPigeonLoginId, GetPigeonByid and
-            // GetBillPigeonByid return. Every row with this IMIE changes, and true means at least
-            // one did.
-            strSql.Append(" update Belrator_DevicePigeon set deleted='1' where IMIE='" + SqlText(nub) + "'");
+            // GetBillPigeonByid return, so '0' takes the device out of them. Every row with this
+            // IMIE changes, and true means at least one did.
+            strSql.Append(" update Belrator_DevicePigeon set deleted='0' where IMIE='" + SqlText(nub) + "'");
             int i = DbHelperSQL.ExecuteSql(strSql.ToString());
             if (i > 0)
             {
@@ -74,9 +74,9 @@ namespace LanvaTro
         public bool ifdeleted(string nub)
         {
             StringBuilder strSql = new StringBuilder();
-            // Setting '0' takes every device row with this IMIE out of the lists that filter on
+            // Setting '1' puts every device row with this IMIE back in the lists that filter on
             // deleted='1'. Returns false when no row has that IMIE.
-            strSql.Append(" update Belrator_DevicePigeon set deleted='0' where IMIE='" + SqlText(nub) + "'");
+            strSql.Append(" update Belrator_DevicePigeon set deleted='1' where IMIE='" + SqlText(nub) + "'");
             int i = DbHelperSQL.ExecuteSql(strSql.ToString());
             if (i > 0)
             {

@@ -62,9 +62,9 @@ namespace LanvaTro
         public bool deleted(string nub)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            // Writes '1' to the flag for every device with this IMIE. The lookups by user id,
-            // login id and employee id select exactly the rows carrying '1'.
-            strSql.Append(@" update Belrator_DevicePigeon set deleted='1' where IMIE=@nub");
+            // Writes '0' to the flag for every device with this IMIE. The lookups by user id,
+            // login id and employee id select only the rows carrying '1', so the device drops out.
+            strSql.Append(@" update Belrator_DevicePigeon set deleted='0' where IMIE=@nub");
             int rows = Maticsoft.DBUtility.DbHelperSQL.ExecuteSql(strSql.ToString(), new SqlParameter("@nub", nub ?? ""));
             // True when at least one device row matched. An unknown IMIE gives false.
             if (rows > 0)
@@ -82,8 +82,8 @@ namespace LanvaTro
         public bool ifdeleted(string nub)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            // Writes '0' back. Rows with '0' drop out of the user, login and employee id lookups.
-            strSql.Append(@" update Belrator_DevicePigeon set deleted='0' where IMIE=@nub");
+            // Writes '1' back, so the device is listed again by the user, login and employee id lookups.
+            strSql.Append(@" update Belrator_DevicePigeon set deleted='1' where IMIE=@nub");
             int rows = Maticsoft.DBUtility.DbHelperSQL.ExecuteSql(strSql.ToString(), new SqlParameter("@nub", nub ?? ""));
             if (rows > 0)
             {
@@ -124,7 +124,7 @@ namespace LanvaTro
             System.Data.DataTable _dt = new DataTable();
             // The WHERE clause filters on the joined user table, so a device whose loginid has no
             // matching user row never appears. Only devices whose deleted flag is '1' are
-            // returned, which is the value deleted() writes.
+            // returned, which is the value ifdeleted() writes and a new device gets.
             string strsql = @" select * from Belrator_DevicePigeon p left join belrator_user  wu on  wu.LoginID=p.loginid where wu.TypeID_=@eid  and P.deleted='1' ";
             _dt = Maticsoft.DBUtility.DbHelperSQL.Query(strsql, new SqlParameter("@eid", eid ?? "")).Tables[0];
             return _dt;
