@@ -94,7 +94,7 @@ namespace BLL.Interface
             {
                 NewJsonlist.Add(new BTypeAPTotalReport
                 {
-                    BTypeID_ = Convert.ToString(Table.Rows[j1][DBFied.BType.FullName]),
+                    BTypeID_ = Convert.ToString(Table.Rows[j1]["BTypeID_"]),
                     ParID_ = Convert.ToString(Table.Rows[j1][DBFied.BType.ParID]),
                     Sonnum = Convert.ToString(Table.Rows[j1][DBFied.SalesOrders.Sonums]),
                     BTypeName = Convert.ToString(Table.Rows[j1][DBFied.BType.FullName]),
