@@ -40,6 +40,7 @@ namespace LanvaTro
                 case "ERPV3IITop98":
                 case "ERPV3IITop981":
                 case "ERPV3IITop96":
+                case "ERPV1V10":
                 case "QPTopV40":
                     // TRUNCATE runs first, so no rows from an earlier run are kept. The inserts
                     // that follow in the same batch refill the whole table, and the batch is sent
@@ -117,6 +118,7 @@ namespace LanvaTro
                 case "FoodTopV85":
                 case "FoodTopV94":
                 case "SYLSV90":
+                case "FoodTop64":
                     sql.Append("    TRUNCATE table Belrator_PTypeUnits; ");
                     sql.Append("    InSert Into Belrator_PTypeUnits(PTypeID_,UnitID_,UnitNum,UnitName,UnitRate,RateType,IsDefault)   ");
                     // The Unit1, Unit2 and Unit3 columns of PType each become one row, with
