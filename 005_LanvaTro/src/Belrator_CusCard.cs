@@ -81,8 +81,8 @@ namespace LanvaTro
             strSql = new StringBuilder();
             string sqlstr1 = "";
 
-            // An edition not listed here leaves the statement empty. Some editions accepted by
-            // GetList, such as the FZ and ERPV3IITop815 ones, are not in this list.
+            // An edition not listed here leaves the statement empty. The editions are grouped as
+            // in GetList, with the FZ ones beside the CMB ones, whose btype has the same columns.
             switch (editionname)
             {
                 //互恒进销存--横向表
@@ -138,6 +138,8 @@ namespace LanvaTro
                 case "ERPA8Top90":
                 case "ERPA8Top91":
                 case "ERPA8Top92":
+                case "ERPV3IITop815":
+                case "ERPA8Top82":
 
                     // In these editions btype is keyed by typeid and the contact columns have
                     // different names, so only the join key and the fixed columns differ from the
@@ -186,6 +188,11 @@ namespace LanvaTro
                 case "GMBV165":
                 case "CMBV145J":
                 case "CMNET148":
+                case "FZSIIV54":
+                case "FZPJ55":
+                case "FZNetII66":
+                case "FZNetII64":
+                case "FZNetII81":
                     strSql.Append("    declare @sql varchar(8000); ");
                     // In these editions the 电话 column is filled from Area.
                     strSql.Append("   SET @sql='select btype.fullname 客户名称,  TelAndAddress 地址,Person 联系人 ,Area 电话 '  ");
