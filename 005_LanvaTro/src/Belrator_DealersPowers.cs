@@ -765,8 +765,8 @@ namespace LanvaTro
                     AUSerCode = "usercode";
                     string groupby = " group by  A.nparid,A.sonnum,A.usercode,A.ntypeid,A.fullname,t.Rstate ";
                     // typeId "00000" keeps the top-level filter and limits it to ids under
-                    // '00001'; 5 to 9 characters add two prefix groups that both have to match; 10
-                    // or more build a union below.
+                    // '00001'; 5 to 9 characters add one group of four prefixes, any of which may
+                    // match; 10 or more build a union below.
                     if (typeId == "00000")
                     {
                         where += " and A.ntypeid like '00001%' ";
@@ -774,8 +774,8 @@ namespace LanvaTro
                     else if (typeId.Length >= 5 && typeId.Length < 10)
                     {
 
-                        where += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'   )    ";
-                        where += " and (A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
+                        where += " and ( A.ntypeid like '0000100004%' or A.ntypeid like '0000400003%'       ";
+                        where += " or A.ntypeid like '0000100003%'  or A.nTypeId LIKE '0000100007%')   ";
 
                     }
                     else if (typeId.Length >= 10)
