@@ -433,7 +433,7 @@ namespace LanvaTro.分销
             {
                 return flag;
             }
-            for (int i = 1; i < 10; i++)
+            for (int i = 1; i < 11; i++)
             {
                 strSql.Length = 0;
                 strSql.Append(" Update Belrator_PTypePrice Set Price=A.PreSalePrice" + i + "*B.UnitRate");

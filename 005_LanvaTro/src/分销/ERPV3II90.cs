@@ -606,7 +606,7 @@ namespace LanvaTro.分销
             {
                 return ss;
             }
-            for (Int64 n = 1; n < 10; n++)
+            for (Int64 n = 1; n < 11; n++)
             {
 
                 strb.Length = 0;
